@@ -1,0 +1,21 @@
+using DAL.Workflow.ApplicationContext;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Migrations.Workflow.Migrations
+{
+    [DbContext(typeof(WorkflowContext))]
+    [Migration("20231129130159_AddMobileDevicesTableByScript")]
+    public partial class AddMobileDevicesTableByScript : Migration
+    {
+        /// <summary>
+        /// EF Core creates migrations through reflection, so this migration needs a public
+        /// parameterless constructor like this one.
+        /// </summary>
+        public AddMobileDevicesTableByScript()
+            : base()
+        {
+        }
+    }
+}

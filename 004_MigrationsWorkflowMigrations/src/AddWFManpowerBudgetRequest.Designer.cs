@@ -1,0 +1,15 @@
+using DAL.Workflow.ApplicationContext;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Migrations.Workflow.Migrations
+{
+    [DbContext(typeof(WorkflowContext))]
+    [Migration("20240807094326_AddWFManpowerBudgetRequest")]
+    public partial class AddWFManpowerBudgetRequest : Migration
+    {
+    }
+}

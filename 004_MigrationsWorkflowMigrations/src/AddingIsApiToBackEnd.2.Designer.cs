@@ -1,0 +1,13 @@
+using DAL.Workflow.ApplicationContext;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+
+namespace Migrations.Workflow.Migrations;
+
+[DbContext(typeof(WorkflowContext))]
+[Migration("20231130121547_AddingIsApiToBackEnd")]
+public partial class AddingIsApiToBackEnd : Migration
+{
+}

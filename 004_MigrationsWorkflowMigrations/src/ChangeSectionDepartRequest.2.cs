@@ -1,0 +1,21 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using DAL.Workflow.ApplicationContext;
+
+namespace Migrations.Workflow.Migrations
+{
+    [DbContext(typeof(WorkflowContext))]
+    [Migration("20210425131906_ChangeSectionDepartRequest")]
+    public partial class ChangeSectionDepartRequest : Migration
+    {
+        /// <summary>
+        /// The migration tooling creates this class through its public parameterless constructor,
+        /// so it must stay public and take no arguments.
+        /// </summary>
+        public ChangeSectionDepartRequest()
+            : base()
+        {
+        }
+    }
+}

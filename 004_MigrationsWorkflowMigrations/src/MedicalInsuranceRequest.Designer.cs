@@ -1,0 +1,23 @@
+using DAL.Workflow.ApplicationContext;
+using DAL.Workflow.ModelData.Base;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+namespace Migrations.Workflow.Migrations
+{
+    public partial class MedicalInsuranceRequest : Migration
+    {
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropTable(
+                name: "WF_MedicalInsuranceRequestFamilyMember");
+
+            migrationBuilder.DropTable(
+                name: "WF_MedicalInsuranceRequest");
+
+            migrationBuilder.DropTable(
+                name: "WF_MedicalInsuranceRequestStatus");
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using DAL.Workflow.ApplicationContext;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Migrations.Workflow.Migrations
+{
+    [DbContext(typeof(WorkflowContext))]
+    [Migration("20210207101522_ModifyTableAcademicCurrencyCodeRealations")]
+    public partial class ModifyTableAcademicCurrencyCodeRealations : Migration
+    {
+        
+    }
+}

@@ -1,0 +1,12 @@
+using DAL.Workflow.ApplicationContext;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Migrations.Workflow.Migrations
+{
+    [DbContext(typeof(WorkflowContext))]
+    [Migration("20210523145403_UpdateReimbursementDocument")]
+    public partial class UpdateReimbursementDocument : Migration
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using DAL.Workflow.ApplicationContext;
+
+namespace Migrations.Workflow.Migrations
+{
+    [DbContext(typeof(WorkflowContext))]
+    [Migration("20210601134647_UpdateResearchProfAddContractType")]
+    public partial class UpdateResearchProfAddContractType : Migration
+    {
+        /// <summary>
+        /// The parameterless constructor lets EF Core tooling instantiate this migration, located
+        /// via the Migration and DbContext attributes.
+        /// </summary>
+        public UpdateResearchProfAddContractType()
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using DAL.Workflow.ApplicationContext;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Migrations.Workflow.Migrations
+{
+    [DbContext(typeof(WorkflowContext))]
+    [Migration("20230712095559_addSecToJobOffer")]
+
+    public partial class addSecToJobOffer : Migration
+    {
+
+    }
+}

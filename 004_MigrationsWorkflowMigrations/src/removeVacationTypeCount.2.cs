@@ -1,0 +1,11 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Migrations.Workflow.Migrations
+{
+    public partial class removeVacationTypeCount : Migration
+    {
+
+    }
+}

@@ -1,0 +1,12 @@
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Migrations.Workflow.Migrations
+{
+    public partial class updateTargetAchievementStatus : Migration
+    {
+     
+    }
+}
