@@ -1,0 +1,16 @@
+using System;
+using DAL.Workflow.IRepositories.BasicData;
+
+namespace DAL.Workflow
+{
+    /// <summary>
+    /// The repositories of one workflow database, sharing one context, and the save of their
+    /// changes.
+    /// </summary>
+    public interface IUnitOfWork : IDisposable
+    {
+        IOverTimeTypeRepo OverTimeTypeRepo { get; }
+
+        void Commit();
+    }
+}

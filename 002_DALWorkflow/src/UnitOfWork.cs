@@ -1,0 +1,33 @@
+using System;
+using DAL.Workflow.ApplicationContext;
+using DAL.Workflow.IRepositories.BasicData;
+using DAL.Workflow.Repositories.BasicData;
+
+namespace DAL.Workflow
+{
+    public class UnitOfWork : IUnitOfWork
+    {
+        private readonly WorkflowContext _context;
+
+        public UnitOfWork(WorkflowContext context)
+        {
+            _context = context;
+        }
+
+        #region Repositories
+        private IOverTimeTypeRepo _overTimeTypeRepo;
+        public IOverTimeTypeRepo OverTimeTypeRepo => _overTimeTypeRepo ??= new OverTimeTypeRepo(_context);
+        #endregion
+
+        public void Commit()
+        {
+            _context.SaveChanges();
+        }
+
+        public void Dispose()
+        {
+            _context.Dispose();
+            GC.SuppressFinalize(this);
+        }
+    }
+}
