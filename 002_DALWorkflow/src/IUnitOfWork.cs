@@ -1,4 +1,5 @@
 using System;
+using DAL.Workflow.IRepositories;
 using DAL.Workflow.IRepositories.BasicData;
 
 namespace DAL.Workflow
@@ -10,6 +11,7 @@ namespace DAL.Workflow
     public interface IUnitOfWork : IDisposable
     {
         IOverTimeTypeRepo OverTimeTypeRepo { get; }
+        IWfCommenRepo WfCommenRepo { get; }
 
         void Commit();
     }

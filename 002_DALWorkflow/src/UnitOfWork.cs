@@ -1,6 +1,8 @@
 using System;
 using DAL.Workflow.ApplicationContext;
+using DAL.Workflow.IRepositories;
 using DAL.Workflow.IRepositories.BasicData;
+using DAL.Workflow.Repositories;
 using DAL.Workflow.Repositories.BasicData;
 
 namespace DAL.Workflow
@@ -17,6 +19,8 @@ namespace DAL.Workflow
         #region Repositories
         private IOverTimeTypeRepo _overTimeTypeRepo;
         public IOverTimeTypeRepo OverTimeTypeRepo => _overTimeTypeRepo ??= new OverTimeTypeRepo(_context);
+        private IWfCommenRepo _wfCommenRepo;
+        public IWfCommenRepo WfCommenRepo => _wfCommenRepo ??= new WfCommenRepo(_context);
         #endregion
 
         public void Commit()
