@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using DALTATO.Firebase;
 using DAL.Workflow;
 using DAL.Workflow.ApplicationContext;
 using Microsoft.EntityFrameworkCore;
@@ -26,6 +27,7 @@ namespace Example
             Directory.CreateDirectory(DataFolder);
             ConnectionManager.BranchConnectionString = Setting("ConnectionStrings:Branch");
             ConnectionManager.PayrollConnectionString = Setting("ConnectionStrings:Payroll");
+            FirebaseNotificationSender.OutputFolder = Setting("PushNotificationFolder");
             AppConfiguration.CurrentLanguage = Enum.Parse<Languages>(Settings["CurrentLanguage"]);
             using (var context = NewContext())
                 context.Database.EnsureCreated();

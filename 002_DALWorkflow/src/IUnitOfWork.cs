@@ -13,6 +13,8 @@ namespace DAL.Workflow
         IOverTimeTypeRepo OverTimeTypeRepo { get; }
         IWfCommenRepo WfCommenRepo { get; }
 
+        LogData LogData { get; set; }
+
         void Commit();
     }
 }

@@ -23,6 +23,8 @@ namespace DAL.Workflow
         public IWfCommenRepo WfCommenRepo => _wfCommenRepo ??= new WfCommenRepo(_context);
         #endregion
 
+        public LogData LogData { get; set; }
+
         public void Commit()
         {
             _context.SaveChanges();

@@ -1,4 +1,6 @@
 using AutoMapper;
+using DAL.Workflow.Entities;
+using Models.Workflow;
 
 namespace BLL.Workflow.Configrations
 {
@@ -9,6 +11,9 @@ namespace BLL.Workflow.Configrations
     {
         public AutoMapperProfile()
         {
+            CreateMap<EmailTemplate, EmailTemplateDto>();
+            CreateMap<WfRequestType, WfRequestTypeDto>();
+            CreateMap<MobileNotificationTemplate, MobileNotificationTemplateDto>();
             MapRequests();
             MapAttendanceRequests();
             MapAdministrativeRequests();

@@ -1,4 +1,5 @@
 using System;
+using DAL.Workflow.Entities;
 
 namespace DAL.Workflow.IRepositories
 {
@@ -7,5 +8,9 @@ namespace DAL.Workflow.IRepositories
     /// </summary>
     public partial interface IWfCommenRepo : IDisposable
     {
+        EmailTemplate GetEmailTemplate(int templateCode, byte levelCode = 0, int? requestTypeId = null, int trackCode = 0);
+        EmailTemplate GetEmailTemplateByCode(int templateCode);
+        WfRequestType GetRequestType(int requestTypeId);
+        MobileNotificationTemplate GetTemplateByNotificationTypeForRequest(int notificationTemplateCode, int requestType, int trackCode = 0);
     }
 }
