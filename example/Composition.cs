@@ -31,6 +31,7 @@ namespace Example
             AppConfiguration.CurrentLanguage = Enum.Parse<Languages>(Settings["CurrentLanguage"]);
             using (var context = NewContext())
                 context.Database.EnsureCreated();
+            Payroll.PayrollDatabase.Create(ConnectionManager.PayrollConnectionString);
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ namespace Example
             var composition = new Composition();
             HeadersExample.Run();
             OvertimeTypesExample.Run(composition);
+            FingerAreaExample.Run(composition);
         }
     }
 }

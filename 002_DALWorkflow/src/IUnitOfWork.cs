@@ -12,6 +12,7 @@ namespace DAL.Workflow
     {
         IOverTimeTypeRepo OverTimeTypeRepo { get; }
         IWfCommenRepo WfCommenRepo { get; }
+        IFingerAreaRepo FingerAreaRepo { get; }
 
         LogData LogData { get; set; }
 

@@ -21,6 +21,8 @@ namespace DAL.Workflow
         public IOverTimeTypeRepo OverTimeTypeRepo => _overTimeTypeRepo ??= new OverTimeTypeRepo(_context);
         private IWfCommenRepo _wfCommenRepo;
         public IWfCommenRepo WfCommenRepo => _wfCommenRepo ??= new WfCommenRepo(_context);
+        private IFingerAreaRepo _fingerAreaRepo;
+        public IFingerAreaRepo FingerAreaRepo => _fingerAreaRepo ??= new FingerAreaRepo(_context);
         #endregion
 
         public LogData LogData { get; set; }
