@@ -13,6 +13,10 @@ namespace DAL.Workflow
         IOverTimeTypeRepo OverTimeTypeRepo { get; }
         IWfCommenRepo WfCommenRepo { get; }
         IFingerAreaRepo FingerAreaRepo { get; }
+        IOverTimeRequestFinalSignatureRepo OverTimeRequestFinalSignatureRepo { get; }
+        IOverTimeRequestRepo OverTimeRequestRepo { get; }
+        ITrackRepo TrackRepo { get; }
+        IPermissionRequestRepo PermissionRequestRepo { get; }
 
         LogData LogData { get; set; }
 

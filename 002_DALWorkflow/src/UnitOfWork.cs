@@ -23,6 +23,14 @@ namespace DAL.Workflow
         public IWfCommenRepo WfCommenRepo => _wfCommenRepo ??= new WfCommenRepo(_context);
         private IFingerAreaRepo _fingerAreaRepo;
         public IFingerAreaRepo FingerAreaRepo => _fingerAreaRepo ??= new FingerAreaRepo(_context);
+        private IOverTimeRequestFinalSignatureRepo _overTimeRequestFinalSignatureRepo;
+        public IOverTimeRequestFinalSignatureRepo OverTimeRequestFinalSignatureRepo => _overTimeRequestFinalSignatureRepo ??= new OverTimeRequestFinalSignatureRepo(_context);
+        private IOverTimeRequestRepo _overTimeRequestRepo;
+        public IOverTimeRequestRepo OverTimeRequestRepo => _overTimeRequestRepo ??= new OverTimeRequestRepo(_context);
+        private ITrackRepo _trackRepo;
+        public ITrackRepo TrackRepo => _trackRepo ??= new TrackRepo(_context);
+        private IPermissionRequestRepo _permissionRequestRepo;
+        public IPermissionRequestRepo PermissionRequestRepo => _permissionRequestRepo ??= new PermissionRequestRepo(_context);
         #endregion
 
         public LogData LogData { get; set; }

@@ -6,7 +6,7 @@ namespace DAL.Workflow.Models
     /// <summary>
     /// The filters and page of a request search.
     /// </summary>
-    public class RequestSearchModel
+    public class RequestSearchModel : ISortableSearch
     {
         public int? SrchEmployeeId { get; set; }
 
@@ -15,5 +15,14 @@ namespace DAL.Workflow.Models
         public DateTime? SrchToDate { get; set; }
 
         public PagingRequest PagingRequest { get; set; }
+
+        /// <summary>
+        /// The signer whose signatures are searched.
+        /// </summary>
+        public int UserId { get; set; }
+
+        public string SortColumn { get; set; }
+
+        public SortDirection SortDirection { get; set; }
     }
 }

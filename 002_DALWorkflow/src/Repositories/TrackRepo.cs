@@ -1,0 +1,35 @@
+using System;
+using System.Linq;
+using DAL.Workflow.ApplicationContext;
+using DAL.Workflow.Entities;
+using DAL.Workflow.IRepositories;
+
+namespace DAL.Workflow.Repositories
+{
+    public class TrackRepo : ITrackRepo
+    {
+        private WorkflowContext _context;
+        public TrackRepo(WorkflowContext context)
+        {
+            _context = context;
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!disposing) return;
+            if (_context == null) return;
+            _context.Dispose();
+            _context = null;
+        }
+        public Track GetById(int trackCode)
+        {
+            return _context.Tracks.FirstOrDefault(p => p.TrackCode == trackCode);
+        }
+    }
+}
