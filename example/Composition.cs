@@ -29,6 +29,8 @@ namespace Example
             ConnectionManager.PayrollConnectionString = Setting("ConnectionStrings:Payroll");
             FirebaseNotificationSender.OutputFolder = Setting("PushNotificationFolder");
             AppConfiguration.CurrentLanguage = Enum.Parse<Languages>(Settings["CurrentLanguage"]);
+            AppConfiguration.AzureStorageConnectionString = Setting("ConnectionStrings:AzureStorage");
+            AppConfiguration.LocalFilesFolder = Setting("LocalFilesFolder");
             using (var context = NewContext())
                 context.Database.EnsureCreated();
             Payroll.PayrollDatabase.Create(ConnectionManager.PayrollConnectionString);

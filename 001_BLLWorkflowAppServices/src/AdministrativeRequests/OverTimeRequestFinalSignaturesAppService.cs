@@ -22,7 +22,6 @@ using Newtonsoft.Json;
 using DALTATO.Exceptions;
 using DALTATO.ExtensionMethods.Paging;
 using WorkFlow.Enums;
-using BLL.BasicData._IAppServices;
 using DALTATO.Firebase;
 using DALTATO.Dapper;
 using Models.Workflow.BasicData;
@@ -64,9 +63,9 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                     EmployeeId = p.OverTimeRequestCodeNavigation.EmployeeId,
                     EmployeeCode = p.OverTimeRequestCodeNavigation.EmployeeId,
                     FinalApproval = p.OverTimeRequestCodeNavigation.FinalApproval,
-                    EmployeeName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.العربية ? p.OverTimeRequestCodeNavigation.EmployeeCodeNavigation.ArabicName : p.OverTimeRequestCodeNavigation.EmployeeCodeNavigation.Name,
+                    EmployeeName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ? p.OverTimeRequestCodeNavigation.EmployeeCodeNavigation.ArabicName : p.OverTimeRequestCodeNavigation.EmployeeCodeNavigation.Name,
                     RecordAddDate = p.OverTimeRequestCodeNavigation.RecordAddDate,
-                    DepartmentApprovalName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.العربية ? p.OverTimeRequestCodeNavigation.WfRequestStatus.RequestStatusName : p.OverTimeRequestCodeNavigation.WfRequestStatus.RequestStatusNameEn,
+                    DepartmentApprovalName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ? p.OverTimeRequestCodeNavigation.WfRequestStatus.RequestStatusName : p.OverTimeRequestCodeNavigation.WfRequestStatus.RequestStatusNameEn,
                     SignatureComment = p.SignatureComment,
                     DepartmentApproval = p.OverTimeRequestCodeNavigation.DepartmentApproval,
                     Closed = p.OverTimeRequestCodeNavigation.Closed == null ? false : p.OverTimeRequestCodeNavigation.Closed.Value,
@@ -116,7 +115,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
 
             await resultDto.ForEachAsync(async x =>
              {
-                 x.UserName = x.UserCodeNavigation.UserName + " - " + (ApplicationContext.AppConfiguration.CurrentLanguage == Languages.العربية ?
+                 x.UserName = x.UserCodeNavigation.UserName + " - " + (ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ?
                      (displayUserName == 0 ? x.UserCodeNavigation.EmployeeCodeNavigation.Arabic_Name : x.UserCodeNavigation.Arabic_Name) : (displayUserName == 0 ? x.UserCodeNavigation.EmployeeCodeNavigation.Name : x.UserCodeNavigation.Name));
 
                  // User images come from Azure storage when the WFWorkedAzure setting is true, and
@@ -143,7 +142,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             var fillOverTime = new OverTimeFinalSigDetailsDto
             {
                 OverTimeRequest = overTimeDto,
-                OvertimeTypeName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.العربية ?
+                OvertimeTypeName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ?
                       _unitOfWork.OverTimeTypeRepo.GetById(overTimeDto.OvertimeTypeCode.GetValueOrDefault()).Arabic_Name : _unitOfWork.OverTimeTypeRepo.GetById(overTimeDto.OvertimeTypeCode.GetValueOrDefault()).Name,
 
                 OverTimeDependOnName = GetOvertimeDependOnType(overTimeDto.DependOn)
@@ -347,7 +346,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             if (ShiftCode > 0)
             {
                 var shiftsType = _unitOfWork.WfCommenRepo.GetShiftsType(ShiftCode);
-                ShiftName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.العربية ? shiftsType.Arabic_Name : shiftsType.Name;
+                ShiftName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ? shiftsType.Arabic_Name : shiftsType.Name;
                 // Time type 1 means fixed shift times. Time type 2 starts the shift at the actual
                 // clock-in and adds the working hours. For example, 07:45 plus 8.5 hours gives
                 // 16:15:00.
@@ -982,7 +981,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             // overTimeFrom is reset to the shift end after the morning/evening split has used the
             // attendance start. The order of these two steps matters.
             overTimeFrom = shiftToTime;
-            overTimeFinalPrepare.OvertimeTypeName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.العربية ?
+            overTimeFinalPrepare.OvertimeTypeName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ?
                       _unitOfWork.OverTimeTypeRepo.GetById(overTimeRequestDto.OvertimeTypeCode.GetValueOrDefault()).Arabic_Name : _unitOfWork.OverTimeTypeRepo.GetById(overTimeRequestDto.OvertimeTypeCode.GetValueOrDefault()).Name;
 
 
@@ -1200,7 +1199,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 emp.ShiftToTime = shiftToTime;
                 // The type name comes from the stored request's type. That can differ from
                 // emp.OvertimeTypeCode when the attendance-only setting recomputed the type above.
-                emp.OvertimeTypeName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.العربية ?
+                emp.OvertimeTypeName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ?
                       _unitOfWork.OverTimeTypeRepo.GetById(overTimeRequest.OvertimeTypeCode.GetValueOrDefault()).Arabic_Name : _unitOfWork.OverTimeTypeRepo.GetById(overTimeRequest.OvertimeTypeCode.GetValueOrDefault()).Name;
 
             }

@@ -6,5 +6,17 @@ namespace DAL.Workflow.ApplicationContext
     public static class AppConfiguration
     {
         public static Languages CurrentLanguage { get; set; } = Languages.Arabic;
+
+        /// <summary>
+        /// The Azure blob storage of user images and request attachments, used when the
+        /// WFWorkedAzure setting is on.
+        /// </summary>
+        public static string AzureStorageConnectionString { get; set; }
+
+        /// <summary>
+        /// The local folder of user images and request attachments otherwise, one subfolder per
+        /// blob container.
+        /// </summary>
+        public static string LocalFilesFolder { get; set; }
     }
 }
