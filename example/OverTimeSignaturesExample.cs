@@ -48,9 +48,9 @@ namespace Example
                 Console.WriteLine($"depend-on names: 0 {service.GetOvertimeDependOnType(0)}, 1 {service.GetOvertimeDependOnType(1)}, 2 {service.GetOvertimeDependOnType(2)}");
 
                 Console.WriteLine("== J17 save a final signature");
-                var next = service.SaveOverTimeFinalSignature(Decision(sample.request, sample.first, FirstSigner, "Checked against attendance"));
+                var next = service.SaveOverTimeFinalSignature(Decision(sample.request, sample.first, FirstSigner, details.OverTimeRequestFinalSignature.ActualMinutes, "Checked against attendance"));
                 Console.WriteLine($"first signature saved, next signer: user {next}");
-                next = service.SaveOverTimeFinalSignature(Decision(sample.request, sample.last, LastSigner, null));
+                next = service.SaveOverTimeFinalSignature(Decision(sample.request, sample.last, LastSigner, details.OverTimeRequestFinalSignature.ActualMinutes, null));
                 Console.WriteLine($"last signature saved, next signer: user {next}");
             }
             using (var unitOfWork = composition.NewUnitOfWork())
@@ -80,9 +80,9 @@ namespace Example
         }
 
         /// <summary>
-        /// An approval saved from the pending list.
+        /// A decision saved from the pending list with the actual minutes the signer saw.
         /// </summary>
-        public static OverTimeRequestFinalSignatureDto Decision(long request, long signature, int user, string comment, byte approved = (byte)RequestStatusEnum.Approved)
+        public static OverTimeRequestFinalSignatureDto Decision(long request, long signature, int user, double? actualMinutes, string comment, byte approved = (byte)RequestStatusEnum.Approved)
         {
             return new OverTimeRequestFinalSignatureDto
             {
@@ -90,6 +90,7 @@ namespace Example
                 OverTimeRequestFinalSignatureId = signature,
                 UserId = user,
                 Approved = approved,
+                ActualMinutes = actualMinutes,
                 SignatureComment = comment,
                 SignatureDate = Day.AddDays(1).AddHours(9.5),
                 CostCenter = 12,
