@@ -23,7 +23,7 @@ namespace Example
     public static class OverTimeSignaturesExample
     {
         public static readonly DateTime Day = new DateTime(2026, 12, 10);
-        public const int Employee = 501, Creator = 51, FirstSigner = 52, LastSigner = 53, Supervisor = 504;
+        public const int EmployeeId = 501, Creator = 51, FirstSigner = 52, LastSigner = 53, Supervisor = 504;
 
         public static void Run(Composition composition)
         {
@@ -109,7 +109,7 @@ namespace Example
         {
             var request = new OverTimeRequest
             {
-                EmployeeId = Employee, RequestDate = Day, TimeFrom = new TimeSpan(16, 0, 0), TimeTo = new TimeSpan(18, 0, 0), MinutesCount = 120, HoursCount = 2,
+                EmployeeId = EmployeeId, RequestDate = Day, TimeFrom = new TimeSpan(16, 0, 0), TimeTo = new TimeSpan(18, 0, 0), MinutesCount = 120, HoursCount = 2,
                 OvertimeTypeCode = (int)Utility.OverTime.BT_Sang, CostCenter = 10, Cost = 90, MainType = 1, RequestReason = "Month-end closing", FileName = "closing-plan.txt",
                 TrackCode = 1, FinalApprovalTrackCode = 1, DepartmentApproval = (byte)RequestStatusEnum.Approved, RecordAddBy = Creator, RecordAddDate = Day.AddHours(-6),
                 WfOverTimeRequestFinalSignatures = new[]
@@ -125,12 +125,12 @@ namespace Example
                     ("WFMinOverTimeHoursCount", "1"), ("WFMaxOverTimeHoursCount", "6"), ("WFOverTimeNumberShiftHours", "8"), ("WFPlacementOvertimeFinalHoursToShifthours", "false"), ("WFMonthelyWorkingDays", "30"), ("WFDailyWorkingHours", "8") })
                     context.Database.ExecuteSql($"INSERT INTO ConfigParameter (ConfigKey, ConfigValue) VALUES ({key}, {value})");
                 context.Employees.AddRange(
-                    new Employee { EmployeeCode = Employee, Name = "Khaled Nasser", ArabicName = "خالد ناصر", EMail = "khaled@mail.example.com" },
+                    new Employee { EmployeeCode = EmployeeId, Name = "Khaled Nasser", ArabicName = "خالد ناصر", EMail = "khaled@mail.example.com" },
                     new Employee { EmployeeCode = 502, Name = "Mona Adel", ArabicName = "منى عادل", EMail = "mona@mail.example.com" },
                     new Employee { EmployeeCode = 503, Name = "Yousef Hamdi", ArabicName = "يوسف حمدي", EMail = "yousef@mail.example.com" },
                     new Employee { EmployeeCode = Supervisor, Name = "Laila Saeed", ArabicName = "ليلى سعيد", EMail = "laila@mail.example.com" });
                 context.SecurityUsers.AddRange(
-                    new SecurityUser { SecurityUserCode = Creator, UserName = "khaled", Name = "Khaled N.", Arabic_Name = "خالد ن.", EmployeeCode = Employee, IsActive = true },
+                    new SecurityUser { SecurityUserCode = Creator, UserName = "khaled", Name = "Khaled N.", Arabic_Name = "خالد ن.", EmployeeCode = EmployeeId, IsActive = true },
                     new SecurityUser { SecurityUserCode = FirstSigner, UserName = "mona", Name = "Mona A.", Arabic_Name = "منى ع.", EmployeeCode = 502, IsActive = true },
                     new SecurityUser { SecurityUserCode = LastSigner, UserName = "yousef", Name = "Yousef H.", Arabic_Name = "يوسف ح.", EmployeeCode = 503, IsActive = true },
                     new SecurityUser { SecurityUserCode = 54, UserName = "laila", Name = "Laila S.", Arabic_Name = "ليلى س.", EmployeeCode = Supervisor, IsActive = true });
@@ -148,7 +148,7 @@ namespace Example
                 foreach (var (code, title) in new[] { ((int)NotificationTemplateEnum.OverTimeRequestFinalApproved, "Overtime approved"), ((int)NotificationTemplateEnum.OverTimeRequestFinalRefused, "Overtime refused"), ((int)NotificationTemplateEnum.OverTimeRequestFinal, "Overtime"), ((int)NotificationTemplateEnum.RequestApprovedFinal, "Request approved"), ((int)NotificationTemplateEnum.RequestRefusedFinal, "Request refused") })
                     context.MobileNotificationTemplates.Add(new MobileNotificationTemplate { NotificationTemplateCode = code, RequestType = (int)RequestTypeEnum.OverTimeRequest, Title = title, Arabic_Title = title, Body = "@Model.EmployeeName @Model.RequestDate @Model.SignatoryName", Arabic_Body = "@Model.EmployeeNameAr @Model.RequestDate @Model.SignatoryNameAr" });
                 context.ShiftsTypes.Add(new ShiftsType { ShiftCode = 1, Name = "Morning shift", Arabic_Name = "الوردية الصباحية", ShiftTimeTypeCode = 1, ShiftTimeFrom = "08:00", ShiftTimeTo = "16:00", WorkingHours = 8 });
-                context.TimeAttendances.Add(new TimeAttendance { EmployeeCode = Employee, PeriodYear = Day.Year, PeriodMonth = Day.Month, AttendanceDate = Day, ShiftCode = 1, AcTimeIn = "07:50", AcTimeOut = "18:30" });
+                context.TimeAttendances.Add(new TimeAttendance { EmployeeCode = EmployeeId, PeriodYear = Day.Year, PeriodMonth = Day.Month, AttendanceDate = Day, ShiftCode = 1, AcTimeIn = "07:50", AcTimeOut = "18:30" });
                 context.OverTimeRequests.Add(request);
                 context.SaveChanges();
             }
