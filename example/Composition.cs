@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using DALTATO.Firebase;
 using DAL.Workflow;
 using DAL.Workflow.ApplicationContext;
@@ -27,10 +28,13 @@ namespace Example
             Directory.CreateDirectory(DataFolder);
             ConnectionManager.BranchConnectionString = Setting("ConnectionStrings:Branch");
             ConnectionManager.PayrollConnectionString = Setting("ConnectionStrings:Payroll");
+            foreach (var branch in Settings.GetSection("ConnectionStrings:Branches").GetChildren())
+                ConnectionManager.BranchConnectionStrings[int.Parse(branch.Key)] = Setting(branch.Path);
             FirebaseNotificationSender.OutputFolder = Setting("PushNotificationFolder");
             AppConfiguration.CurrentLanguage = Enum.Parse<Languages>(Settings["CurrentLanguage"]);
-            using (var context = NewContext())
-                context.Database.EnsureCreated();
+            foreach (var branchId in ConnectionManager.BranchConnectionStrings.Keys.Prepend(0))
+                using (var context = NewContext(branchId))
+                    context.Database.EnsureCreated();
             Payroll.PayrollDatabase.Create(ConnectionManager.PayrollConnectionString);
         }
 
@@ -42,9 +46,12 @@ namespace Example
             return Settings[key].Replace("{DataFolder}", DataFolder);
         }
 
-        public WorkflowContext NewContext()
+        /// <summary>
+        /// A context on the branch database, or on another branch's database by its id.
+        /// </summary>
+        public WorkflowContext NewContext(int branchId = 0)
         {
-            var options = new DbContextOptionsBuilder<WorkflowContext>().UseSqlite(ConnectionManager.BranchConnectionString).Options;
+            var options = new DbContextOptionsBuilder<WorkflowContext>().UseSqlite(ConnectionManager.GetConnectionStringByBranch(branchId)).Options;
             return new WorkflowContext(options);
         }
 

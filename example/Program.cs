@@ -16,6 +16,7 @@ namespace Example
             HeadersExample.Run();
             OvertimeTypesExample.Run(composition);
             FingerAreaExample.Run(composition);
+            EmployeesExample.Run(composition);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using DAL.Workflow.Entities;
 using DAL.Workflow.IRepositories;
 using DAL.Workflow.IRepositories.BasicData;
 
@@ -13,6 +14,7 @@ namespace DAL.Workflow
         IOverTimeTypeRepo OverTimeTypeRepo { get; }
         IWfCommenRepo WfCommenRepo { get; }
         IFingerAreaRepo FingerAreaRepo { get; }
+        IEmployeeRepo<Employee> EmployeeRepo { get; }
 
         LogData LogData { get; set; }
 

@@ -1,5 +1,6 @@
 using System;
 using DAL.Workflow.ApplicationContext;
+using DAL.Workflow.Entities;
 using DAL.Workflow.IRepositories;
 using DAL.Workflow.IRepositories.BasicData;
 using DAL.Workflow.Repositories;
@@ -23,6 +24,8 @@ namespace DAL.Workflow
         public IWfCommenRepo WfCommenRepo => _wfCommenRepo ??= new WfCommenRepo(_context);
         private IFingerAreaRepo _fingerAreaRepo;
         public IFingerAreaRepo FingerAreaRepo => _fingerAreaRepo ??= new FingerAreaRepo(_context);
+        private IEmployeeRepo<Employee> _employeeRepo;
+        public IEmployeeRepo<Employee> EmployeeRepo => _employeeRepo ??= new EmployeeRepo(_context);
         #endregion
 
         public LogData LogData { get; set; }

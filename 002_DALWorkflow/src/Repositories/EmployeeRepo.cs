@@ -9,7 +9,6 @@ using DAL.Workflow.Models;
 using FluentValidation;
 using Microsoft.EntityFrameworkCore;
 using SharedKernel.Global;
-using SharedKernel.Global.Models;
 using DALTATO.Dapper;
 using DALTATO.ExtensionMethods;
 
@@ -28,7 +27,7 @@ namespace DAL.Workflow.Repositories
                 // The employee is loaded separately and attached by hand, since this query path
                 // does no navigation loading.
                 result.EmployeeCodeNavigation = DapperDataLayer.Query<Employee>(connection
-                    , "SELECT *  FROM Employee WHERE EmployeeCode=@EmployeeCode", new Dictionary<string, object> { { "EmployeeCode", result.EmployeeCode } }).FirstOrDefault();
+                    , "SELECT *  FROM Employees WHERE EmployeeCode=@EmployeeCode", new Dictionary<string, object> { { "EmployeeCode", result.EmployeeCode } }).FirstOrDefault();
             }
             return result;
         }

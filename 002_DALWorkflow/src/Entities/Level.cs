@@ -1,0 +1,20 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace DAL.Workflow.Entities
+{
+    /// <summary>
+    /// A job level.
+    /// </summary>
+    [Table("Levels")]
+    public class Level
+    {
+        [Key]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
+        public byte LevelCode { get; set; }
+
+        public string Name { get; set; }
+
+        public string Arabic_Name { get; set; }
+    }
+}
