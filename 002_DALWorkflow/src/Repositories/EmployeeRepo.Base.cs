@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using DAL.Workflow.ApplicationContext;
 using DAL.Workflow.Entities;
@@ -13,20 +12,12 @@ namespace DAL.Workflow.Repositories
             _context = context;
         }
 
-        public void Dispose()
-        {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-
         /// <summary>
         /// The context is nulled after disposal so a second Dispose call does nothing.
         /// </summary>
-        protected virtual void Dispose(bool disposing)
+        public void Dispose()
         {
-            if (!disposing) return;
-            if (_context == null) return;
-            _context.Dispose();
+            _context?.Dispose();
             _context = null;
         }
 
