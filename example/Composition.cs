@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using DALTATO.Firebase;
+using AutoMapper;
+using BLL.Workflow.Configrations;
 using DAL.Workflow;
 using DAL.Workflow.ApplicationContext;
 using Microsoft.EntityFrameworkCore;
@@ -27,12 +30,15 @@ namespace Example
             Directory.CreateDirectory(DataFolder);
             ConnectionManager.BranchConnectionString = Setting("ConnectionStrings:Branch");
             ConnectionManager.PayrollConnectionString = Setting("ConnectionStrings:Payroll");
+            foreach (var branch in Settings.GetSection("ConnectionStrings:Branches").GetChildren())
+                ConnectionManager.BranchConnectionStrings[int.Parse(branch.Key)] = Setting(branch.Path);
             FirebaseNotificationSender.OutputFolder = Setting("PushNotificationFolder");
             AppConfiguration.CurrentLanguage = Enum.Parse<Languages>(Settings["CurrentLanguage"]);
             AppConfiguration.AzureStorageConnectionString = Setting("ConnectionStrings:AzureStorage");
             AppConfiguration.LocalFilesFolder = Setting("LocalFilesFolder");
-            using (var context = NewContext())
-                context.Database.EnsureCreated();
+            foreach (var branchId in ConnectionManager.BranchConnectionStrings.Keys.Prepend(0))
+                using (var context = NewContext(branchId))
+                    context.Database.EnsureCreated();
             Payroll.PayrollDatabase.Create(ConnectionManager.PayrollConnectionString);
         }
 
@@ -44,10 +50,18 @@ namespace Example
             return Settings[key].Replace("{DataFolder}", DataFolder);
         }
 
-        public WorkflowContext NewContext()
+        /// <summary>
+        /// A context on the branch database, or on another branch's database by its id.
+        /// </summary>
+        public WorkflowContext NewContext(int branchId = 0)
         {
-            var options = new DbContextOptionsBuilder<WorkflowContext>().UseSqlite(ConnectionManager.BranchConnectionString).Options;
+            var options = new DbContextOptionsBuilder<WorkflowContext>().UseSqlite(ConnectionManager.GetConnectionStringByBranch(branchId)).Options;
             return new WorkflowContext(options);
+        }
+
+        public IMapper NewMapper()
+        {
+            return new MapperConfiguration(cfg => cfg.AddProfile<AutoMapperProfile>()).CreateMapper();
         }
 
         public UnitOfWork NewUnitOfWork()

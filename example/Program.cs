@@ -15,7 +15,9 @@ namespace Example
             var composition = new Composition();
             HeadersExample.Run();
             OvertimeTypesExample.Run(composition);
+            OverTimeSignaturesExample.Run(composition);
             FingerAreaExample.Run(composition);
+            EmployeesExample.Run(composition);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using DAL.Workflow.ApplicationContext;
@@ -26,15 +25,7 @@ namespace DAL.Workflow.Repositories
 
         public void Dispose()
         {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-
-        protected virtual void Dispose(bool disposing)
-        {
-            if (!disposing) return;
-            if (_context == null) return;
-            _context.Dispose();
+            _context?.Dispose();
             _context = null;
         }
 

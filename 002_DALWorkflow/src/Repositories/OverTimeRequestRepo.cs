@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using DAL.Workflow.ApplicationContext;
 using DAL.Workflow.Entities.AdministrativeRequests;
@@ -17,15 +16,7 @@ namespace DAL.Workflow.Repositories
 
         public void Dispose()
         {
-            Dispose(true);
-            GC.SuppressFinalize(this);
-        }
-
-        protected virtual void Dispose(bool disposing)
-        {
-            if (!disposing) return;
-            if (_context == null) return;
-            _context.Dispose();
+            _context?.Dispose();
             _context = null;
         }
         /// <summary>
