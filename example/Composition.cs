@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using DALTATO.Firebase;
-using AutoMapper;
-using BLL.Workflow.Configrations;
 using DAL.Workflow;
 using DAL.Workflow.ApplicationContext;
 using Microsoft.EntityFrameworkCore;
@@ -20,6 +18,7 @@ namespace Example
         public IConfiguration Settings { get; }
 
         public string DataFolder { get; }
+
 
         public Composition(string dataFolder = null)
         {
@@ -57,11 +56,6 @@ namespace Example
         {
             var options = new DbContextOptionsBuilder<WorkflowContext>().UseSqlite(ConnectionManager.GetConnectionStringByBranch(branchId)).Options;
             return new WorkflowContext(options);
-        }
-
-        public IMapper NewMapper()
-        {
-            return new MapperConfiguration(cfg => cfg.AddProfile<AutoMapperProfile>()).CreateMapper();
         }
 
         public UnitOfWork NewUnitOfWork()

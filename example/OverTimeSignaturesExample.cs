@@ -23,7 +23,7 @@ namespace Example
     public static class OverTimeSignaturesExample
     {
         public static readonly DateTime Day = new DateTime(2026, 12, 10);
-        public const int EmployeeId = 501, Creator = 51, FirstSigner = 52, LastSigner = 53, Supervisor = 504;
+        public const int EmployeeId = 501, Creator = 51, FirstSigner = 52, LastSigner = 53;
 
         public static void Run(Composition composition)
         {
@@ -59,7 +59,7 @@ namespace Example
                 Console.WriteLine($"request {request.OverTimeRequestId}: final approval {request.FinalApproval}, cost centre {request.CostCenter}, cost {request.Cost}");
                 foreach (var step in unitOfWork.OverTimeRequestFinalSignatureRepo.GetOverTimeRequestsFinalSignatures(sample.request))
                     Console.WriteLine($"step {step.StepNumber}: turn {step.Turn}, approved {step.Approved}, actual {step.ActualMinutes} minutes, signed {step.SignatureDate:yyyy-MM-dd} {step.SignatureTime} ({step.SignatureDateHijri})");
-                foreach (var mail in Directory.GetFiles(composition.Setting("MailPickupFolder")).OrderBy(File.GetCreationTimeUtc))
+                foreach (var mail in Directory.GetFiles(composition.Setting("MailPickupDirectory")).OrderBy(File.GetCreationTimeUtc))
                     Console.WriteLine("mail: " + string.Join(" | ", File.ReadAllLines(mail).Where(p => p.StartsWith("To:") || p.StartsWith("Subject:"))));
                 foreach (var push in Directory.GetFiles(composition.Setting("PushNotificationFolder")).OrderBy(p => p))
                     Console.WriteLine("push: " + File.ReadAllText(push).Replace(Environment.NewLine, " ").Replace("  ", ""));
@@ -73,7 +73,7 @@ namespace Example
 
         public static OverTimeRequestFinalSignaturesAppService NewService(Composition composition, IUnitOfWork unitOfWork)
         {
-            return new OverTimeRequestFinalSignaturesAppService(unitOfWork, composition.NewMapper())
+            return new OverTimeRequestFinalSignaturesAppService(unitOfWork, composition.Mapper)
             {
                 SendMailData = HeaderData.SendMailData(true, false)
             };
@@ -100,7 +100,7 @@ namespace Example
 
         /// <summary>
         /// The sample records: overtime types and settings, the employees and users, the overtime
-        /// request type with its templates, a track mailing the personnel supervisor at its end, a
+        /// request type with its templates, a track mailing the personnel-supervisor user type at its end, a
         /// fixed 08:00-16:00 shift with the employee's attendance of the day (07:50 to 18:30), and a
         /// 16:00-18:00 request signed in two steps with an attachment; the signers' images sit in
         /// Azure blob storage or in the local folder. Returns the request and its two signatures.
@@ -127,14 +127,11 @@ namespace Example
                 context.Employees.AddRange(
                     new Employee { EmployeeCode = EmployeeId, Name = "Khaled Nasser", ArabicName = "خالد ناصر", EMail = "khaled@mail.example.com" },
                     new Employee { EmployeeCode = 502, Name = "Mona Adel", ArabicName = "منى عادل", EMail = "mona@mail.example.com" },
-                    new Employee { EmployeeCode = 503, Name = "Yousef Hamdi", ArabicName = "يوسف حمدي", EMail = "yousef@mail.example.com" },
-                    new Employee { EmployeeCode = Supervisor, Name = "Laila Saeed", ArabicName = "ليلى سعيد", EMail = "laila@mail.example.com" });
+                    new Employee { EmployeeCode = 503, Name = "Yousef Hamdi", ArabicName = "يوسف حمدي", EMail = "yousef@mail.example.com" });
                 context.SecurityUsers.AddRange(
                     new SecurityUser { SecurityUserCode = Creator, UserName = "khaled", Name = "Khaled N.", Arabic_Name = "خالد ن.", EmployeeCode = EmployeeId, IsActive = true },
                     new SecurityUser { SecurityUserCode = FirstSigner, UserName = "mona", Name = "Mona A.", Arabic_Name = "منى ع.", EmployeeCode = 502, IsActive = true },
-                    new SecurityUser { SecurityUserCode = LastSigner, UserName = "yousef", Name = "Yousef H.", Arabic_Name = "يوسف ح.", EmployeeCode = 503, IsActive = true },
-                    new SecurityUser { SecurityUserCode = 54, UserName = "laila", Name = "Laila S.", Arabic_Name = "ليلى س.", EmployeeCode = Supervisor, IsActive = true });
-                context.UserTypeEmployees.Add(new UserTypeEmployee { UserTypeCode = (int)UserTypes.PersonnelSupervisor, EmployeeCode = Supervisor });
+                    new SecurityUser { SecurityUserCode = LastSigner, UserName = "yousef", Name = "Yousef H.", Arabic_Name = "يوسف ح.", EmployeeCode = 503, IsActive = true });
                 context.WfRequestTypes.AddRange(
                     new WfRequestType { RequestTypeId = (int)RequestTypeEnum.OverTimeRequest, Name = "Overtime", Arabic_Name = "عمل إضافي", SendEmailNotification = true, IsMobile = true },
                     new WfRequestType { RequestTypeId = (int)RequestTypeEnum.LeaveResumptionRequest, Name = "Leave resumption", Arabic_Name = "مباشرة بعد إجازة" });

@@ -88,7 +88,7 @@ namespace Workflow.Tests
                 Assert.Equal(((byte)1, 12), (stored.FinalApproval, stored.CostCenter.Value));
                 Assert.All(stored.WfOverTimeRequestFinalSignatures, p => Assert.Equal(((byte)1, (byte)1, 120.0), (p.Turn, p.Approved, p.ActualMinutes.Value)));
             }
-            Assert.Equal(4, Directory.GetFiles(composition.Setting("MailPickupFolder")).Length);
+            Assert.Equal(4, Directory.GetFiles(composition.Setting("MailPickupDirectory")).Length);
             Assert.Equal(3, Directory.GetFiles(composition.Setting("PushNotificationFolder")).Length);
         }
 
@@ -192,13 +192,19 @@ namespace Workflow.Tests
         public void AfterTrackUserTypeWithNoEmployeeStopsTheLastApprovalUnlessSkipped()
         {
             var (composition, request, first, last) = Sample(nameof(AfterTrackUserTypeWithNoEmployeeStopsTheLastApprovalUnlessSkipped));
-            Sql(composition, $"UPDATE WF_Track SET SendEmailAfterTrackToUserTypes = '15,77'");
             Use(composition, s => s.SaveOverTimeFinalSignature(Decision(request, first, FirstSigner, 120, null)));
+            // The track's user type names the request's employee, who has no employee record.
+            Sql(composition, $"PRAGMA foreign_keys = OFF; UPDATE WF_OverTimeRequest SET EmployeeId = 999");
             var error = Assert.Throws<CustomException>(() => Use(composition, s => s.SaveOverTimeFinalSignature(Decision(request, last, LastSigner, 120, null))));
             Assert.Equal(WorkflowCommonRes.MsgCantSaveSignatureBecauseSendEmailAfterTrackToUserTypeNotExist, error.Message);
 
             Sql(composition, $"UPDATE WF_Track SET SkippSendEmailAfterTrack = 1");
-            Assert.Equal(0, Use(composition, s => s.SaveOverTimeFinalSignature(Decision(request, last, LastSigner, 120, null))));
+            using (var unitOfWork = composition.NewUnitOfWork())
+            {
+                var service = NewService(composition, unitOfWork);
+                service.SendMailData = HeaderData.SendMailData(false, false);
+                Assert.Equal(0, service.SaveOverTimeFinalSignature(Decision(request, last, LastSigner, 120, null)));
+            }
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DAL.Workflow;
+using BLL.Workflow.Helper;
 using DALTATO.Firebase;
 using Models.Workflow;
 using WorkFlow.Enums;
@@ -19,8 +20,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
         public List<int> SendSignaturedMail(SignatureMailDto mail)
         {
             if (mail.NextUserTrackCode > 0 && mail.sendingEmailTemplate != null)
-                SendSignatureMail(mail, mail.sendingEmailTemplate, new List<EmployeeDto> { GetUserEmployee(mail.NextUserTrackCode) });
-            SendSignatureMail(mail, mail.emailTemplate, new List<EmployeeDto> { GetUserEmployee(mail.RequestCreatedBy) });
+                SendSignatureMail(mail.sendingEmailTemplate, new List<EmployeeDto> { GetUserEmployee(mail.NextUserTrackCode) });
+            SendSignatureMail(mail.emailTemplate, new List<EmployeeDto> { GetUserEmployee(mail.RequestCreatedBy) });
 
             var usersNotifAfterTrack = new List<int>();
             var track = _unitOfWork.TrackRepo.GetById(mail.TrackCode);
@@ -29,7 +30,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             var afterTrackEmployees = track.SendEmailAfterTrackToUserTypes.Split(',').Select(int.Parse)
                 .Select(userType => GetEmployeeByUserType(_unitOfWork.EmployeeRepo.GetEmployeeType(mail.EmployeeId, userType), userType))
                 .Where(p => p != null).ToList();
-            SendSignatureMail(mail, mail.emailTemplateAfterTrack, afterTrackEmployees);
+            SendSignatureMail(mail.emailTemplateAfterTrack, afterTrackEmployees);
             foreach (var employee in afterTrackEmployees)
             {
                 var userId = _unitOfWork.EmployeeRepo.GetEmployeeInfo(employee.EmployeeCode, ApplicationContext.AppConfiguration.CurrentLanguage, 0).UserId;
@@ -62,19 +63,11 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             return GetEmployeeByUserType(employeeCode, (int)UserTypes.PersonnelSupervisor, userId);
         }
 
-        private void SendSignatureMail(SignatureMailDto mail, EmailTemplateDto template, List<EmployeeDto> to)
+        private static void SendSignatureMail(EmailTemplateDto template, List<EmployeeDto> to)
         {
-            if (template?.Body == null || to.All(p => p == null))
-                return;
-            SendRequestMail(new SendCommonMailDto
-            {
-                EmailTemplateDto = template,
-                ActionBy = mail.UserId,
-                lstMailAddresses = to.Where(p => p != null).ToList(),
-                RequestId = mail.RequestId,
-                TrackCode = mail.TrackCode,
-                RequestTypeId = mail.RequestTypeId
-            });
+            to = to.Where(p => p != null).ToList();
+            if (template?.Body != null && to.Count > 0)
+                MailSender.Send(template, to);
         }
 
         private static void SendPush(MobileNotificationTemplateDto template, FirebaseRequestDataDto data, List<int> userIds)

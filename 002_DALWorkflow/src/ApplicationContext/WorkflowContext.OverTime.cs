@@ -17,6 +17,5 @@ namespace DAL.Workflow.ApplicationContext
         public virtual DbSet<ShiftsType> ShiftsTypes { get; set; }
         public virtual DbSet<TimeAttendance> TimeAttendances { get; set; }
         public virtual DbSet<PermissionRequest> PermissionRequests { get; set; }
-        public virtual DbSet<UserTypeEmployee> UserTypeEmployees { get; set; }
     }
 }

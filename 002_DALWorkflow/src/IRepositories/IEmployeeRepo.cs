@@ -27,7 +27,6 @@ namespace DAL.Workflow.IRepositories
         List<byte> GetEmpLocationsByUserCode(int SecUserCode);
         List<SalaryItem> GetEmployeeSalaryDetails(int? empCode, Languages LanguageId);
         EmployeeOverTimeAttandace GetEmployeeOverTimeMinutes(int employeeId, DateTime requestDate, int startPeriodTransaction);
-        int? GetEmployeeType(int employeeId, int userType, int? userId = null);
         byte? GetEmployeeLocationCode(int employeeId);
         string GetEmployeeSectionCode(int employeeId);
         string GetEmployeePosition(int employeeId);

@@ -7,18 +7,6 @@ namespace DAL.Workflow.Repositories
     public partial class EmployeeRepo
     {
         /// <summary>
-        /// The employee acting as the user type: the user's own employee when a user is given,
-        /// otherwise the employee who holds the user type; null when there is none. The
-        /// employee the request is about does not change who holds a user type.
-        /// </summary>
-        public int? GetEmployeeType(int employeeId, int userType, int? userId = null)
-        {
-            if (userId > 0)
-                return _context.SecurityUsers.Where(p => p.SecurityUserCode == userId).Select(p => p.EmployeeCode).FirstOrDefault();
-            return _context.UserTypeEmployees.Where(p => p.UserTypeCode == userType).Select(p => (int?)p.EmployeeCode).FirstOrDefault();
-        }
-
-        /// <summary>
         /// The employee's overtime on the day from the attendance filed under the day's
         /// transaction period: from the shift end (fixed, or clock-in plus the working hours) to
         /// the clock-out when he left after it. A day on or after the start day of the transaction
