@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using AutoMapper;
+using BLL.Workflow.Configrations;
+using BLL.Workflow.Helper;
 using DALTATO.Firebase;
 using DAL.Workflow;
 using DAL.Workflow.ApplicationContext;
@@ -18,6 +21,8 @@ namespace Example
 
         public string DataFolder { get; }
 
+        public IMapper Mapper { get; }
+
         public Composition(string dataFolder = null)
         {
             Settings = new ConfigurationBuilder().SetBasePath(AppContext.BaseDirectory).AddJsonFile("appsettings.json").Build();
@@ -28,6 +33,9 @@ namespace Example
             ConnectionManager.BranchConnectionString = Setting("ConnectionStrings:Branch");
             ConnectionManager.PayrollConnectionString = Setting("ConnectionStrings:Payroll");
             FirebaseNotificationSender.OutputFolder = Setting("PushNotificationFolder");
+            MailSender.From = Settings["MailFrom"];
+            MailSender.PickupDirectory = Setting("MailPickupDirectory");
+            Mapper = new MapperConfiguration(cfg => cfg.AddProfile<AutoMapperProfile>()).CreateMapper();
             AppConfiguration.CurrentLanguage = Enum.Parse<Languages>(Settings["CurrentLanguage"]);
             using (var context = NewContext())
                 context.Database.EnsureCreated();

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.Linq;
 using AutoMapper;
 using DAL.Workflow;
+using Models.Workflow;
 
 namespace BLL.Workflow.AppServices
 {
@@ -21,5 +24,22 @@ namespace BLL.Workflow.AppServices
         public LogData LogData { get; set; }
 
         public SendMailData SendMailData { get; set; }
+
+        /// <summary>
+        /// The receivers' names for a template, comma separated, in Arabic and in English.
+        /// </summary>
+        protected void GetReceiverUser(List<EmployeeDto> lstMailAddresses, out string strMailArabicList, out string strMailEnglishList)
+        {
+            strMailArabicList = string.Join(", ", lstMailAddresses.Select(p => p.Arabic_Name));
+            strMailEnglishList = string.Join(", ", lstMailAddresses.Select(p => p.English_Name));
+        }
+
+        /// <summary>
+        /// The link to the signature page of a request, relative to the workflow site.
+        /// </summary>
+        protected string GetSignatureLink(WfRequestTypeDto requestType, double requestId, int signatureId = 0)
+        {
+            return $"Signature?requestTypeId={requestType.RequestTypeId}&requestId={requestId}&signatureId={signatureId}";
+        }
     }
 }
