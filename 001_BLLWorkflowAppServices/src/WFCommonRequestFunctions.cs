@@ -26,6 +26,23 @@ namespace BLL.Workflow.AppServices
         public SendMailData SendMailData { get; set; }
 
         /// <summary>
+        /// The employee whose code GetEmployeeType gave for the user type; null when it gave none.
+        /// </summary>
+        protected EmployeeDto GetEmployeeByUserType(int? employeeCode, int userType, int userId = 0)
+        {
+            return employeeCode == null ? null : _mapper.Map<EmployeeDto>(_unitOfWork.EmployeeRepo.GetById(employeeCode.Value));
+        }
+
+        /// <summary>
+        /// The name, in the current language, of the employee who uses the account.
+        /// </summary>
+        protected string GetEmployeeNameByUserId(int userId)
+        {
+            var employee = _unitOfWork.EmployeeRepo.GetEmployeeTargetByUser(userId).EmployeeCodeNavigation;
+            return ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ? employee.ArabicName : employee.Name;
+        }
+
+        /// <summary>
         /// The receivers' names for a template, comma separated, in Arabic and in English.
         /// </summary>
         protected void GetReceiverUser(List<EmployeeDto> lstMailAddresses, out string strMailArabicList, out string strMailEnglishList)

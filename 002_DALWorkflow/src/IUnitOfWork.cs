@@ -15,6 +15,10 @@ namespace DAL.Workflow
         IWfCommenRepo WfCommenRepo { get; }
         IFingerAreaRepo FingerAreaRepo { get; }
         IEmployeeRepo<Employee> EmployeeRepo { get; }
+        IChangeSectionDepartRequestRepo ChangeSectionDepartRequestRepo { get; }
+        IReimbursementRequestRepo ReimbursementRequestRepo { get; }
+        IManpowerBudgetRequestRepo ManpowerBudgetRequestRepo { get; }
+        IFingerAreaEmployeeRequestRepo FingerAreaEmployeeRequestRepo { get; }
 
         LogData LogData { get; set; }
 

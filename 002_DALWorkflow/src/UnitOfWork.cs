@@ -26,6 +26,14 @@ namespace DAL.Workflow
         public IFingerAreaRepo FingerAreaRepo => _fingerAreaRepo ??= new FingerAreaRepo(_context);
         private IEmployeeRepo<Employee> _employeeRepo;
         public IEmployeeRepo<Employee> EmployeeRepo => _employeeRepo ??= new EmployeeRepo(_context);
+        private IChangeSectionDepartRequestRepo _changeSectionDepartRequestRepo;
+        public IChangeSectionDepartRequestRepo ChangeSectionDepartRequestRepo => _changeSectionDepartRequestRepo ??= new ChangeSectionDepartRequestRepo(_context);
+        private IReimbursementRequestRepo _reimbursementRequestRepo;
+        public IReimbursementRequestRepo ReimbursementRequestRepo => _reimbursementRequestRepo ??= new ReimbursementRequestRepo(_context);
+        private IManpowerBudgetRequestRepo _manpowerBudgetRequestRepo;
+        public IManpowerBudgetRequestRepo ManpowerBudgetRequestRepo => _manpowerBudgetRequestRepo ??= new ManpowerBudgetRequestRepo(_context);
+        private IFingerAreaEmployeeRequestRepo _fingerAreaEmployeeRequestRepo;
+        public IFingerAreaEmployeeRequestRepo FingerAreaEmployeeRequestRepo => _fingerAreaEmployeeRequestRepo ??= new FingerAreaEmployeeRequestRepo(_context);
         #endregion
 
         public LogData LogData { get; set; }

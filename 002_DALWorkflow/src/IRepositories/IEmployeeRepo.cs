@@ -29,5 +29,6 @@ namespace DAL.Workflow.IRepositories
         byte? GetEmployeeLocationCode(int employeeId);
         string GetEmployeeSectionCode(int employeeId);
         string GetEmployeePosition(int employeeId);
+        int? GetEmployeeType(int employeeId, int userType, int? userId = null);
     }
 }
