@@ -6,31 +6,15 @@ using BLL.Workflow.Configrations;
 using BLL.Workflow.Helper;
 using DAL.Workflow;
 using DAL.Workflow.Entities;
-using DAL.Workflow.Enums;
-using DAL.Workflow.Infra;
 using Microsoft.EntityFrameworkCore;
 using Models.Workflow;
-using Models.Workflow.AdministrativeRequests.Dto;
-using Models.Workflow.AttendanceRequests.Dto;
-using Models.Workflow.BasicData.Dto;
-using Models.Workflow.CommonDto;
-using Models.Workflow.HR;
-using Models.Workflow.Reports;
-using Models.Workflow.SalaryCertificate;
-using Models.Workflow.SearchFilters;
-using Models.Workflow.WebApi;
 using Newtonsoft.Json;
 using SST.ArchitectureBase;
-using SST.Dapper.Enums;
-using SST.Firebase;
-using SST.Tafqit.Arabic;
-using SST.Tafqit.English;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Net.Http;
 using System.Net.Mail;
 using BLL.Workflow.Configrations;
-using BLL.Workflow.ViewModels.WebPage;
 using RestSharp;
 
 #endregion Using Directives
@@ -658,13 +642,15 @@ namespace BLL.Workflow.AppServices
 
         /// <summary>
         /// The creator's name and the rendered template are both produced here from actionBy and
-        /// the mailing list. isSendMail and attachments are accepted as parameters.
+        /// the mailing list; the template is sent, with the attachments, when isSendMail is true.
         /// </summary>
         protected void DeletdequestSendEmail(DataToSendToForDeletedRequest requestType, List<EmployeeDto> toMailingList, int actionBy, bool isSendMail, List<Attachment> attachments = null)
         {
             string employeeFullNameInput = GetEmployeeNameByUserId(actionBy);
 
             EmailTemplateDto emailTemplate = GetEmailTemplateForDeletedRequest(requestType, EmailTemplateCodes.RequestDeletedGeneric, toMailingList);
+            if (isSendMail)
+                MailSender.Send(emailTemplate, toMailingList, attachments);
         }
 
         #endregion Protected Functions
