@@ -23,9 +23,22 @@ namespace Models.Workflow
     }
 
     /// <summary>
+    /// The request date, signatory, receivers and signature link that the request templates share.
+    /// </summary>
+    public class RequestSignatureFields
+    {
+        public string RequestDate { get; set; }
+        public string SignatoryName { get; set; }
+        public string SignatoryNameAr { get; set; }
+        public string ReceiverUserNameAr { get; set; }
+        public string ReceiverUserNameEn { get; set; }
+        public string SignatureLink { get; set; }
+    }
+
+    /// <summary>
     /// The fields that a reimbursement request's Razor e-mail template reads as Model.
     /// </summary>
-    public class ReimbursementRequestFields
+    public class ReimbursementRequestFields : RequestSignatureFields
     {
         public string MemberNumber { get; set; }
         public string EmployeeName { get; set; }
@@ -34,49 +47,31 @@ namespace Models.Workflow
         public string DepartmentNameAr { get; set; }
         public string SectionName { get; set; }
         public string SectionNameAr { get; set; }
-        public string RequestDate { get; set; }
         public string PositionName { get; set; }
         public string PositionNameAr { get; set; }
         public string EmployeeCode { get; set; }
-        public string SignatoryName { get; set; }
-        public string SignatoryNameAr { get; set; }
-        public string ReceiverUserNameAr { get; set; }
-        public string ReceiverUserNameEn { get; set; }
-        public string SignatureLink { get; set; }
     }
 
     /// <summary>
     /// The fields that a manpower-budget request's Razor e-mail template reads as Model.
     /// </summary>
-    public class ManpowerBudgetRequestFields
+    public class ManpowerBudgetRequestFields : RequestSignatureFields
     {
         public string Period { get; set; }
         public string PYear { get; set; }
         public string SectionName { get; set; }
         public string SectionNameAr { get; set; }
-        public string RequestDate { get; set; }
-        public string SignatoryName { get; set; }
-        public string SignatoryNameAr { get; set; }
-        public string ReceiverUserNameAr { get; set; }
-        public string ReceiverUserNameEn { get; set; }
-        public string SignatureLink { get; set; }
     }
 
     /// <summary>
     /// The fields that a finger-area employee request's Razor e-mail template reads as Model.
     /// </summary>
-    public class FingerAreaEmployeeRequestFields
+    public class FingerAreaEmployeeRequestFields : RequestSignatureFields
     {
         public string FingerAreaCode { get; set; }
         public string FingerAreaCheckPointLogCode { get; set; }
         public string UnitCode { get; set; }
         public string ProjectCode { get; set; }
-        public string RequestDate { get; set; }
-        public string SignatoryName { get; set; }
-        public string SignatoryNameAr { get; set; }
-        public string ReceiverUserNameAr { get; set; }
-        public string ReceiverUserNameEn { get; set; }
-        public string SignatureLink { get; set; }
     }
 
     /// <summary>

@@ -74,6 +74,30 @@ namespace Workflow.Tests
         }
 
         [Fact]
+        public void ManpowerBudgetAndFingerAreaRequestEmails()
+        {
+            var (service, receivers, unitOfWork) = WithRequests(nameof(ManpowerBudgetAndFingerAreaRequestEmails), composition =>
+            {
+                using (var context = composition.NewContext())
+                {
+                    context.WfRequestTypes.AddRange(new WfRequestType { RequestTypeId = (int)MasterRequestTypes.ManpowerBudgetRequest }, new WfRequestType { RequestTypeId = (int)MasterRequestTypes.FingerAreaEmployeeRequest });
+                    context.EmailTemplates.AddRange(
+                        new EmailTemplate { EmailTemplateCode = (int)EmailTemplateCodes.ManpowerBudgetRequestDefaultFlow, Subject = "Budget", Body = "@Model.SectionName @Model.Period/@Model.PYear by @Model.SignatoryName, @Model.SignatureLink" },
+                        new EmailTemplate { EmailTemplateCode = (int)EmailTemplateCodes.FingerAreaEmployeeRequestManagerFlow, Subject = "Area", Body = "@Model.FingerAreaCode @Model.FingerAreaCheckPointLogCode @Model.UnitCode @Model.ProjectCode to @Model.ReceiverUserNameAr" });
+                    context.WfMasterRequests.AddRange(
+                        new WfMasterRequest { MasterRequestCode = 4, RequestTypeCode = (int)MasterRequestTypes.ManpowerBudgetRequest, CreatedBy = 3, RequestDate = new DateTime(2024, 8, 1), WF_ManpowerBudgetRequestNavigations = new ManpowerBudgetRequest { SectionCode = "PAY", Period = 3, PYear = 2025, CategoryContract = "A", ContractTimeType = "Full" } },
+                        new WfMasterRequest { MasterRequestCode = 5, RequestTypeCode = (int)MasterRequestTypes.FingerAreaEmployeeRequest, CreatedBy = 1, FingerAreaEmployeeRequestNavigations = new FingerAreaEmployeeRequest { EmployeeCode = 101, FingerAreaCode = 7, FingerAreaCheckPointLogCode = 70, UnitCode = 2, ProjectCode = 12 } });
+                    context.SaveChanges();
+                }
+            });
+            using (unitOfWork)
+            {
+                Assert.Equal("Payroll 03/2025 by Omar Khalid, Signature?requestTypeId=42&requestId=4&signatureId=0", Send(service, receivers, 4, MasterRequestTypes.ManpowerBudgetRequest, 0).Body);
+                Assert.Equal("7 70 2 12 to عمر خالد", Send(service, receivers, 5, MasterRequestTypes.FingerAreaEmployeeRequest, 2).Body);
+            }
+        }
+
+        [Fact]
         public void ChildRequestSubjectAppendAndDeletedRequest()
         {
             var (service, receivers, unitOfWork) = WithRequests(nameof(ChildRequestSubjectAppendAndDeletedRequest), composition =>
