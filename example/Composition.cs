@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using AutoMapper;
+using BLL.Workflow.Configrations;
+using BLL.Workflow.Helper;
 using DALTATO.Firebase;
 using DAL.Workflow;
 using DAL.Workflow.ApplicationContext;
@@ -19,6 +22,8 @@ namespace Example
 
         public string DataFolder { get; }
 
+        public IMapper Mapper { get; }
+
         public Composition(string dataFolder = null)
         {
             Settings = new ConfigurationBuilder().SetBasePath(AppContext.BaseDirectory).AddJsonFile("appsettings.json").Build();
@@ -31,6 +36,9 @@ namespace Example
             foreach (var branch in Settings.GetSection("ConnectionStrings:Branches").GetChildren())
                 ConnectionManager.BranchConnectionStrings[int.Parse(branch.Key)] = Setting(branch.Path);
             FirebaseNotificationSender.OutputFolder = Setting("PushNotificationFolder");
+            MailSender.From = Settings["MailFrom"];
+            MailSender.PickupDirectory = Setting("MailPickupDirectory");
+            Mapper = new MapperConfiguration(cfg => cfg.AddProfile<AutoMapperProfile>()).CreateMapper();
             AppConfiguration.CurrentLanguage = Enum.Parse<Languages>(Settings["CurrentLanguage"]);
             foreach (var branchId in ConnectionManager.BranchConnectionStrings.Keys.Prepend(0))
                 using (var context = NewContext(branchId))
