@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using AutoMapper;
+using BLL.Workflow.Configrations;
+using BLL.Workflow.Helper;
 using DALTATO.Firebase;
 using DAL.Workflow;
 using DAL.Workflow.ApplicationContext;
@@ -19,6 +22,7 @@ namespace Example
 
         public string DataFolder { get; }
 
+        public IMapper Mapper { get; }
 
         public Composition(string dataFolder = null)
         {
@@ -32,6 +36,9 @@ namespace Example
             foreach (var branch in Settings.GetSection("ConnectionStrings:Branches").GetChildren())
                 ConnectionManager.BranchConnectionStrings[int.Parse(branch.Key)] = Setting(branch.Path);
             FirebaseNotificationSender.OutputFolder = Setting("PushNotificationFolder");
+            MailSender.From = Settings["MailFrom"];
+            MailSender.PickupDirectory = Setting("MailPickupDirectory");
+            Mapper = new MapperConfiguration(cfg => cfg.AddProfile<AutoMapperProfile>()).CreateMapper();
             AppConfiguration.CurrentLanguage = Enum.Parse<Languages>(Settings["CurrentLanguage"]);
             AppConfiguration.AzureStorageConnectionString = Setting("ConnectionStrings:AzureStorage");
             AppConfiguration.LocalFilesFolder = Setting("LocalFilesFolder");

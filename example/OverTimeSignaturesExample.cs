@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Azure.Storage.Blobs;
 using BLL.Workflow.AppServices.AdministrativeRequests;
 using DAL.Workflow;
@@ -59,10 +60,10 @@ namespace Example
                 Console.WriteLine($"request {request.OverTimeRequestId}: final approval {request.FinalApproval}, cost centre {request.CostCenter}, cost {request.Cost}");
                 foreach (var step in unitOfWork.OverTimeRequestFinalSignatureRepo.GetOverTimeRequestsFinalSignatures(sample.request))
                     Console.WriteLine($"step {step.StepNumber}: turn {step.Turn}, approved {step.Approved}, actual {step.ActualMinutes} minutes, signed {step.SignatureDate:yyyy-MM-dd} {step.SignatureTime} ({step.SignatureDateHijri})");
-                foreach (var mail in Directory.GetFiles(composition.Setting("MailPickupDirectory")).OrderBy(File.GetCreationTimeUtc))
+                foreach (var mail in Directory.GetFiles(composition.Setting("MailPickupDirectory")).OrderBy(File.GetLastWriteTimeUtc))
                     Console.WriteLine("mail: " + string.Join(" | ", File.ReadAllLines(mail).Where(p => p.StartsWith("To:") || p.StartsWith("Subject:"))));
                 foreach (var push in Directory.GetFiles(composition.Setting("PushNotificationFolder")).OrderBy(p => p))
-                    Console.WriteLine("push: " + File.ReadAllText(push).Replace(Environment.NewLine, " ").Replace("  ", ""));
+                    Console.WriteLine("push: " + Regex.Unescape(File.ReadAllText(push)).Replace(Environment.NewLine, " ").Replace("  ", ""));
 
                 Console.WriteLine("== J18 employees' final overtime calculation");
                 var service = NewService(composition, unitOfWork);

@@ -18,6 +18,7 @@ namespace Example
             OverTimeSignaturesExample.Run(composition);
             FingerAreaExample.Run(composition);
             EmployeesExample.Run(composition);
+            RequestEmailsExample.Run(composition);
         }
     }
 }
