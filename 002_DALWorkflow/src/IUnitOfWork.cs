@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using DAL.Workflow.IRepositories;
 using DAL.Workflow.IRepositories.BasicData;
 
@@ -13,9 +14,22 @@ namespace DAL.Workflow
         IOverTimeTypeRepo OverTimeTypeRepo { get; }
         IWfCommenRepo WfCommenRepo { get; }
         IFingerAreaRepo FingerAreaRepo { get; }
+        IConfigParametersRepo ConfigParametersRepo { get; }
+        ICombinedVacationRequestRepo CombinedVacationRequestRepo { get; }
+        ICombinedVacationsRequestSignatureRepo CombinedVacationsRequestSignatureRepo { get; }
+        IPermissionRequestSignatureRepo PermissionRequestSignatureRepo { get; }
+        IVacationTypeRepo VacationTypeRepo { get; }
 
         LogData LogData { get; set; }
 
         void Commit();
+
+        /// <summary>
+        /// Saves the changes, inside the ambient transaction when there is one, and returns their
+        /// audit rows.
+        /// </summary>
+        List<Logging.AuditDataModel> CommitTransaction();
+
+        void LogSaveChangesData(List<Logging.AuditDataModel> logs);
     }
 }

@@ -7,7 +7,7 @@ using DAL.Workflow.Repositories.BasicData;
 
 namespace DAL.Workflow
 {
-    public class UnitOfWork : IUnitOfWork
+    public partial class UnitOfWork : IUnitOfWork
     {
         private readonly WorkflowContext _context;
 
@@ -23,6 +23,16 @@ namespace DAL.Workflow
         public IWfCommenRepo WfCommenRepo => _wfCommenRepo ??= new WfCommenRepo(_context);
         private IFingerAreaRepo _fingerAreaRepo;
         public IFingerAreaRepo FingerAreaRepo => _fingerAreaRepo ??= new FingerAreaRepo(_context);
+        private IConfigParametersRepo _configParametersRepo;
+        public IConfigParametersRepo ConfigParametersRepo => _configParametersRepo ??= new ConfigParametersRepo(_context);
+        private ICombinedVacationRequestRepo _combinedVacationRequestRepo;
+        public ICombinedVacationRequestRepo CombinedVacationRequestRepo => _combinedVacationRequestRepo ??= new CombinedVacationRequestRepo(_context);
+        private ICombinedVacationsRequestSignatureRepo _combinedVacationsRequestSignatureRepo;
+        public ICombinedVacationsRequestSignatureRepo CombinedVacationsRequestSignatureRepo => _combinedVacationsRequestSignatureRepo ??= new CombinedVacationsRequestSignatureRepo(_context);
+        private IPermissionRequestSignatureRepo _permissionRequestSignatureRepo;
+        public IPermissionRequestSignatureRepo PermissionRequestSignatureRepo => _permissionRequestSignatureRepo ??= new PermissionRequestSignatureRepo(_context);
+        private IVacationTypeRepo _vacationTypeRepo;
+        public IVacationTypeRepo VacationTypeRepo => _vacationTypeRepo ??= new VacationTypeRepo(_context);
         #endregion
 
         public LogData LogData { get; set; }
