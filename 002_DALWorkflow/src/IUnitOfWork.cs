@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using DAL.Workflow.Entities;
 using DAL.Workflow.IRepositories;
 using DAL.Workflow.IRepositories.BasicData;
 
@@ -19,6 +20,7 @@ namespace DAL.Workflow
         ICombinedVacationsRequestSignatureRepo CombinedVacationsRequestSignatureRepo { get; }
         IPermissionRequestSignatureRepo PermissionRequestSignatureRepo { get; }
         IVacationTypeRepo VacationTypeRepo { get; }
+        IEmployeeRepo<Employee> EmployeeRepo { get; }
 
         LogData LogData { get; set; }
 

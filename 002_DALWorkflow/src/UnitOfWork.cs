@@ -1,5 +1,6 @@
 using System;
 using DAL.Workflow.ApplicationContext;
+using DAL.Workflow.Entities;
 using DAL.Workflow.IRepositories;
 using DAL.Workflow.IRepositories.BasicData;
 using DAL.Workflow.Repositories;
@@ -33,6 +34,8 @@ namespace DAL.Workflow
         public IPermissionRequestSignatureRepo PermissionRequestSignatureRepo => _permissionRequestSignatureRepo ??= new PermissionRequestSignatureRepo(_context);
         private IVacationTypeRepo _vacationTypeRepo;
         public IVacationTypeRepo VacationTypeRepo => _vacationTypeRepo ??= new VacationTypeRepo(_context);
+        private IEmployeeRepo<Employee> _employeeRepo;
+        public IEmployeeRepo<Employee> EmployeeRepo => _employeeRepo ??= new EmployeeRepo(_context);
         #endregion
 
         public LogData LogData { get; set; }

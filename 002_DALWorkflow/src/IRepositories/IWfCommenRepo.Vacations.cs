@@ -15,6 +15,7 @@ namespace DAL.Workflow.IRepositories
         bool RequestDateIsValid(DateTime fromDate, DateTime today, int daysBefore, int vacationTypeId);
         IEnumerable<ConfigParameter> GetConfigParameterByConfigCategory(int configCategory);
         int GetClosingMonth(int year);
+        Position GetEmployeePosition(int employeeCode);
         VacationDue GetEmployeeVacationDue(int year, int employeeCode, int branchId);
         double GetAnnualBalanceByMonth(int month, VacationDue vacationDue);
         double GetAnnualByMonth(int month, VacationDue vacationDue);

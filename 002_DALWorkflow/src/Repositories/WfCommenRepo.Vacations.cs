@@ -67,6 +67,17 @@ namespace DAL.Workflow.Repositories
         }
         #endregion
 
+        /// <summary>
+        /// The employee's position; null when the employee or the position is unknown.
+        /// </summary>
+        public Position GetEmployeePosition(int employeeCode)
+        {
+            return (from employee in _context.Employees
+                    join position in _context.Positions on employee.PositionCode equals position.PositionCode
+                    where employee.EmployeeCode == employeeCode
+                    select position).FirstOrDefault();
+        }
+
         #region Vacation due
         public VacationDue GetEmployeeVacationDue(int year, int employeeCode, int branchId)
         {
