@@ -1,10 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using AutoMapper;
+using BLL.Workflow.AppServices;
+using BLL.Workflow.Configrations;
+using BLL.Workflow.Helper;
 using DALTATO.Firebase;
 using DAL.Workflow;
 using DAL.Workflow.ApplicationContext;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.Extensions.Configuration;
 
 namespace Example
@@ -19,6 +24,8 @@ namespace Example
 
         public string DataFolder { get; }
 
+        public IMapper Mapper { get; }
+
         public Composition(string dataFolder = null)
         {
             Settings = new ConfigurationBuilder().SetBasePath(AppContext.BaseDirectory).AddJsonFile("appsettings.json").Build();
@@ -31,6 +38,10 @@ namespace Example
             foreach (var branch in Settings.GetSection("ConnectionStrings:Branches").GetChildren())
                 ConnectionManager.BranchConnectionStrings[int.Parse(branch.Key)] = Setting(branch.Path);
             FirebaseNotificationSender.OutputFolder = Setting("PushNotificationFolder");
+            MailSender.From = Settings["MailFrom"];
+            MailSender.PickupDirectory = Setting("MailPickupDirectory");
+            WFCommonRequestFunctions.AttachmentsFolder = Setting("AttachmentsFolder");
+            Mapper = new MapperConfiguration(cfg => cfg.AddProfile<AutoMapperProfile>()).CreateMapper();
             AppConfiguration.CurrentLanguage = Enum.Parse<Languages>(Settings["CurrentLanguage"]);
             foreach (var branchId in ConnectionManager.BranchConnectionStrings.Keys.Prepend(0))
                 using (var context = NewContext(branchId))
@@ -51,7 +62,10 @@ namespace Example
         /// </summary>
         public WorkflowContext NewContext(int branchId = 0)
         {
-            var options = new DbContextOptionsBuilder<WorkflowContext>().UseSqlite(ConnectionManager.GetConnectionStringByBranch(branchId)).Options;
+            // EF Core's SQLite provider does not join a TransactionScope; the unit of work joins it
+            // itself (UnitOfWork.CommitTransaction), so EF's warning about the scope is not needed.
+            var options = new DbContextOptionsBuilder<WorkflowContext>().UseSqlite(ConnectionManager.GetConnectionStringByBranch(branchId))
+                .ConfigureWarnings(w => w.Ignore(RelationalEventId.AmbientTransactionWarning)).Options;
             return new WorkflowContext(options);
         }
 

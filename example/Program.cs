@@ -17,6 +17,7 @@ namespace Example
             OvertimeTypesExample.Run(composition);
             FingerAreaExample.Run(composition);
             EmployeesExample.Run(composition);
+            VacationsExample.Run(composition);
         }
     }
 }

@@ -20,6 +20,7 @@ namespace DAL.Workflow
         ICombinedVacationsRequestSignatureRepo CombinedVacationsRequestSignatureRepo { get; }
         IPermissionRequestSignatureRepo PermissionRequestSignatureRepo { get; }
         IVacationTypeRepo VacationTypeRepo { get; }
+        ISecurityUserRepo SecurityUserRepo { get; }
         IEmployeeRepo<Employee> EmployeeRepo { get; }
 
         LogData LogData { get; set; }

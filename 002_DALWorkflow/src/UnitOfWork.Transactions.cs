@@ -59,7 +59,11 @@ namespace DAL.Workflow
             Transaction ambient = Transaction.Current;
             if (ambient == null || _context.Database.CurrentTransaction != null)
                 return;
-            ambient.EnlistVolatile(new ContextTransactionEnlistment(_context.Database.BeginTransaction()), EnlistmentOptions.None);
+            IDbContextTransaction transaction;
+            // EF Core refuses to begin a transaction while it sees the ambient one.
+            using (new TransactionScope(TransactionScopeOption.Suppress, TransactionScopeAsyncFlowOption.Enabled))
+                transaction = _context.Database.BeginTransaction();
+            ambient.EnlistVolatile(new ContextTransactionEnlistment(transaction), EnlistmentOptions.None);
         }
 
         private class ContextTransactionEnlistment : IEnlistmentNotification

@@ -34,6 +34,8 @@ namespace DAL.Workflow
         public IPermissionRequestSignatureRepo PermissionRequestSignatureRepo => _permissionRequestSignatureRepo ??= new PermissionRequestSignatureRepo(_context);
         private IVacationTypeRepo _vacationTypeRepo;
         public IVacationTypeRepo VacationTypeRepo => _vacationTypeRepo ??= new VacationTypeRepo(_context);
+        private ISecurityUserRepo _securityUserRepo;
+        public ISecurityUserRepo SecurityUserRepo => _securityUserRepo ??= new SecurityUserRepo(_context);
         private IEmployeeRepo<Employee> _employeeRepo;
         public IEmployeeRepo<Employee> EmployeeRepo => _employeeRepo ??= new EmployeeRepo(_context);
         #endregion

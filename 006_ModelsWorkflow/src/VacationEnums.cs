@@ -5,8 +5,8 @@ namespace Models.Workflow
     /// </summary>
     public enum WfRequestTypeEnum
     {
-        Vacation = 1,
-        CombinedVacationsRequest = 2
+        Vacation = 9,
+        CombinedVacationsRequest = 38
     }
 
     /// <summary>

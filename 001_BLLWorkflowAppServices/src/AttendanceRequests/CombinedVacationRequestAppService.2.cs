@@ -15,10 +15,9 @@ using DAL.Workflow.Entities;
 using DAL.Workflow.Entities.BasicData;
 using Logging;
 using Models.Workflow.Resource;
-using SST.Exceptions;
+using DALTATO.Exceptions;
 using DAL.Workflow.Entities.AttendanceRequests;
 using Models.Workflow;
-using DAL.Workflow.BusinessRules;
 using SharedKernel.Global;
 using Models.Workflow.AttendanceRequests;
 

@@ -4,7 +4,6 @@ using DAL.Workflow.Entities;
 using DAL.Workflow.Models;
 using Models.Workflow;
 using Models.Workflow.AttendanceRequests.Dto;
-using Models.Workflow.BasicData.Dto;
 using DALTATO.Exceptions;
 using System;
 using System.Collections.Generic;

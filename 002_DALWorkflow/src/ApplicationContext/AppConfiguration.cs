@@ -6,5 +6,10 @@ namespace DAL.Workflow.ApplicationContext
     public static class AppConfiguration
     {
         public static Languages CurrentLanguage { get; set; } = Languages.Arabic;
+
+        /// <summary>
+        /// Whether years and months are counted in Hijri dates.
+        /// </summary>
+        public static bool IsHijri { get; set; }
     }
 }

@@ -40,6 +40,11 @@ namespace DAL.Workflow.IRepositories
         void SaveReplacement(VacationRequestReplacement replacement, bool isAdd);
     }
 
+    public interface ISecurityUserRepo : IDisposable
+    {
+        SecurityUser GetById(int securityUserCode);
+    }
+
     public interface IPermissionRequestSignatureRepo : IDisposable
     {
         long GetSignatureIdForNotificationFirstSign(long requestId);

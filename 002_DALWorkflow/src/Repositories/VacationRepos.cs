@@ -258,6 +258,21 @@ namespace DAL.Workflow.Repositories
         }
     }
 
+    public class SecurityUserRepo : VacationRepoBase, ISecurityUserRepo
+    {
+        public SecurityUserRepo(WorkflowContext context) : base(context)
+        {
+        }
+
+        /// <summary>
+        /// Null for an unknown user.
+        /// </summary>
+        public SecurityUser GetById(int securityUserCode)
+        {
+            return _context.SecurityUsers.FirstOrDefault(p => p.SecurityUserCode == securityUserCode);
+        }
+    }
+
     public class PermissionRequestSignatureRepo : VacationRepoBase, IPermissionRequestSignatureRepo
     {
         public PermissionRequestSignatureRepo(WorkflowContext context) : base(context)

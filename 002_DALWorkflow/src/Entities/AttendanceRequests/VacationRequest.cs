@@ -163,8 +163,7 @@ namespace DAL.Workflow.Entities.AttendanceRequests
     }
 
     /// <summary>
-    /// A step of an approval track: the user type (direct manager, personnel supervisor, ...)
-    /// whose employee signs at that step.
+    /// A step of an approval track and the user who signs at that step.
     /// </summary>
     [Table("WF_TrackSteps")]
     public class TrackStep
@@ -176,6 +175,6 @@ namespace DAL.Workflow.Entities.AttendanceRequests
 
         public int StepNumber { get; set; }
 
-        public int UserType { get; set; }
+        public int UserCode { get; set; }
     }
 }

@@ -44,5 +44,9 @@ namespace Models.Workflow.AttendanceRequests.Resource
         public static string MsgVacationDateShouldBeBeforDays => ResourceManager.GetString(nameof(MsgVacationDateShouldBeBeforDays));
 
         public static string MsgEmpHaveFingerprintOnDate => ResourceManager.GetString(nameof(MsgEmpHaveFingerprintOnDate));
+
+        public static string MsgMaxDaysPerMonthNotValid => ResourceManager.GetString(nameof(MsgMaxDaysPerMonthNotValid));
+
+        public static string MsgVacationDaysMoreThanBalance => ResourceManager.GetString(nameof(MsgVacationDaysMoreThanBalance));
     }
 }
