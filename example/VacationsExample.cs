@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.Json;
 using BLL.Workflow.AppServices;
 using BLL.Workflow.AppServices.AttendanceRequests;
 using DAL.Workflow;
@@ -169,7 +170,7 @@ namespace Example
             var details = service.GetEmployeeDetailsAndVacationBalance(1, 101, RequestDate, new DateTime(2027, 3, 1), new DateTime(2027, 3, 5), 1);
             Console.WriteLine($"101 with unit 1: annual {details.Anual}, estimated after {details.AnualAfter} (shown {details.ShowEstimatedBalance}), hired {details.HiringDate}{details.HiringDateHijri}, {details.Position_Name} ({details.Position_ArabicName})");
             var byType = service.GetEmployeeVacationBalanceByType(102, RequestDate, new DateTime(2027, 3, 1), new DateTime(2027, 3, 5), 2);
-            Console.WriteLine($"102 balance for emergency leave: {byType.Balance} (collect code {byType.VacationCollectCode}); separated annual at 15 June: {service.GetEmployeeVacationBalanceSeperated(102, RequestDate, null, 1, new DateTime(2027, 6, 15), null, new DateTime(2027, 6, 15), null)}");
+            Console.WriteLine($"102 balance for emergency leave: {byType.Balance} (collect code {byType.VacationCollectCode}); separated annual at 15 June: {Math.Round(service.GetEmployeeVacationBalanceSeperated(102, RequestDate, null, 1, new DateTime(2027, 6, 15), null, new DateTime(2027, 6, 15), null), 3)}");
             int year = 2027, month = 1, days = 0, currentMonth = 1;
             DateTime balanceDate = default;
             service.GetCalcVacationMonthYear(new DateTime(2027, 6, 15), null, new DateTime(2027, 6, 20), null, service.GetcBalanceCalcPeriod(1), ref year, ref month, ref days, ref balanceDate, ref currentMonth);
@@ -185,13 +186,14 @@ namespace Example
             Console.WriteLine($"exams have a monthly maximum: {exams.HaveMaxDaysPerMonth}, month {exams.MonthStartDate:yyyy-MM-dd} to {exams.MonthEndDate:yyyy-MM-dd}");
             Console.WriteLine($"days off and holidays of 101 from 1 to 7 March: {service.GetVacationDayOffAndHoliday(101, new DateTime(2027, 3, 1), new DateTime(2027, 3, 7))}");
             Console.WriteLine($"12 annual days on a balance of 10 (2 allowed above): {service.CanTakeVacationAboveBalance(12, 10, 1)}; 13 days: {service.CanTakeVacationAboveBalance(13, 10, 1)}");
-            Console.WriteLine($"24 months of service on 1 March 2027: 101 {service.CheckEmployeeHiringFromMonths(24, 101, new DateTime(2027, 3, 1))}, 103 {service.CheckEmployeeHiringFromMonths(24, 103, new DateTime(2027, 3, 1))}");
+            Console.WriteLine($"24 months of service on 1 June 2022: 101 {service.CheckEmployeeHiringFromMonths(24, 101, new DateTime(2022, 6, 1))}, 103 {service.CheckEmployeeHiringFromMonths(24, 103, new DateTime(2022, 6, 1))}");
             var check = NewRequest("102");
             check.EmployeeId = 102;
             Console.WriteLine($"fingerprint check of 102 on 1 to 9 March: {service.CheckEmpHaveFingerprint(check)}");
             service.SendNotification(new CombinedVacationRequestDto { EmployeeId = 102, UnitNumber = 2, AddBy = 1, AddDate = RequestDate, VacationRequestId = 1, FromDate = new DateTime(2027, 3, 1), ToDate = new DateTime(2027, 3, 4), VacationTypeName = "Annual", VacationTypeNameAr = "سنوية" },
                 new List<EmployeeDto>(), new List<int> { 3 });
-            Console.WriteLine($"notification sent to user 3: {File.ReadAllText(Directory.GetFiles(composition.Setting("PushNotificationFolder")).OrderBy(p => p).Last()).Split('\n')[2].Trim()}");
+            var push = JsonDocument.Parse(File.ReadAllText(Directory.GetFiles(composition.Setting("PushNotificationFolder")).OrderBy(p => p).Last())).RootElement;
+            Console.WriteLine($"notification to users {string.Join(",", push.GetProperty("userIds").EnumerateArray())}: {push.GetProperty("title").GetString()}: {push.GetProperty("body").GetString()}");
         }
 
         private static void PrintBalances(CombinedVacationRequestAppService service)
