@@ -29,6 +29,7 @@ namespace DAL.Workflow.IRepositories
         byte? GetEmployeeLocationCode(int employeeId);
         string GetEmployeeSectionCode(int employeeId);
         string GetEmployeePosition(int employeeId);
+        int? GetEmployeeType(int employeeId, int userType, int? userId = null);
         int GetEmployeeWorkMinutes(int employeeId, DateTime day, int startPeriodTransaction, out string fromTime, out string toTime);
     }
 }

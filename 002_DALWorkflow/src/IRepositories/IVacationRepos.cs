@@ -29,6 +29,7 @@ namespace DAL.Workflow.IRepositories
         IEnumerable<EmployeeVacationBalance> GetEmployeeVacationBalances(int employeeCode);
         double GetPendingVacationRequest(int employeeCode, byte vacationCollectType);
         void SaveRequestsFiles(List<RequestsFile> files, double unitNumber, bool isAdd);
+        VacationRequest CheckIfEmpHaveVacationByTime(int employeeId, DateTime requestDate, DateTime requestDateTo);
     }
 
     public interface ICombinedVacationsRequestSignatureRepo : IDisposable

@@ -192,6 +192,14 @@ namespace DAL.Workflow.Repositories
         }
 
         /// <summary>
+        /// The employee's vacation by time on any day of the period; null when there is none.
+        /// </summary>
+        public VacationRequest CheckIfEmpHaveVacationByTime(int employeeId, DateTime requestDate, DateTime requestDateTo)
+        {
+            return _context.VacationRequests.FirstOrDefault(p => p.EmployeeId == employeeId && p.TimeFrom != null && p.FromDate <= requestDateTo && p.ToDate >= requestDate);
+        }
+
+        /// <summary>
         /// Stages the request's file rows: on edit the unit's rows that are no longer listed go,
         /// and the listed files without a row get one.
         /// </summary>

@@ -27,6 +27,13 @@ namespace DAL.Workflow.Entities.AttendanceRequests
 
         public byte DaysCount { get; set; }
 
+        /// <summary>
+        /// The hours of a vacation by time; null for whole days.
+        /// </summary>
+        public TimeSpan? TimeFrom { get; set; }
+
+        public TimeSpan? TimeTo { get; set; }
+
         public int? Period { get; set; }
 
         public int TrackCode { get; set; }
