@@ -1,8 +1,13 @@
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
+using DAL.Workflow.ApplicationContext;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace Migrations.Workflow.Migrations
 {
+    [DbContext(typeof(WorkflowContext))]
+    [Migration("20210114122810_AddAcademicNewInitialization")]
     public partial class AddAcademicNewInitialization : Migration
     {
         #region Protected

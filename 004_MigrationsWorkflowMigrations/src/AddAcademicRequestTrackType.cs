@@ -2,6 +2,8 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using DAL.Workflow.ApplicationContext;
 
+#nullable disable
+
 namespace Migrations.Workflow.Migrations
 {
     [DbContext(typeof(WorkflowContext))]

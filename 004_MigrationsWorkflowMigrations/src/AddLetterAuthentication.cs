@@ -2,6 +2,8 @@ using System;
 using DAL.Workflow.ApplicationContext;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace Migrations.Workflow.Migrations
 {

@@ -1,4 +1,7 @@
 using Microsoft.EntityFrameworkCore.Migrations;
+using DAL.Workflow.ApplicationContext;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
 
 namespace Migrations.Workflow.Migrations
 {

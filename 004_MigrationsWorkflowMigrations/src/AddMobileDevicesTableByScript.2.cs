@@ -5,8 +5,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20231129130159_AddMobileDevicesTableByScript")]
     public partial class AddMobileDevicesTableByScript : Migration
     {
         /// <summary>

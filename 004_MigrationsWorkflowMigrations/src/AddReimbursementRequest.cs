@@ -1,5 +1,7 @@
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using DAL.Workflow.ApplicationContext;
+using Microsoft.EntityFrameworkCore;
 
 namespace Migrations.Workflow.Migrations
 {

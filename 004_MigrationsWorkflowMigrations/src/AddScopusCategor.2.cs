@@ -9,8 +9,6 @@ using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
 namespace Migrations.Workflow.Migrations 
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20210328132939_AddScopusCategor")]
     public partial class AddScopusCategor : Migration
     {
         /// <summary>

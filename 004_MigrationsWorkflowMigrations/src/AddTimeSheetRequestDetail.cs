@@ -2,6 +2,7 @@ using System;
 using DAL.Workflow.ApplicationContext;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore;
 
 namespace Migrations.Workflow.Migrations
 {

@@ -3,8 +3,11 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using DAL.Workflow.ApplicationContext;
 
+#nullable disable
+
 namespace Migrations.Workflow.Migrations
 {
+    /// <inheritdoc />
     [DbContext(typeof(WorkflowContext))]
     [Migration("20240805104438_AddingCanEditCostCenterToTypes")]
     public partial class AddingCanEditCostCenterToTypes : Migration

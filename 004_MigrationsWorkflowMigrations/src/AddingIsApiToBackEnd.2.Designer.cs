@@ -4,8 +4,11 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 
+#nullable disable
+
 namespace Migrations.Workflow.Migrations;
 
+/// <inheritdoc />
 [DbContext(typeof(WorkflowContext))]
 [Migration("20231130121547_AddingIsApiToBackEnd")]
 public partial class AddingIsApiToBackEnd : Migration

@@ -5,8 +5,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20210510134658_BackToWorkRequest")]
     public partial class BackToWorkRequest : Migration
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Migrations.Workflow.Migrations
 {
     [DbContext(typeof(WorkflowContext))]
     [Migration("20210510134658_BackToWorkRequest")]
-    public class BackToWorkRequest : Migration
+    public partial class BackToWorkRequest : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

@@ -5,8 +5,6 @@ using DAL.Workflow.ApplicationContext;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20210425131906_ChangeSectionDepartRequest")]
     public partial class ChangeSectionDepartRequest : Migration
     {
         /// <summary>

@@ -2,11 +2,13 @@ using System;
 using DAL.Workflow.ApplicationContext;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Metadata;
 
 #nullable disable
 
 namespace Migrations.Workflow.Migrations
 {
+    /// <inheritdoc />
     [DbContext(typeof(WorkflowContext))]
     [Migration("20231227080725_FixRequestsDateType")]
     public partial class FixRequestsDateType : Migration

@@ -1,5 +1,4 @@
 using DAL.Workflow.ApplicationContext;
-using DAL.Workflow.ModelData.Base;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;

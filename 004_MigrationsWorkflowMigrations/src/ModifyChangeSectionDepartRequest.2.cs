@@ -6,8 +6,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20210426111003_ModifyChangeSectionDepartRequest")]
     public partial class ModifyChangeSectionDepartRequest : Migration
     {
         /// <summary>

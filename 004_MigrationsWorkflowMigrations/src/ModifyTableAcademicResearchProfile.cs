@@ -1,6 +1,7 @@
 using DAL.Workflow.ApplicationContext;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Metadata;
 
 namespace Migrations.Workflow.Migrations
 {

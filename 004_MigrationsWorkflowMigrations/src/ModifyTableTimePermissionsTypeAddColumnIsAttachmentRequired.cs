@@ -2,6 +2,8 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using DAL.Workflow.ApplicationContext;
+using Microsoft.EntityFrameworkCore;
 
 namespace Migrations.Workflow.Migrations;
 

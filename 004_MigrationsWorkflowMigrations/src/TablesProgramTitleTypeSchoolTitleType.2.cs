@@ -5,8 +5,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20210801125415_TablesProgramTitleTypeSchoolTitleType")]
     public partial class TablesProgramTitleTypeSchoolTitleType : Migration
     {
 

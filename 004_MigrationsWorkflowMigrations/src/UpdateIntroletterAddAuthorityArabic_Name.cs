@@ -1,12 +1,9 @@
 using Microsoft.EntityFrameworkCore.Migrations;
 using DAL.Workflow.ApplicationContext;
-using DAL.Workflow.TablesDependency.Builtin;
 using Microsoft.EntityFrameworkCore;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20220810092127_UpdateIntroletterAddAuthorityArabic_Name")]
     public partial class UpdateIntroletterAddAuthorityArabic_Name : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -2,8 +2,11 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
 
+#nullable disable
+
 namespace Migrations.Workflow.Migrations
 {
+    /// <inheritdoc />
     [DbContext(typeof(DAL.Workflow.ApplicationContext.WorkflowContext))]
     [Migration("20240715100347_UpdatePositionTasksTaskCode")]
     public partial class UpdatePositionTasksTaskCode : Migration

@@ -4,8 +4,6 @@ using DAL.Workflow.ApplicationContext;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20210601134647_UpdateResearchProfAddContractType")]
     public partial class UpdateResearchProfAddContractType : Migration
     {
         /// <summary>

@@ -4,6 +4,7 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Migrations.Workflow.Migrations
 {
+    /// <inheritdoc />
     [DbContext(typeof(WorkflowContext))]
     [Migration("20231031134312_updateRenewContractRequest")]
     public partial class updateRenewContractRequest : Migration

@@ -1,8 +1,0 @@
-using Microsoft.EntityFrameworkCore.Migrations;
-
-namespace Migrations.Workflow.Migrations
-{
-    public partial class AddMasterRequestNo : Migration
-    {
-    }
-}
