@@ -13,4 +13,8 @@ namespace Migrations.Workflow.Migrations;
 [Migration("20231130121547_AddingIsApiToBackEnd")]
 public partial class AddingIsApiToBackEnd : Migration
 {
+    protected override void Up(MigrationBuilder migrationBuilder)
+    {
+        // The name names no table ("BackEnd" is none), so the change is not known.
+    }
 }

@@ -11,5 +11,21 @@ namespace Migrations.Workflow.Migrations
     [DbContext(typeof(WorkflowContext))]
     [Migration("20241017094315_ModifyGeneralRequestTypeAddIsAttachmentMandatoryColumn")]
     public partial class ModifyGeneralRequestTypeAddIsAttachmentMandatoryColumn : Migration {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "IsAttachmentMandatory",
+                table: "GeneralRequestTypes",
+                type: "bit",
+                nullable: false,
+                defaultValue: false);
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "IsAttachmentMandatory",
+                table: "GeneralRequestTypes");
+        }
     }
 }

@@ -8,6 +8,9 @@ namespace Migrations.Workflow.Migrations
     [Migration("20210207101522_ModifyTableAcademicCurrencyCodeRealations")]
     public partial class ModifyTableAcademicCurrencyCodeRealations : Migration
     {
-        
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // No table is named and no Academic currency relation is recorded: the change is unknown.
+        }
     }
 }

@@ -9,5 +9,9 @@ namespace Migrations.Workflow.Migrations
     [Migration("20210425113710_NewSectionDepartRequest")]
     public partial class NewSectionDepartRequest : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // No table is named (the next migration creates the request table): the change is unknown.
+        }
     }
 }

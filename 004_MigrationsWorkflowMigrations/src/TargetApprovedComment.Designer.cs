@@ -11,5 +11,20 @@ namespace Migrations.Workflow.Migrations
     [Migration("20220804101253_TargetApprovedComment")]
     public partial class TargetApprovedComment : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "ApprovedComment",
+                table: "WF_TargetRequest",
+                type: "nvarchar(max)",
+                nullable: true);
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "ApprovedComment",
+                table: "WF_TargetRequest");
+        }
     }
 }

@@ -14,5 +14,10 @@ namespace Migrations.Workflow.Migrations
 		/// </summary>
 		public UpdateAcademic_Sponser()
 		{ }
+
+		protected override void Up(MigrationBuilder migrationBuilder)
+		{
+			// The name states no change to Academic_Sponsers, and nothing records one.
+		}
 	}
 }

@@ -11,5 +11,9 @@ namespace Migrations.Workflow.Migrations
     [Migration("20240805140431_UpdateOvertimeType")]
     public partial class UpdateOvertimeType : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // The name states no change to OvertimeType, and nothing records one.
+        }
     }
 }

@@ -9,5 +9,20 @@ namespace Migrations.Workflow.Migrations
     [Migration("20220511122859_UpdateProfDevCommunityServiceReqPartnerTitle")]
     public partial class UpdateProfDevCommunityServiceReqPartnerTitle : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "PartnerTitle",
+                table: "Academic_ProfDevCommunityServices",
+                type: "nvarchar(max)",
+                nullable: true);
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "PartnerTitle",
+                table: "Academic_ProfDevCommunityServices");
+        }
     }
 }

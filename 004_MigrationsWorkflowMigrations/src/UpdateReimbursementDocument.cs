@@ -8,5 +8,9 @@ namespace Migrations.Workflow.Migrations
     [Migration("20210523145403_UpdateReimbursementDocument")]
     public partial class UpdateReimbursementDocument : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // The name states no change to WF_ReimbursementDocument, and nothing records one.
+        }
     }
 }

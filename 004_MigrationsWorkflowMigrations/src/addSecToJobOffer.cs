@@ -10,6 +10,9 @@ namespace Migrations.Workflow.Migrations
 
     public partial class addSecToJobOffer : Migration
     {
-
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // "Sec" is spelled out nowhere, so the column it adds to WF_JobOfferRequest is not known.
+        }
     }
 }

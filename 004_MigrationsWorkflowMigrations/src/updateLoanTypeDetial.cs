@@ -8,5 +8,9 @@ namespace Migrations.Workflow.Migrations
     [Migration("20240911070628_updateLoanTypeDetial")]
     public partial class updateLoanTypeDetial : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // No loan table is named anywhere, so the change is not known.
+        }
     }
 }

@@ -16,5 +16,21 @@ namespace Migrations.Workflow.Migrations
         public updatePublicationFactor()
         {
         }
+
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<double>(
+                name: "Factor",
+                table: "Academic_Publications",
+                type: "float",
+                nullable: true);
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Factor",
+                table: "Academic_Publications");
+        }
     }
 }
