@@ -15,6 +15,8 @@ namespace Example
             var composition = new Composition();
             HeadersExample.Run();
             OvertimeTypesExample.Run(composition);
+            FingerAreaExample.Run(composition);
+            EmployeesExample.Run(composition);
         }
     }
 }

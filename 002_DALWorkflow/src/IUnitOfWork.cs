@@ -1,4 +1,6 @@
 using System;
+using DAL.Workflow.Entities;
+using DAL.Workflow.IRepositories;
 using DAL.Workflow.IRepositories.BasicData;
 
 namespace DAL.Workflow
@@ -10,6 +12,11 @@ namespace DAL.Workflow
     public interface IUnitOfWork : IDisposable
     {
         IOverTimeTypeRepo OverTimeTypeRepo { get; }
+        IWfCommenRepo WfCommenRepo { get; }
+        IFingerAreaRepo FingerAreaRepo { get; }
+        IEmployeeRepo<Employee> EmployeeRepo { get; }
+
+        LogData LogData { get; set; }
 
         void Commit();
     }
