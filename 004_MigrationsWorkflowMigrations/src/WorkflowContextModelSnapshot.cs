@@ -49,6 +49,749 @@ namespace Migrations.Workflow.Migrations
 
                     b.ToTable("OvertimeType");
                 });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.CostCenter", b =>
+                {
+                    b.Property<int>("CostCenterCode")
+                        .HasColumnType("int")
+                        .HasColumnName("CostCenter");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("CostCenterCode");
+
+                    b.ToTable("CostCenter");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.Department", b =>
+                {
+                    b.Property<string>("DepartmentCode")
+                        .HasColumnType("nvarchar(450)");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("DepartmentCode");
+
+                    b.ToTable("Departments");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.Division", b =>
+                {
+                    b.Property<string>("DivisionCode")
+                        .HasColumnType("nvarchar(450)");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("DivisionCode");
+
+                    b.ToTable("Divisions");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.EmailTemplate", b =>
+                {
+                    b.Property<int>("EmailTemplateId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("EmailTemplateId"));
+
+                    b.Property<string>("Body")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int>("EmailTemplateCode")
+                        .HasColumnType("int");
+
+                    b.Property<byte>("LevelCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<string>("MessageTemplate")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Subject")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<byte?>("SubjectAppendCode")
+                        .HasColumnType("tinyint");
+
+                    b.HasKey("EmailTemplateId");
+
+                    b.ToTable("EmailTemplate");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.Employee", b =>
+                {
+                    b.Property<int>("EmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("Active")
+                        .HasColumnType("int");
+
+                    b.Property<string>("ArabicName")
+                        .HasColumnType("nvarchar(max)")
+                        .HasColumnName("Arabic_Name");
+
+                    b.Property<int?>("BankCode")
+                        .HasColumnType("int");
+
+                    b.Property<DateTime?>("BirthDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<byte?>("ContractCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<DateTime?>("ContractDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<DateTime?>("ContractExpireDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("ContractExpireDateHijri")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int?>("CostCenter")
+                        .HasColumnType("int");
+
+                    b.Property<string>("DepartmentCode")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("DivisionCode")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("EMail")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<byte?>("GeneralTypeCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<DateTime?>("HiringDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("HiringDateHijri")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int?>("HrstatusCode")
+                        .HasColumnType("int");
+
+                    b.Property<byte?>("LevelCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<byte?>("LocationCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<string>("Mobile")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int?>("NationalityCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("Org4Code")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("Org5Code")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("Org6Code")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("Org7Code")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("Org8Code")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("Org9Code")
+                        .HasColumnType("int");
+
+                    b.Property<bool?>("OutofattendanceMachine")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("PositionCode")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("SectionCode")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<bool?>("Sex")
+                        .HasColumnType("bit");
+
+                    b.Property<double?>("TotalSalary")
+                        .HasColumnType("float");
+
+                    b.HasKey("EmployeeCode");
+
+                    b.ToTable("Employees");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.EmployeesExtend", b =>
+                {
+                    b.Property<int>("EmployeeExtendCode")
+                        .HasColumnType("int");
+
+                    b.Property<DateTime?>("LastStartDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("LastStartDateHijri")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int?>("ManagerCode")
+                        .HasColumnType("int");
+
+                    b.Property<DateTime?>("ResidenceExpireDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("ResidenceExpireDateHijri")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("ResidenceNumber")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<double?>("StandardNet")
+                        .HasColumnType("float");
+
+                    b.HasKey("EmployeeExtendCode");
+
+                    b.ToTable("EmployeesExtend");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerArea", b =>
+                {
+                    b.Property<int>("FingerAreaCode")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("FingerAreaCode"));
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("AreaConditions")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int?>("CostCenter")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("FingerAreaRegionCode")
+                        .HasColumnType("int");
+
+                    b.Property<bool>("IsVisible")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("ShortName")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("FingerAreaCode");
+
+                    b.ToTable("FingerArea");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerAreaCheckPointLog", b =>
+                {
+                    b.Property<int>("FingerAreaCheckPointLogCode")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("FingerAreaCheckPointLogCode"));
+
+                    b.Property<DateTime>("CheckDateTime")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("CheckPointURL")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int>("CreatedBy")
+                        .HasColumnType("int");
+
+                    b.Property<DateTime>("CreationDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("DeviceMacAddress")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int>("DirectionType")
+                        .HasColumnType("int");
+
+                    b.Property<int>("EmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("FingerAreaCode")
+                        .HasColumnType("int");
+
+                    b.Property<bool>("IsCheckPointInPolygon")
+                        .HasColumnType("bit");
+
+                    b.Property<double?>("Latitude")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("Longitude")
+                        .HasColumnType("float");
+
+                    b.Property<DateTime?>("ModificationDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<int?>("ModifiedBy")
+                        .HasColumnType("int");
+
+                    b.HasKey("FingerAreaCheckPointLogCode");
+
+                    b.ToTable("FingerAreaCheckPointLogs");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerAreaEmployee", b =>
+                {
+                    b.Property<int>("FingerAreaEmployeeCode")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("FingerAreaEmployeeCode"));
+
+                    b.Property<int>("EmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<int>("FingerAreaCode")
+                        .HasColumnType("int");
+
+                    b.HasKey("FingerAreaEmployeeCode");
+
+                    b.ToTable("FingerAreaEmployee");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerAreaLog", b =>
+                {
+                    b.Property<int>("FingerAreaLogId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("FingerAreaLogId"));
+
+                    b.Property<int?>("FingerAreaProjectsCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("FingerAreaUnitCode")
+                        .HasColumnType("int");
+
+                    b.Property<int>("LoginId")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("LogoutId")
+                        .HasColumnType("int");
+
+                    b.HasKey("FingerAreaLogId");
+
+                    b.ToTable("FingerAreaLogs");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerAreaLogTask", b =>
+                {
+                    b.Property<int>("FingerAreaLogId")
+                        .HasColumnType("int");
+
+                    b.Property<int>("PositionTasksCode")
+                        .HasColumnType("int");
+
+                    b.HasKey("FingerAreaLogId", "PositionTasksCode");
+
+                    b.ToTable("FingerAreaLogTasks");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerAreaPoint", b =>
+                {
+                    b.Property<int>("FingerAreaPointCode")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("FingerAreaPointCode"));
+
+                    b.Property<int>("FingerAreaCode")
+                        .HasColumnType("int");
+
+                    b.Property<double>("Latitude")
+                        .HasColumnType("float");
+
+                    b.Property<double>("Longitude")
+                        .HasColumnType("float");
+
+                    b.HasKey("FingerAreaPointCode");
+
+                    b.ToTable("FingerAreaPoint");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerAreaProject", b =>
+                {
+                    b.Property<int>("FingerAreaProjectsCode")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("FingerAreaProjectsCode"));
+
+                    b.Property<string>("ArabicName")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<bool>("IsActive")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("ProjectCode")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("FingerAreaProjectsCode");
+
+                    b.ToTable("FingerAreaProjects");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerAreaProjectDetail", b =>
+                {
+                    b.Property<int>("FingerAreaProjectsCode")
+                        .HasColumnType("int");
+
+                    b.Property<int>("FingerAreaCode")
+                        .HasColumnType("int");
+
+                    b.HasKey("FingerAreaProjectsCode", "FingerAreaCode");
+
+                    b.ToTable("FingerAreaProjectDetail");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerAreaRegion", b =>
+                {
+                    b.Property<int>("FingerAreaRegionCode")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("FingerAreaRegionCode"));
+
+                    b.HasKey("FingerAreaRegionCode");
+
+                    b.ToTable("FingerAreaRegion");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerAreaRegionPoint", b =>
+                {
+                    b.Property<int>("FingerAreaRegionPointCode")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("FingerAreaRegionPointCode"));
+
+                    b.Property<int>("FingerAreaRegionCode")
+                        .HasColumnType("int");
+
+                    b.Property<double>("Latitude")
+                        .HasColumnType("float");
+
+                    b.Property<double>("Longitude")
+                        .HasColumnType("float");
+
+                    b.HasKey("FingerAreaRegionPointCode");
+
+                    b.ToTable("FingerAreaRegionPoint");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerAreaUnit", b =>
+                {
+                    b.Property<int>("FingerAreaUnitCode")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("FingerAreaUnitCode"));
+
+                    b.Property<int>("FingerAreaProjectCode")
+                        .HasColumnType("int");
+
+                    b.Property<string>("UnitCode")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("UnitNumber")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("FingerAreaUnitCode");
+
+                    b.ToTable("FingerAreaUnits");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.MobileDevice", b =>
+                {
+                    b.Property<int>("MobileDeviceCode")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("MobileDeviceCode"));
+
+                    b.Property<string>("DeviceId")
+                        .IsRequired()
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int>("SecurityUserCode")
+                        .HasColumnType("int");
+
+                    b.HasKey("MobileDeviceCode");
+
+                    b.ToTable("MobileDevices");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.PositionTask", b =>
+                {
+                    b.Property<int>("PositionTasksCode")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("PositionTasksCode"));
+
+                    b.Property<string>("TaskArabicName")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("TaskName")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("PositionTasksCode");
+
+                    b.ToTable("PositionTasks");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.GeneralType", b =>
+                {
+                    b.Property<byte>("GeneralTypeCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("GeneralTypeCode");
+
+                    b.ToTable("GeneralTypes");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.HRStatus", b =>
+                {
+                    b.Property<int>("HRStatusCode")
+                        .HasColumnType("int");
+
+                    b.Property<bool>("HRActive")
+                        .HasColumnType("bit");
+
+                    b.HasKey("HRStatusCode");
+
+                    b.ToTable("HRStatus");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.Level", b =>
+                {
+                    b.Property<byte>("LevelCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("LevelCode");
+
+                    b.ToTable("Levels");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.Location", b =>
+                {
+                    b.Property<byte>("LocationCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("LocationCode");
+
+                    b.ToTable("Location");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.MobileNotificationTemplate", b =>
+                {
+                    b.Property<int>("MobileNotificationTemplateId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("MobileNotificationTemplateId"));
+
+                    b.Property<string>("Arabic_Body")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Arabic_Title")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Body")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int>("NotificationTemplateCode")
+                        .HasColumnType("int");
+
+                    b.Property<int>("RequestType")
+                        .HasColumnType("int");
+
+                    b.Property<string>("Title")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("MobileNotificationTemplateId");
+
+                    b.ToTable("MobileNotificationTemplate");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.Nationality", b =>
+                {
+                    b.Property<int>("NationalityCode")
+                        .HasColumnType("int");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("NationalityCode");
+
+                    b.ToTable("Nationality");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.Position", b =>
+                {
+                    b.Property<string>("PositionCode")
+                        .HasColumnType("nvarchar(450)");
+
+                    b.Property<string>("ArabicName")
+                        .HasColumnType("nvarchar(max)")
+                        .HasColumnName("Arabic_Name");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("PositionCode");
+
+                    b.ToTable("Positions");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.Section", b =>
+                {
+                    b.Property<string>("SectionCode")
+                        .HasColumnType("nvarchar(450)");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("SectionCode");
+
+                    b.ToTable("Sections");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.SecurityUser", b =>
+                {
+                    b.Property<int>("SecurityUserCode")
+                        .HasColumnType("int");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("Email")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int?>("EmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<bool>("IsActive")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("SecurityUserCode");
+
+                    b.HasIndex("EmployeeCode");
+
+                    b.ToTable("SecurityUser");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.SecurityUserLocation", b =>
+                {
+                    b.Property<int>("SecurityUserCode")
+                        .HasColumnType("int");
+
+                    b.Property<byte>("LocationCode")
+                        .HasColumnType("tinyint");
+
+                    b.HasKey("SecurityUserCode", "LocationCode");
+
+                    b.ToTable("SecurityUserLocation");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.WfRequestType", b =>
+                {
+                    b.Property<int>("RequestTypeId")
+                        .HasColumnType("int");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<byte>("DisplayUserName")
+                        .HasColumnType("tinyint");
+
+                    b.Property<bool>("IsMobile")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<bool>("SendEmailNotification")
+                        .HasColumnType("bit");
+
+                    b.Property<bool>("SignatureApprovedCommentMandatory")
+                        .HasColumnType("bit");
+
+                    b.Property<bool>("SignatureRefusedComentMandatory")
+                        .HasColumnType("bit");
+
+                    b.HasKey("RequestTypeId");
+
+                    b.ToTable("WF_RequestType");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.SecurityUser", b =>
+                {
+                    b.HasOne("DAL.Workflow.Entities.Employee", "EmployeeCodeNavigation")
+                        .WithMany("SecurityUsers")
+                        .HasForeignKey("EmployeeCode");
+
+                    b.Navigation("EmployeeCodeNavigation");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.Employee", b =>
+                {
+                    b.Navigation("SecurityUsers");
+                });
 #pragma warning restore 612, 618
         }
     }
