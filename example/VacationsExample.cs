@@ -147,7 +147,7 @@ namespace Example
             Console.WriteLine("== J12 a combined request for employees 101 and 102 with two lines");
             service.SaveVacationRequest(NewRequest("101,102")).GetAwaiter().GetResult();
             PrintUnits(composition);
-            Console.WriteLine($"mails: {string.Join(" | ", Directory.GetFiles(composition.Setting("MailPickupDirectory")).Select(MailSummary))}");
+            Console.WriteLine($"mails: {string.Join(" | ", Directory.GetFiles(composition.Setting("MailPickupDirectory")).Select(MailSummary).Where(p => p.Contains("Vacation request")))}");
             Console.WriteLine($"push notifications: {Directory.GetFiles(composition.Setting("PushNotificationFolder")).Length}; attachments: {string.Join(", ", Directory.GetFiles(composition.Setting("AttachmentsFolder"), "*", SearchOption.AllDirectories).Select(p => Path.GetRelativePath(composition.DataFolder, p)))}");
 
             Console.WriteLine("== J12 edit of unit 1: the annual line becomes 1 to 5 March, the emergency line goes");

@@ -22,6 +22,10 @@ namespace DAL.Workflow
         IVacationTypeRepo VacationTypeRepo { get; }
         ISecurityUserRepo SecurityUserRepo { get; }
         IEmployeeRepo<Employee> EmployeeRepo { get; }
+        IChangeSectionDepartRequestRepo ChangeSectionDepartRequestRepo { get; }
+        IReimbursementRequestRepo ReimbursementRequestRepo { get; }
+        IManpowerBudgetRequestRepo ManpowerBudgetRequestRepo { get; }
+        IFingerAreaEmployeeRequestRepo FingerAreaEmployeeRequestRepo { get; }
 
         LogData LogData { get; set; }
 
