@@ -7,7 +7,7 @@ namespace DAL.Workflow.IRepositories
 {
     public partial interface IWfCommenRepo
     {
-        int GetEmployeeTrackCode(int employeeId, int requestTypeId, bool isMobile);
+        int GetEmployeeTrackCode(int employeeId, int requestTypeId, bool flag);
         int GetVacationEmployeeTrackCode(int employeeId, int requestTypeId, byte vacationTypeId);
         bool CheckIsValidTrack(int employeeId, int requestTypeId, int trackCode);
         VacationType GetVacationTypeById(byte vacationTypeId);

@@ -15,7 +15,7 @@ namespace DAL.Workflow.Repositories
         /// The employee's track for the request type that no vacation type narrows; 0 when there
         /// is none. The flag is taken as the callers pass it.
         /// </summary>
-        public int GetEmployeeTrackCode(int employeeId, int requestTypeId, bool isMobile)
+        public int GetEmployeeTrackCode(int employeeId, int requestTypeId, bool flag)
         {
             return _context.EmployeeTracks.Where(p => p.EmployeeCode == employeeId && p.RequestTypeId == requestTypeId && p.VacationTypeId == null).Select(p => p.TrackCode).FirstOrDefault();
         }
@@ -46,7 +46,7 @@ namespace DAL.Workflow.Repositories
         }
 
         /// <summary>
-        /// A request may start at most daysBefore days before today.
+        /// A request may start at most daysBefore days before today, whatever its vacation type.
         /// </summary>
         public bool RequestDateIsValid(DateTime fromDate, DateTime today, int daysBefore, int vacationTypeId)
         {
