@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using DAL.Workflow.Entities;
 using DAL.Workflow.IRepositories;
 using DAL.Workflow.IRepositories.BasicData;
@@ -14,6 +15,12 @@ namespace DAL.Workflow
         IOverTimeTypeRepo OverTimeTypeRepo { get; }
         IWfCommenRepo WfCommenRepo { get; }
         IFingerAreaRepo FingerAreaRepo { get; }
+        IConfigParametersRepo ConfigParametersRepo { get; }
+        ICombinedVacationRequestRepo CombinedVacationRequestRepo { get; }
+        ICombinedVacationsRequestSignatureRepo CombinedVacationsRequestSignatureRepo { get; }
+        IPermissionRequestSignatureRepo PermissionRequestSignatureRepo { get; }
+        IVacationTypeRepo VacationTypeRepo { get; }
+        ISecurityUserRepo SecurityUserRepo { get; }
         IEmployeeRepo<Employee> EmployeeRepo { get; }
         IChangeSectionDepartRequestRepo ChangeSectionDepartRequestRepo { get; }
         IReimbursementRequestRepo ReimbursementRequestRepo { get; }
@@ -23,5 +30,13 @@ namespace DAL.Workflow
         LogData LogData { get; set; }
 
         void Commit();
+
+        /// <summary>
+        /// Saves the changes, inside the ambient transaction when there is one, and returns their
+        /// audit rows.
+        /// </summary>
+        List<Logging.AuditDataModel> CommitTransaction();
+
+        void LogSaveChangesData(List<Logging.AuditDataModel> logs);
     }
 }

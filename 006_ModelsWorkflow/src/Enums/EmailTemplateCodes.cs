@@ -17,7 +17,8 @@ namespace Models.Workflow
         FingerAreaEmployeeRequestDefaultFlow = 10,
         FingerAreaEmployeeRequestManagerFlow = 11,
         FingerAreaEmployeeRequestDelegatedFlow = 12,
-        RequestDeletedGeneric = 13
+        RequestDeletedGeneric = 13,
+        VacationRequestExecutionApproverRequired = 14
     }
 
     /// <summary>
@@ -26,7 +27,11 @@ namespace Models.Workflow
     public enum SubjectAppendItems
     {
         Ar_Name = 1,
-        En_Name = 2
+        En_Name = 2,
+        EmpArName = Ar_Name,
+        EmpEngName = En_Name,
+        VacTypeName = 3,
+        VacTypeEngName = 4
     }
 
     /// <summary>
