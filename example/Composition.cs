@@ -2,12 +2,14 @@ using System;
 using System.IO;
 using System.Linq;
 using AutoMapper;
+using BLL.Workflow.AppServices;
 using BLL.Workflow.Configrations;
 using BLL.Workflow.Helper;
 using DALTATO.Firebase;
 using DAL.Workflow;
 using DAL.Workflow.ApplicationContext;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.Extensions.Configuration;
 
 namespace Example
@@ -38,6 +40,7 @@ namespace Example
             FirebaseNotificationSender.OutputFolder = Setting("PushNotificationFolder");
             MailSender.From = Settings["MailFrom"];
             MailSender.PickupDirectory = Setting("MailPickupDirectory");
+            WFCommonRequestFunctions.AttachmentsFolder = Setting("AttachmentsFolder");
             Mapper = new MapperConfiguration(cfg => cfg.AddProfile<AutoMapperProfile>()).CreateMapper();
             AppConfiguration.CurrentLanguage = Enum.Parse<Languages>(Settings["CurrentLanguage"]);
             AppConfiguration.AzureStorageConnectionString = Setting("ConnectionStrings:AzureStorage");
@@ -61,7 +64,10 @@ namespace Example
         /// </summary>
         public WorkflowContext NewContext(int branchId = 0)
         {
-            var options = new DbContextOptionsBuilder<WorkflowContext>().UseSqlite(ConnectionManager.GetConnectionStringByBranch(branchId)).Options;
+            // EF Core's SQLite provider does not join a TransactionScope; the unit of work joins it
+            // itself (UnitOfWork.CommitTransaction), so EF's warning about the scope is not needed.
+            var options = new DbContextOptionsBuilder<WorkflowContext>().UseSqlite(ConnectionManager.GetConnectionStringByBranch(branchId))
+                .ConfigureWarnings(w => w.Ignore(RelationalEventId.AmbientTransactionWarning)).Options;
             return new WorkflowContext(options);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -10,7 +11,6 @@ using DAL.Workflow.Entities;
 using DAL.Workflow.Entities.AdministrativeRequests;
 using DAL.Workflow.Entities.BasicData;
 using DALTATO.ExtensionMethods.Paging;
-using Microsoft.EntityFrameworkCore;
 using Models.Workflow.AdministrativeRequests.Dto;
 using WorkFlow.Enums;
 
@@ -122,9 +122,13 @@ namespace Example
             using (var context = composition.NewContext())
             {
                 AddOvertimeTypes(context);
-                foreach (var (key, value) in new[] { ("WFWorkedAzure", workedAzure.ToString()), ("WFStartPeriodTransaction", "1"), ("WFOvertimeFinalFromTimeAttandanceOnly", "false"), ("WfCalculateOvertimeBeforeShift", "false"),
-                    ("WFMinOverTimeHoursCount", "1"), ("WFMaxOverTimeHoursCount", "6"), ("WFOverTimeNumberShiftHours", "8"), ("WFPlacementOvertimeFinalHoursToShifthours", "false"), ("WFMonthelyWorkingDays", "30"), ("WFDailyWorkingHours", "8") })
-                    context.Database.ExecuteSql($"INSERT INTO ConfigParameter (ConfigKey, ConfigValue) VALUES ({key}, {value})");
+                var settings = new Dictionary<string, string>
+                {
+                    ["WFWorkedAzure"] = workedAzure.ToString(), ["WFStartPeriodTransaction"] = "1", ["WFOvertimeFinalFromTimeAttandanceOnly"] = "false", ["WfCalculateOvertimeBeforeShift"] = "false",
+                    ["WFMinOverTimeHoursCount"] = "1", ["WFMaxOverTimeHoursCount"] = "6", ["WFOverTimeNumberShiftHours"] = "8", ["WFPlacementOvertimeFinalHoursToShifthours"] = "false", ["WFMonthelyWorkingDays"] = "30", ["WFDailyWorkingHours"] = "8"
+                };
+                foreach (var setting in settings.Where(p => !context.ConfigParameters.Any(c => c.ConfigKey == p.Key)))
+                    context.ConfigParameters.Add(new ConfigParameter { ConfigKey = setting.Key, ConfigValue = setting.Value });
                 context.Employees.AddRange(
                     new Employee { EmployeeCode = EmployeeId, Name = "Khaled Nasser", ArabicName = "خالد ناصر", EMail = "khaled@mail.example.com" },
                     new Employee { EmployeeCode = 502, Name = "Mona Adel", ArabicName = "منى عادل", EMail = "mona@mail.example.com" },

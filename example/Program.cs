@@ -19,6 +19,7 @@ namespace Example
             FingerAreaExample.Run(composition);
             EmployeesExample.Run(composition);
             RequestEmailsExample.Run(composition);
+            VacationsExample.Run(composition);
         }
     }
 }

@@ -8,6 +8,11 @@ namespace DAL.Workflow.ApplicationContext
         public static Languages CurrentLanguage { get; set; } = Languages.Arabic;
 
         /// <summary>
+        /// Whether years and months are counted in Hijri dates.
+        /// </summary>
+        public static bool IsHijri { get; set; }
+
+        /// <summary>
         /// The Azure blob storage of user images and request attachments, used when the
         /// WFWorkedAzure setting is on.
         /// </summary>

@@ -17,7 +17,8 @@ namespace Models.Workflow
         FingerAreaEmployeeRequestDefaultFlow = 10,
         FingerAreaEmployeeRequestManagerFlow = 11,
         FingerAreaEmployeeRequestDelegatedFlow = 12,
-        RequestDeletedGeneric = 13
+        RequestDeletedGeneric = 13,
+        VacationRequestExecutionApproverRequired = 14
     }
 
     /// <summary>
@@ -28,7 +29,11 @@ namespace Models.Workflow
         Ar_Name = 1,
         En_Name = 2,
         EmpArabicName = Ar_Name,
-        EmpEnglishName = En_Name
+        EmpEnglishName = En_Name,
+        EmpArName = Ar_Name,
+        EmpEngName = En_Name,
+        VacTypeName = 3,
+        VacTypeEngName = 4
     }
 
     /// <summary>
