@@ -3,7 +3,7 @@ namespace Models.Workflow.AdministrativeRequests.Dto
     /// <summary>
     /// The fields an overtime request's e-mail and push templates can name (@Model.X).
     /// </summary>
-    public class OverTimeRequestFields
+    public class OverTimeRequestFields : RequestSignatureFields
     {
         public string EmployeeName { get; set; }
         public string EmployeeNameAr { get; set; }
@@ -11,13 +11,7 @@ namespace Models.Workflow.AdministrativeRequests.Dto
         public string DepartmentNameAr { get; set; }
         public string SectionName { get; set; }
         public string SectionNameAr { get; set; }
-        public string RequestDate { get; set; }
         public string TotalMinutes { get; set; }
         public string TotalHours { get; set; }
-        public string SignatoryName { get; set; }
-        public string SignatoryNameAr { get; set; }
-        public string ReceiverUserNameAr { get; set; }
-        public string ReceiverUserNameEn { get; set; }
-        public string SignatureLink { get; set; }
     }
 }
