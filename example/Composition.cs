@@ -43,6 +43,8 @@ namespace Example
             WFCommonRequestFunctions.AttachmentsFolder = Setting("AttachmentsFolder");
             Mapper = new MapperConfiguration(cfg => cfg.AddProfile<AutoMapperProfile>()).CreateMapper();
             AppConfiguration.CurrentLanguage = Enum.Parse<Languages>(Settings["CurrentLanguage"]);
+            AppConfiguration.AzureStorageConnectionString = Setting("ConnectionStrings:AzureStorage");
+            AppConfiguration.LocalFilesFolder = Setting("LocalFilesFolder");
             foreach (var branchId in ConnectionManager.BranchConnectionStrings.Keys.Prepend(0))
                 using (var context = NewContext(branchId))
                     context.Database.EnsureCreated();

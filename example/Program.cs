@@ -15,6 +15,7 @@ namespace Example
             var composition = new Composition();
             HeadersExample.Run();
             OvertimeTypesExample.Run(composition);
+            OverTimeSignaturesExample.Run(composition);
             FingerAreaExample.Run(composition);
             EmployeesExample.Run(composition);
             RequestEmailsExample.Run(composition);

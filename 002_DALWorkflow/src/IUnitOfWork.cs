@@ -26,6 +26,10 @@ namespace DAL.Workflow
         IReimbursementRequestRepo ReimbursementRequestRepo { get; }
         IManpowerBudgetRequestRepo ManpowerBudgetRequestRepo { get; }
         IFingerAreaEmployeeRequestRepo FingerAreaEmployeeRequestRepo { get; }
+        IOverTimeRequestFinalSignatureRepo OverTimeRequestFinalSignatureRepo { get; }
+        IOverTimeRequestRepo OverTimeRequestRepo { get; }
+        ITrackRepo TrackRepo { get; }
+        IPermissionRequestRepo PermissionRequestRepo { get; }
 
         LogData LogData { get; set; }
 

@@ -46,6 +46,14 @@ namespace DAL.Workflow
         public IManpowerBudgetRequestRepo ManpowerBudgetRequestRepo => _manpowerBudgetRequestRepo ??= new ManpowerBudgetRequestRepo(_context);
         private IFingerAreaEmployeeRequestRepo _fingerAreaEmployeeRequestRepo;
         public IFingerAreaEmployeeRequestRepo FingerAreaEmployeeRequestRepo => _fingerAreaEmployeeRequestRepo ??= new FingerAreaEmployeeRequestRepo(_context);
+        private IOverTimeRequestFinalSignatureRepo _overTimeRequestFinalSignatureRepo;
+        public IOverTimeRequestFinalSignatureRepo OverTimeRequestFinalSignatureRepo => _overTimeRequestFinalSignatureRepo ??= new OverTimeRequestFinalSignatureRepo(_context);
+        private IOverTimeRequestRepo _overTimeRequestRepo;
+        public IOverTimeRequestRepo OverTimeRequestRepo => _overTimeRequestRepo ??= new OverTimeRequestRepo(_context);
+        private ITrackRepo _trackRepo;
+        public ITrackRepo TrackRepo => _trackRepo ??= new TrackRepo(_context);
+        private IPermissionRequestRepo _permissionRequestRepo;
+        public IPermissionRequestRepo PermissionRequestRepo => _permissionRequestRepo ??= new PermissionRequestRepo(_context);
         #endregion
 
         public LogData LogData { get; set; }

@@ -13,6 +13,8 @@ namespace DAL.Workflow.Entities
         [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int SecurityUserCode { get; set; }
 
+        public string UserName { get; set; }
+
         public string Name { get; set; }
 
         public string Arabic_Name { get; set; }

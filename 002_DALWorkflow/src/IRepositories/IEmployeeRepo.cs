@@ -26,6 +26,7 @@ namespace DAL.Workflow.IRepositories
         List<byte> GetEmpLocations(int empCode, byte empLocation, bool isLocationMandatory);
         List<byte> GetEmpLocationsByUserCode(int SecUserCode);
         List<SalaryItem> GetEmployeeSalaryDetails(int? empCode, Languages LanguageId);
+        EmployeeOverTimeAttandace GetEmployeeOverTimeMinutes(int employeeId, DateTime requestDate, int startPeriodTransaction);
         byte? GetEmployeeLocationCode(int employeeId);
         string GetEmployeeSectionCode(int employeeId);
         string GetEmployeePosition(int employeeId);

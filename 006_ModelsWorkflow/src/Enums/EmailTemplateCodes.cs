@@ -28,6 +28,8 @@ namespace Models.Workflow
     {
         Ar_Name = 1,
         En_Name = 2,
+        EmpArabicName = Ar_Name,
+        EmpEnglishName = En_Name,
         EmpArName = Ar_Name,
         EmpEngName = En_Name,
         VacTypeName = 3,
