@@ -22,6 +22,399 @@ namespace Migrations.Workflow.Migrations
 
             SqlServerModelBuilderExtensions.UseIdentityColumns(modelBuilder);
 
+            modelBuilder.Entity("DAL.Workflow.Entities.AdministrativeRequests.OverTimeRequest", b =>
+                {
+                    b.Property<long>("OverTimeRequestId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bigint");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<long>("OverTimeRequestId"));
+
+                    b.Property<bool?>("Closed")
+                        .HasColumnType("bit");
+
+                    b.Property<double?>("Cost")
+                        .HasColumnType("float");
+
+                    b.Property<int?>("CostCenter")
+                        .HasColumnType("int");
+
+                    b.Property<byte>("DepartmentApproval")
+                        .HasColumnType("tinyint");
+
+                    b.Property<byte>("DependOn")
+                        .HasColumnType("tinyint");
+
+                    b.Property<int>("EmployeeId")
+                        .HasColumnType("int");
+
+                    b.Property<string>("FileName")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<byte>("FinalApproval")
+                        .HasColumnType("tinyint");
+
+                    b.Property<int?>("FinalApprovalTrackCode")
+                        .HasColumnType("int");
+
+                    b.Property<double?>("HoursCount")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("HoursCountAfterFactor")
+                        .HasColumnType("float");
+
+                    b.Property<bool>("IsNextDay")
+                        .HasColumnType("bit");
+
+                    b.Property<int>("MainType")
+                        .HasColumnType("int");
+
+                    b.Property<double>("MinutesCount")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("MinutesCountAfterFactor")
+                        .HasColumnType("float");
+
+                    b.Property<byte?>("OvertimeEffectCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<int?>("OvertimeTypeCode")
+                        .HasColumnType("int");
+
+                    b.Property<long?>("PermissionRequestId")
+                        .HasColumnType("bigint");
+
+                    b.Property<int>("RecordAddBy")
+                        .HasColumnType("int");
+
+                    b.Property<DateTime?>("RecordAddDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<DateTime>("RequestDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<DateTime?>("RequestDateTo")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("RequestReason")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<TimeSpan>("TimeFrom")
+                        .HasColumnType("time");
+
+                    b.Property<TimeSpan>("TimeTo")
+                        .HasColumnType("time");
+
+                    b.Property<int?>("TrackCode")
+                        .HasColumnType("int");
+
+                    b.Property<bool>("UpdatedFromFinal")
+                        .HasColumnType("bit");
+
+                    b.HasKey("OverTimeRequestId");
+
+                    b.HasIndex("DepartmentApproval");
+
+                    b.HasIndex("EmployeeId");
+
+                    b.HasIndex("TrackCode");
+
+                    b.ToTable("WF_OverTimeRequest");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AdministrativeRequests.OverTimeRequestFinalSignature", b =>
+                {
+                    b.Property<long>("OverTimeRequestFinalSignatureId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bigint");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<long>("OverTimeRequestFinalSignatureId"));
+
+                    b.Property<double?>("ActualMinutes")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("ActualMinutesEvening")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("ActualMinutesMorning")
+                        .HasColumnType("float");
+
+                    b.Property<byte>("Approved")
+                        .HasColumnType("tinyint");
+
+                    b.Property<long>("OverTimeRequestId")
+                        .HasColumnType("bigint");
+
+                    b.Property<string>("SignatureComment")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<DateTime?>("SignatureDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("SignatureDateHijri")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("SignatureTime")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int>("StepNumber")
+                        .HasColumnType("int");
+
+                    b.Property<byte>("Turn")
+                        .HasColumnType("tinyint");
+
+                    b.Property<int>("UserId")
+                        .HasColumnType("int");
+
+                    b.HasKey("OverTimeRequestFinalSignatureId");
+
+                    b.HasIndex("OverTimeRequestId");
+
+                    b.HasIndex("UserId");
+
+                    b.ToTable("WF_OverTimeRequestFinalSignature");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AttendanceRequests.EmployeeTrack", b =>
+                {
+                    b.Property<int>("EmployeeTrackId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("EmployeeTrackId"));
+
+                    b.Property<int>("EmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<int>("RequestTypeId")
+                        .HasColumnType("int");
+
+                    b.Property<int>("TrackCode")
+                        .HasColumnType("int");
+
+                    b.Property<byte?>("VacationTypeId")
+                        .HasColumnType("tinyint");
+
+                    b.HasKey("EmployeeTrackId");
+
+                    b.ToTable("WF_EmployeeTrack");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AttendanceRequests.LeaveTransaction", b =>
+                {
+                    b.Property<int>("LeaveTransactionId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("LeaveTransactionId"));
+
+                    b.Property<double>("DaysCount")
+                        .HasColumnType("float");
+
+                    b.Property<int>("EmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<DateTime>("FromDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<DateTime>("ToDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<int>("VacationCode")
+                        .HasColumnType("int");
+
+                    b.HasKey("LeaveTransactionId");
+
+                    b.ToTable("LeaveTransaction");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AttendanceRequests.PermissionRequestSignature", b =>
+                {
+                    b.Property<long>("PermissionRequestSignatureId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bigint");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<long>("PermissionRequestSignatureId"));
+
+                    b.Property<long>("PermissionRequestId")
+                        .HasColumnType("bigint");
+
+                    b.Property<int>("StepNumber")
+                        .HasColumnType("int");
+
+                    b.HasKey("PermissionRequestSignatureId");
+
+                    b.ToTable("WF_PermissionRequestSignature");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AttendanceRequests.RequestsFile", b =>
+                {
+                    b.Property<long>("RequestsFileId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bigint");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<long>("RequestsFileId"));
+
+                    b.Property<string>("FileName")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<double>("RequestId")
+                        .HasColumnType("float");
+
+                    b.Property<int>("RequestTypeCode")
+                        .HasColumnType("int");
+
+                    b.HasKey("RequestsFileId");
+
+                    b.ToTable("WF_RequestsFiles");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AttendanceRequests.TrackStep", b =>
+                {
+                    b.Property<int>("TrackStepId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("TrackStepId"));
+
+                    b.Property<int>("StepNumber")
+                        .HasColumnType("int");
+
+                    b.Property<int>("TrackCode")
+                        .HasColumnType("int");
+
+                    b.Property<int>("UserCode")
+                        .HasColumnType("int");
+
+                    b.HasKey("TrackStepId");
+
+                    b.ToTable("WF_TrackSteps");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AttendanceRequests.VacationRequest", b =>
+                {
+                    b.Property<long>("VacationRequestId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bigint");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<long>("VacationRequestId"));
+
+                    b.Property<int>("AddBy")
+                        .HasColumnType("int");
+
+                    b.Property<DateTime>("AddDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("AddDateHijri")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<byte>("DaysCount")
+                        .HasColumnType("tinyint");
+
+                    b.Property<int>("EmployeeId")
+                        .HasColumnType("int");
+
+                    b.Property<byte>("FinalApproval")
+                        .HasColumnType("tinyint");
+
+                    b.Property<DateTime>("FromDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<byte>("MainType")
+                        .HasColumnType("tinyint");
+
+                    b.Property<int?>("MissionPlaceCode")
+                        .HasColumnType("int");
+
+                    b.Property<string>("MissionPlaceCodeStr")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int?>("ModifiedBy")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("Period")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("ReplacementEmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<TimeSpan?>("TimeFrom")
+                        .HasColumnType("time");
+
+                    b.Property<TimeSpan?>("TimeTo")
+                        .HasColumnType("time");
+
+                    b.Property<DateTime>("ToDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<int>("TrackCode")
+                        .HasColumnType("int");
+
+                    b.Property<double>("UnitNumber")
+                        .HasColumnType("float");
+
+                    b.Property<byte>("VacationTypeId")
+                        .HasColumnType("tinyint");
+
+                    b.HasKey("VacationRequestId");
+
+                    b.ToTable("WF_VacationRequest");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AttendanceRequests.VacationRequestReplacement", b =>
+                {
+                    b.Property<long>("VacationRequestReplacementId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bigint");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<long>("VacationRequestReplacementId"));
+
+                    b.Property<byte>("Approved")
+                        .HasColumnType("tinyint");
+
+                    b.Property<int>("ReplacementEmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<int>("UserCode")
+                        .HasColumnType("int");
+
+                    b.Property<long>("VacationRequestId")
+                        .HasColumnType("bigint");
+
+                    b.HasKey("VacationRequestReplacementId");
+
+                    b.HasIndex("VacationRequestId");
+
+                    b.ToTable("WF_VacationRequestReplacement");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AttendanceRequests.VacationRequestSignature", b =>
+                {
+                    b.Property<long>("VacationRequestSignatureId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bigint");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<long>("VacationRequestSignatureId"));
+
+                    b.Property<byte>("Approved")
+                        .HasColumnType("tinyint");
+
+                    b.Property<int>("StepNumber")
+                        .HasColumnType("int");
+
+                    b.Property<int>("UserCode")
+                        .HasColumnType("int");
+
+                    b.Property<long>("VacationRequestId")
+                        .HasColumnType("bigint");
+
+                    b.HasKey("VacationRequestSignatureId");
+
+                    b.HasIndex("VacationRequestId");
+
+                    b.ToTable("WF_VacationRequestSignature");
+                });
+
             modelBuilder.Entity("DAL.Workflow.Entities.BasicData.OvertimeType", b =>
                 {
                     b.Property<int>("OvertimeTypeCode")
@@ -48,6 +441,134 @@ namespace Migrations.Workflow.Migrations
                     b.HasKey("OvertimeTypeCode");
 
                     b.ToTable("OvertimeType");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.BasicData.VacationType", b =>
+                {
+                    b.Property<int>("VacationCode")
+                        .HasColumnType("int");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<byte?>("CalcVacationYearlyFromTypeCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<bool>("CantAddRequestForEmpHaveFingerPrint")
+                        .HasColumnType("bit");
+
+                    b.Property<byte?>("GenderTypeCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<double?>("HiringFromMonths")
+                        .HasColumnType("float");
+
+                    b.Property<bool>("IsMissionPlace")
+                        .HasColumnType("bit");
+
+                    b.Property<int?>("MaxDaysPerMonth")
+                        .HasColumnType("int");
+
+                    b.Property<double?>("MaximumDaysConsumedPerYear")
+                        .HasColumnType("float");
+
+                    b.Property<int?>("MustRequestBeforeDays")
+                        .HasColumnType("int");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<byte?>("RepeatVacationTypeCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<int?>("RepeatVacationYearlyCount")
+                        .HasColumnType("int");
+
+                    b.Property<bool>("ReplacementEmployeeRequired")
+                        .HasColumnType("bit");
+
+                    b.Property<int?>("TheMaximumNumberOfDaysAtATime")
+                        .HasColumnType("int");
+
+                    b.Property<byte>("VacationCollectCode")
+                        .HasColumnType("tinyint");
+
+                    b.HasKey("VacationCode");
+
+                    b.ToTable("VacationType");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.ChangeSectionDepartRequest", b =>
+                {
+                    b.Property<int>("MasterRequestCode")
+                        .HasColumnType("int");
+
+                    b.Property<string>("NewDepartmentCode")
+                        .HasColumnType("nvarchar(450)");
+
+                    b.Property<string>("NewDivisionCode")
+                        .HasColumnType("nvarchar(450)");
+
+                    b.Property<string>("OldDepartmentCode")
+                        .HasColumnType("nvarchar(450)");
+
+                    b.Property<string>("OldDivisionCode")
+                        .HasColumnType("nvarchar(450)");
+
+                    b.Property<string>("SectionCode")
+                        .HasColumnType("nvarchar(450)");
+
+                    b.HasKey("MasterRequestCode");
+
+                    b.HasIndex("NewDepartmentCode");
+
+                    b.HasIndex("NewDivisionCode");
+
+                    b.HasIndex("OldDepartmentCode");
+
+                    b.HasIndex("OldDivisionCode");
+
+                    b.HasIndex("SectionCode");
+
+                    b.ToTable("WF_ChangeSectionDepartRequest");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.ClosingMonth", b =>
+                {
+                    b.Property<int>("ClosingMonthId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("ClosingMonthId"));
+
+                    b.Property<int>("ClosingYear")
+                        .HasColumnType("int");
+
+                    b.Property<bool>("IsClosed")
+                        .HasColumnType("bit");
+
+                    b.Property<int>("MonthNo")
+                        .HasColumnType("int");
+
+                    b.HasKey("ClosingMonthId");
+
+                    b.ToTable("ClosingMonths");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.ConfigParameter", b =>
+                {
+                    b.Property<string>("ConfigKey")
+                        .HasColumnType("nvarchar(450)");
+
+                    b.Property<int>("ConfigCategory")
+                        .HasColumnType("int");
+
+                    b.Property<string>("ConfigValue")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("ConfigKey");
+
+                    b.ToTable("ConfigParameter");
                 });
 
             modelBuilder.Entity("DAL.Workflow.Entities.CostCenter", b =>
@@ -237,6 +758,37 @@ namespace Migrations.Workflow.Migrations
                     b.ToTable("Employees");
                 });
 
+            modelBuilder.Entity("DAL.Workflow.Entities.EmployeeVacationBalance", b =>
+                {
+                    b.Property<int>("EmployeeVacationBalanceId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("EmployeeVacationBalanceId"));
+
+                    b.Property<double>("Balance")
+                        .HasColumnType("float");
+
+                    b.Property<int>("BalanceMonth")
+                        .HasColumnType("int");
+
+                    b.Property<int>("BalanceYear")
+                        .HasColumnType("int");
+
+                    b.Property<int>("EmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<double>("MonthlyDue")
+                        .HasColumnType("float");
+
+                    b.Property<byte>("VacationCollectCode")
+                        .HasColumnType("tinyint");
+
+                    b.HasKey("EmployeeVacationBalanceId");
+
+                    b.ToTable("EmployeeVacationBalance");
+                });
+
             modelBuilder.Entity("DAL.Workflow.Entities.EmployeesExtend", b =>
                 {
                     b.Property<int>("EmployeeExtendCode")
@@ -266,6 +818,46 @@ namespace Migrations.Workflow.Migrations
                     b.HasKey("EmployeeExtendCode");
 
                     b.ToTable("EmployeesExtend");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreaEmployeeRequest", b =>
+                {
+                    b.Property<int>("MasterRequestCode")
+                        .HasColumnType("int");
+
+                    b.Property<bool>("Active")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("Comments")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int>("EmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("FingerAreaCheckPointLogCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("FingerAreaCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("ProjectCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("ScDefinition_FingerAreaCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("ScDefinition_to_FingerAreaCode")
+                        .HasColumnType("int");
+
+                    b.Property<int>("ScVacationRequestCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("UnitCode")
+                        .HasColumnType("int");
+
+                    b.HasKey("MasterRequestCode");
+
+                    b.ToTable("WF_FingerAreaEmployeeRequest");
                 });
 
             modelBuilder.Entity("DAL.Workflow.Entities.FingerAreas.FingerArea", b =>
@@ -596,6 +1188,19 @@ namespace Migrations.Workflow.Migrations
                     b.ToTable("HRStatus");
                 });
 
+            modelBuilder.Entity("DAL.Workflow.Entities.Holiday", b =>
+                {
+                    b.Property<DateTime>("HolidayDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("HolidayDate");
+
+                    b.ToTable("Holidays");
+                });
+
             modelBuilder.Entity("DAL.Workflow.Entities.Level", b =>
                 {
                     b.Property<byte>("LevelCode")
@@ -626,6 +1231,39 @@ namespace Migrations.Workflow.Migrations
                     b.HasKey("LocationCode");
 
                     b.ToTable("Location");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.ManpowerBudgetRequest", b =>
+                {
+                    b.Property<int>("MasterRequestCode")
+                        .HasColumnType("int");
+
+                    b.Property<string>("CategoryContract")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("ContractTimeType")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<bool>("IsAdditionalRequest")
+                        .HasColumnType("bit");
+
+                    b.Property<int>("PYear")
+                        .HasColumnType("int");
+
+                    b.Property<byte>("Period")
+                        .HasColumnType("tinyint");
+
+                    b.Property<byte>("RoomNo")
+                        .HasColumnType("tinyint");
+
+                    b.Property<string>("SectionCode")
+                        .HasColumnType("nvarchar(450)");
+
+                    b.HasKey("MasterRequestCode");
+
+                    b.HasIndex("SectionCode");
+
+                    b.ToTable("WF_ManpowerBudgetRequest");
                 });
 
             modelBuilder.Entity("DAL.Workflow.Entities.MobileNotificationTemplate", b =>
@@ -675,6 +1313,31 @@ namespace Migrations.Workflow.Migrations
                     b.ToTable("Nationality");
                 });
 
+            modelBuilder.Entity("DAL.Workflow.Entities.PermissionRequest", b =>
+                {
+                    b.Property<long>("PermissionRequestId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bigint");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<long>("PermissionRequestId"));
+
+                    b.Property<int>("EmployeeId")
+                        .HasColumnType("int");
+
+                    b.Property<DateTime>("RequestDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<TimeSpan>("TimeFrom")
+                        .HasColumnType("time");
+
+                    b.Property<TimeSpan>("TimeTo")
+                        .HasColumnType("time");
+
+                    b.HasKey("PermissionRequestId");
+
+                    b.ToTable("WF_PermissionRequest");
+                });
+
             modelBuilder.Entity("DAL.Workflow.Entities.Position", b =>
                 {
                     b.Property<string>("PositionCode")
@@ -690,6 +1353,22 @@ namespace Migrations.Workflow.Migrations
                     b.HasKey("PositionCode");
 
                     b.ToTable("Positions");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.ReimbursementRequest", b =>
+                {
+                    b.Property<int>("MasterRequestCode")
+                        .HasColumnType("int");
+
+                    b.Property<string>("MedicalInstitution")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("MemberNumber")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("MasterRequestCode");
+
+                    b.ToTable("WF_ReimbursementRequest");
                 });
 
             modelBuilder.Entity("DAL.Workflow.Entities.Section", b =>
@@ -728,6 +1407,9 @@ namespace Migrations.Workflow.Migrations
                     b.Property<string>("Name")
                         .HasColumnType("nvarchar(max)");
 
+                    b.Property<string>("UserName")
+                        .HasColumnType("nvarchar(max)");
+
                     b.HasKey("SecurityUserCode");
 
                     b.HasIndex("EmployeeCode");
@@ -746,6 +1428,232 @@ namespace Migrations.Workflow.Migrations
                     b.HasKey("SecurityUserCode", "LocationCode");
 
                     b.ToTable("SecurityUserLocation");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.ShiftsType", b =>
+                {
+                    b.Property<int>("ShiftCode")
+                        .HasColumnType("int");
+
+                    b.Property<string>("Arabic_Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<bool>("IgnoreMinutesBeforeTimeIn")
+                        .HasColumnType("bit");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("ShiftTimeFrom")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("ShiftTimeTo")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int>("ShiftTimeTypeCode")
+                        .HasColumnType("int");
+
+                    b.Property<double?>("WorkingHours")
+                        .HasColumnType("float");
+
+                    b.HasKey("ShiftCode");
+
+                    b.ToTable("ShiftsType");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.TimeAttendance", b =>
+                {
+                    b.Property<long>("TimeAttendanceId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bigint");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<long>("TimeAttendanceId"));
+
+                    b.Property<string>("AcTimeIn")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("AcTimeOut")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<DateTime>("AttendanceDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<int>("EmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<int>("PeriodMonth")
+                        .HasColumnType("int");
+
+                    b.Property<int>("PeriodYear")
+                        .HasColumnType("int");
+
+                    b.Property<int>("ShiftCode")
+                        .HasColumnType("int");
+
+                    b.HasKey("TimeAttendanceId");
+
+                    b.ToTable("TimeAttendance");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.Track", b =>
+                {
+                    b.Property<int>("TrackCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("EmailUserTypeAfterTrackTemplateCode")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("EmailUserTypeRefusedAfterTrackTemplateCode")
+                        .HasColumnType("int");
+
+                    b.Property<string>("Name")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("SendEmailAfterTrackToUserTypes")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<bool>("SkippSendEmailAfterTrack")
+                        .HasColumnType("bit");
+
+                    b.HasKey("TrackCode");
+
+                    b.ToTable("WF_Track");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.VacationDue", b =>
+                {
+                    b.Property<int>("VacationDueId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("VacationDueId"));
+
+                    b.Property<int>("EmployeeCode")
+                        .HasColumnType("int");
+
+                    b.Property<double?>("Open_Balanc")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("PYB2")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("PYB3")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("PYB4")
+                        .HasColumnType("float");
+
+                    b.Property<int>("VacYear")
+                        .HasColumnType("int");
+
+                    b.HasKey("VacationDueId");
+
+                    b.ToTable("VacationDue");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.VacationDueMonth", b =>
+                {
+                    b.Property<int>("VacationDueMonthId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("VacationDueMonthId"));
+
+                    b.Property<double?>("Annual")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("ConsumeAnnual")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("ConsumeDayoff")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("ConsumeFourth")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("ConsumeHoliday")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("Dayoff")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("DiscountAnnual")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("DiscountDayoff")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("DiscountFourth")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("Fourth")
+                        .HasColumnType("float");
+
+                    b.Property<double?>("Holiday")
+                        .HasColumnType("float");
+
+                    b.Property<int>("MonthNo")
+                        .HasColumnType("int");
+
+                    b.Property<int>("VacationDueId")
+                        .HasColumnType("int");
+
+                    b.HasKey("VacationDueMonthId");
+
+                    b.HasIndex("VacationDueId");
+
+                    b.ToTable("VacationDueMonth");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.WfMasterRequest", b =>
+                {
+                    b.Property<int>("MasterRequestCode")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("int");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("MasterRequestCode"));
+
+                    b.Property<int?>("CancelRequestNumber")
+                        .HasColumnType("int");
+
+                    b.Property<int>("CreatedBy")
+                        .HasColumnType("int");
+
+                    b.Property<int>("MainType")
+                        .HasColumnType("int");
+
+                    b.Property<int?>("ParentRequest")
+                        .HasColumnType("int");
+
+                    b.Property<DateTime?>("RequestDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<int>("RequestTypeCode")
+                        .HasColumnType("int");
+
+                    b.HasKey("MasterRequestCode");
+
+                    b.HasIndex("ParentRequest");
+
+                    b.HasIndex("RequestTypeCode");
+
+                    b.ToTable("WF_MasterRequests");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.WfRequestStatus", b =>
+                {
+                    b.Property<byte>("RequestStatusCode")
+                        .HasColumnType("tinyint");
+
+                    b.Property<string>("RequestStatusName")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("RequestStatusNameEn")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.HasKey("RequestStatusCode");
+
+                    b.ToTable("WF_RequestStatus");
                 });
 
             modelBuilder.Entity("DAL.Workflow.Entities.WfRequestType", b =>
@@ -779,6 +1687,185 @@ namespace Migrations.Workflow.Migrations
                     b.ToTable("WF_RequestType");
                 });
 
+            modelBuilder.Entity("Logging.AuditDataModel", b =>
+                {
+                    b.Property<long>("AuditDataId")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("bigint");
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<long>("AuditDataId"));
+
+                    b.Property<string>("Action")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<DateTime>("ActionDate")
+                        .HasColumnType("datetime2");
+
+                    b.Property<string>("IPAddress")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("KeyValues")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int>("MenuCode")
+                        .HasColumnType("int");
+
+                    b.Property<string>("NewValues")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<string>("TableName")
+                        .HasColumnType("nvarchar(max)");
+
+                    b.Property<int>("UserCode")
+                        .HasColumnType("int");
+
+                    b.HasKey("AuditDataId");
+
+                    b.ToTable("AuditData");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AdministrativeRequests.OverTimeRequest", b =>
+                {
+                    b.HasOne("DAL.Workflow.Entities.WfRequestStatus", "WfRequestStatus")
+                        .WithMany()
+                        .HasForeignKey("DepartmentApproval")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("DAL.Workflow.Entities.Employee", "EmployeeCodeNavigation")
+                        .WithMany()
+                        .HasForeignKey("EmployeeId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("DAL.Workflow.Entities.Track", "TrackCodeNavigation")
+                        .WithMany()
+                        .HasForeignKey("TrackCode");
+
+                    b.Navigation("EmployeeCodeNavigation");
+
+                    b.Navigation("TrackCodeNavigation");
+
+                    b.Navigation("WfRequestStatus");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AdministrativeRequests.OverTimeRequestFinalSignature", b =>
+                {
+                    b.HasOne("DAL.Workflow.Entities.AdministrativeRequests.OverTimeRequest", "OverTimeRequestCodeNavigation")
+                        .WithMany("WfOverTimeRequestFinalSignatures")
+                        .HasForeignKey("OverTimeRequestId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("DAL.Workflow.Entities.SecurityUser", "UserCodeNavigation")
+                        .WithMany()
+                        .HasForeignKey("UserId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("OverTimeRequestCodeNavigation");
+
+                    b.Navigation("UserCodeNavigation");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AttendanceRequests.VacationRequestReplacement", b =>
+                {
+                    b.HasOne("DAL.Workflow.Entities.AttendanceRequests.VacationRequest", null)
+                        .WithMany("VacationRequestReplacements")
+                        .HasForeignKey("VacationRequestId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AttendanceRequests.VacationRequestSignature", b =>
+                {
+                    b.HasOne("DAL.Workflow.Entities.AttendanceRequests.VacationRequest", null)
+                        .WithMany("VacationRequestSignatures")
+                        .HasForeignKey("VacationRequestId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.ChangeSectionDepartRequest", b =>
+                {
+                    b.HasOne("DAL.Workflow.Entities.WfMasterRequest", "MasterRequestCodeNavigation")
+                        .WithOne("ChangeSectionDepartRequest")
+                        .HasForeignKey("DAL.Workflow.Entities.ChangeSectionDepartRequest", "MasterRequestCode")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("DAL.Workflow.Entities.Department", "NewDepartmentCodeNavigation")
+                        .WithMany()
+                        .HasForeignKey("NewDepartmentCode");
+
+                    b.HasOne("DAL.Workflow.Entities.Division", "NewDivisionCodeNavigation")
+                        .WithMany()
+                        .HasForeignKey("NewDivisionCode");
+
+                    b.HasOne("DAL.Workflow.Entities.Department", "OldDepartmentCodeNavigation")
+                        .WithMany()
+                        .HasForeignKey("OldDepartmentCode");
+
+                    b.HasOne("DAL.Workflow.Entities.Division", "OldDivisionCodeNavigation")
+                        .WithMany()
+                        .HasForeignKey("OldDivisionCode");
+
+                    b.HasOne("DAL.Workflow.Entities.Section", "SectionCodeNavigation")
+                        .WithMany()
+                        .HasForeignKey("SectionCode");
+
+                    b.Navigation("MasterRequestCodeNavigation");
+
+                    b.Navigation("NewDepartmentCodeNavigation");
+
+                    b.Navigation("NewDivisionCodeNavigation");
+
+                    b.Navigation("OldDepartmentCodeNavigation");
+
+                    b.Navigation("OldDivisionCodeNavigation");
+
+                    b.Navigation("SectionCodeNavigation");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.FingerAreaEmployeeRequest", b =>
+                {
+                    b.HasOne("DAL.Workflow.Entities.WfMasterRequest", "MasterRequestCodeNavigation")
+                        .WithOne("FingerAreaEmployeeRequestNavigations")
+                        .HasForeignKey("DAL.Workflow.Entities.FingerAreaEmployeeRequest", "MasterRequestCode")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("MasterRequestCodeNavigation");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.ManpowerBudgetRequest", b =>
+                {
+                    b.HasOne("DAL.Workflow.Entities.WfMasterRequest", "MasterRequestCodeNavigation")
+                        .WithOne("WF_ManpowerBudgetRequestNavigations")
+                        .HasForeignKey("DAL.Workflow.Entities.ManpowerBudgetRequest", "MasterRequestCode")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.HasOne("DAL.Workflow.Entities.Section", "SectionCodeNavigation")
+                        .WithMany()
+                        .HasForeignKey("SectionCode");
+
+                    b.Navigation("MasterRequestCodeNavigation");
+
+                    b.Navigation("SectionCodeNavigation");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.ReimbursementRequest", b =>
+                {
+                    b.HasOne("DAL.Workflow.Entities.WfMasterRequest", "MasterRequestCodeNavigation")
+                        .WithOne("ReimbursementRequest")
+                        .HasForeignKey("DAL.Workflow.Entities.ReimbursementRequest", "MasterRequestCode")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("MasterRequestCodeNavigation");
+                });
+
             modelBuilder.Entity("DAL.Workflow.Entities.SecurityUser", b =>
                 {
                     b.HasOne("DAL.Workflow.Entities.Employee", "EmployeeCodeNavigation")
@@ -788,9 +1875,63 @@ namespace Migrations.Workflow.Migrations
                     b.Navigation("EmployeeCodeNavigation");
                 });
 
+            modelBuilder.Entity("DAL.Workflow.Entities.VacationDueMonth", b =>
+                {
+                    b.HasOne("DAL.Workflow.Entities.VacationDue", null)
+                        .WithMany("Months")
+                        .HasForeignKey("VacationDueId")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.WfMasterRequest", b =>
+                {
+                    b.HasOne("DAL.Workflow.Entities.WfMasterRequest", "ParentRequestNavigation")
+                        .WithMany()
+                        .HasForeignKey("ParentRequest");
+
+                    b.HasOne("DAL.Workflow.Entities.WfRequestType", "RequestTypeCodeNavigation")
+                        .WithMany()
+                        .HasForeignKey("RequestTypeCode")
+                        .OnDelete(DeleteBehavior.Cascade)
+                        .IsRequired();
+
+                    b.Navigation("ParentRequestNavigation");
+
+                    b.Navigation("RequestTypeCodeNavigation");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AdministrativeRequests.OverTimeRequest", b =>
+                {
+                    b.Navigation("WfOverTimeRequestFinalSignatures");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.AttendanceRequests.VacationRequest", b =>
+                {
+                    b.Navigation("VacationRequestReplacements");
+
+                    b.Navigation("VacationRequestSignatures");
+                });
+
             modelBuilder.Entity("DAL.Workflow.Entities.Employee", b =>
                 {
                     b.Navigation("SecurityUsers");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.VacationDue", b =>
+                {
+                    b.Navigation("Months");
+                });
+
+            modelBuilder.Entity("DAL.Workflow.Entities.WfMasterRequest", b =>
+                {
+                    b.Navigation("ChangeSectionDepartRequest");
+
+                    b.Navigation("FingerAreaEmployeeRequestNavigations");
+
+                    b.Navigation("ReimbursementRequest");
+
+                    b.Navigation("WF_ManpowerBudgetRequestNavigations");
                 });
 #pragma warning restore 612, 618
         }

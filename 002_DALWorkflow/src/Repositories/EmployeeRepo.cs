@@ -317,11 +317,12 @@ namespace DAL.Workflow.Repositories
 
 
             var result = DapperDataLayer.Query<SalaryItem>(ConnectionManager.BranchConnectionString, salaryDetails.ToString(), new Dictionary<string, object> { { "EmpCode", empCode } }).ToList();
-            // The stored procedure's Amount is copied into both the current and the new value, so
-            // a salary change starts from the present amount.
+            // The stored procedure's Amount is kept, and copied into both the current and the new
+            // value, so a salary change starts from the present amount.
             return result.Select(e => new SalaryItem
             {
                 BandCode = e.BandCode,
+                Amount = e.Amount,
                 ItemValue = e.Amount,
                 NewItemValue = e.Amount,
                 ItemName = LanguageId == Languages.Arabic ? e.BasisNameAr : e.BasisNameEn
