@@ -34,10 +34,16 @@ namespace BLL.Workflow.AppServices
         /// </summary>
         protected void SendFirebaseNotification(FirebaseNotificationCommenDto notification)
         {
-            var template = notification.MobileNotificationTemplate;
+            SendPush(notification.MobileNotificationTemplate, notification.FirebaseRequestDataDto, notification.UserIdz);
+        }
+
+        /// <summary>
+        /// Pushes a rendered template, in the current language, with its data to the users.
+        /// </summary>
+        protected static void SendPush(MobileNotificationTemplateDto template, FirebaseRequestDataDto data, List<int> userIds)
+        {
             bool arabic = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic;
-            FirebaseNotificationSender.Send(arabic ? template.Arabic_Title : template.Title, arabic ? template.Arabic_Body : template.Body,
-                notification.FirebaseRequestDataDto, notification.UserIdz);
+            FirebaseNotificationSender.Send(arabic ? template.Arabic_Title : template.Title, arabic ? template.Arabic_Body : template.Body, data, userIds);
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DAL.Workflow;
 using BLL.Workflow.Helper;
-using DALTATO.Firebase;
 using Models.Workflow;
 using WorkFlow.Enums;
 
@@ -68,12 +67,6 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             to = to.Where(p => p != null).ToList();
             if (template?.Body != null && to.Count > 0)
                 MailSender.Send(template, to);
-        }
-
-        private static void SendPush(MobileNotificationTemplateDto template, FirebaseRequestDataDto data, List<int> userIds)
-        {
-            bool arabic = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic;
-            FirebaseNotificationSender.Send(arabic ? template.Arabic_Title : template.Title, arabic ? template.Arabic_Body : template.Body, data, userIds);
         }
     }
 }
