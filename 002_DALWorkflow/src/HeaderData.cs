@@ -25,15 +25,13 @@ namespace DAL.Workflow
          /// </summary>
          public static LogData CreateLogData(string iPAddress, int userCode,int menuCode, string userNameWin = null, bool IsAuditingDataEnabled = true)
         {
-            // IsAuditingDataEnabled is assigned the literal true, so the result does not depend on
-            // the argument of the same name.
             return new LogData
             {
                 IPAddress = iPAddress,
                 UserCode = userCode,
                 MenuCode = menuCode,
                 UserNameWin = userNameWin ,
-                IsAuditingDataEnabled = true,
+                IsAuditingDataEnabled = IsAuditingDataEnabled,
                 
             };
         }

@@ -156,9 +156,9 @@ namespace Workflow.Tests
                 Assert.Equal("", repo.GetEmpInfoByVacReplacement(101, 99));
                 Assert.Null(repo.GetEmployeeStandardNet(102));
                 Assert.Null(repo.GetEmployeeLocationCode(999));
-                Assert.Throws<NullReferenceException>(() => repo.GetEmployeeHiringDate(999));
-                Assert.Throws<NullReferenceException>(() => repo.GetEmployeeTargetByUser(99, ConnectionManager.BranchConnectionString));
-                Assert.Throws<NullReferenceException>(() => repo.GetEmployeeTargetByEmployee(999, ConnectionManager.BranchConnectionString));
+                Assert.Null(repo.GetEmployeeHiringDate(999));
+                Assert.Null(repo.GetEmployeeTargetByUser(99, ConnectionManager.BranchConnectionString));
+                Assert.Null(repo.GetEmployeeTargetByEmployee(999, ConnectionManager.BranchConnectionString));
                 // an employee with no user account has no locations of his own
                 Assert.Throws<NullReferenceException>(() => repo.GetEmpLocations(104, 2, false));
             }

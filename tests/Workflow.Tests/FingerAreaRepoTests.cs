@@ -36,6 +36,12 @@ namespace Workflow.Tests
             return DapperDataLayer.Query<TimeCheckInOutPureData>(ConnectionManager.PayrollConnectionString, "SELECT * FROM TimeCheckInOutPureData");
         }
 
+        private static int? StoredArea(Composition composition)
+        {
+            using (var context = composition.NewContext())
+                return context.FingerAreaCheckPointLogs.Single().FingerAreaCode;
+        }
+
         [Fact]
         public void EditedPunchGetsItsAreaAndIsCopiedToPayroll()
         {
@@ -61,11 +67,16 @@ namespace Workflow.Tests
                 // a code that matches no punch updates nothing and adds nothing to payroll
                 Assert.True(repo.EditFingerAreaCheckPointLogModel(9, new FingerAreaCheckPointLogModel { FingerAreaCheckPointLogCode = punch + 1, FingerAreaCode = unnamed }));
                 Assert.Empty(PayrollRows());
-                // with no area the short-name lookup fails and the edit reports false
-                Assert.False(repo.EditFingerAreaCheckPointLogModel(9, new FingerAreaCheckPointLogModel { FingerAreaCheckPointLogCode = punch }));
                 // an area without a short name reaches payroll as machine "0"
                 Assert.True(repo.EditFingerAreaCheckPointLogModel(9, new FingerAreaCheckPointLogModel { FingerAreaCheckPointLogCode = punch, FingerAreaCode = unnamed }));
                 Assert.Equal("0", Assert.Single(PayrollRows()).MachineNumber);
+                // no area clears the punch's area, alone or in a list, and adds nothing to payroll
+                Assert.True(repo.EditFingerAreaCheckPointLogList(9, new List<FingerAreaCheckPointLogModel> { new FingerAreaCheckPointLogModel { FingerAreaCheckPointLogCode = punch } }));
+                Assert.Null(StoredArea(composition));
+                Assert.True(repo.EditFingerAreaCheckPointLogModel(9, new FingerAreaCheckPointLogModel { FingerAreaCheckPointLogCode = punch, FingerAreaCode = unnamed }));
+                Assert.True(repo.EditFingerAreaCheckPointLogModel(9, new FingerAreaCheckPointLogModel { FingerAreaCheckPointLogCode = punch }));
+                Assert.Null(StoredArea(composition));
+                Assert.Equal(2, PayrollRows().Count);
             }
         }
     }

@@ -58,6 +58,8 @@ namespace Workflow.Tests
                 Assert.True(repo.CheckFromAndToTimeMorning(new TimeSpan(9, 0, 0), new TimeSpan(17, 59, 0)));
                 Assert.True(repo.CheckFromAndToTimeEvening(new TimeSpan(22, 30, 0), new TimeSpan(19, 0, 0), out bool nightToAfternoon) && nightToAfternoon);
                 Assert.Equal("Afternoon", repo.GetOvertimeTypeByHour(new TimeSpan(18, 0, 0), null).Name);
+                // 16:00 to 23:00: 119 morning minutes and the 60 night minutes from the band start
+                Assert.Equal((119 * 1.5 + 60 * 3) / 179, repo.GetOvertimeTypeOpenLaw(new TimeSpan(16, 0, 0), new TimeSpan(23, 0, 0)).Factor, 6);
             }
         }
 

@@ -18,11 +18,10 @@ namespace DAL.Workflow.Repositories
     {
         public SecurityUser GetEmployeeTargetByUser(int? userId, string connection)
         {
-            // The user is looked up through the connection given by the caller, and FirstOrDefault
-            // returns null for an unknown id, which the next line dereferences; the caller must
-            // pass an existing user.
+            // The user is looked up through the connection given by the caller; an unknown id
+            // gives null.
             var result = DapperDataLayer.Query<SecurityUser>(connection, "SELECT *  FROM SecurityUser WHERE SecurityUserCode=@UserId", new Dictionary<string, object> { { "UserId", userId } }).FirstOrDefault();
-            if (result.EmployeeCode.HasValue)
+            if (result != null && result.EmployeeCode.HasValue)
             {
                 // The employee is loaded separately and attached by hand, since this query path
                 // does no navigation loading.
@@ -42,9 +41,9 @@ namespace DAL.Workflow.Repositories
         public Employee GetEmployeeTargetByEmployee(int? employeeTypeId, string connection)
         {
             // The parameter is matched against EmployeeCode despite its name; the user list on the
-            // next line expects a found employee and fills every account linked to that code.
+            // next line is filled with every account linked to a found employee.
             var result = DapperDataLayer.Query<Employee>(connection, "SELECT *  FROM Employees WHERE EmployeeCode=@EmployeeCode", new Dictionary<string, object> { { "EmployeeCode", employeeTypeId } }).FirstOrDefault();
-            result.SecurityUsers = DapperDataLayer.Query<SecurityUser>(connection, "SELECT *  FROM SecurityUser WHERE EmployeeCode=@EmployeeCode", new Dictionary<string, object> { { "EmployeeCode", employeeTypeId } }).ToList();
+            result?.SecurityUsers = DapperDataLayer.Query<SecurityUser>(connection, "SELECT *  FROM SecurityUser WHERE EmployeeCode=@EmployeeCode", new Dictionary<string, object> { { "EmployeeCode", employeeTypeId } }).ToList();
             return result;
         }
 
@@ -140,9 +139,8 @@ namespace DAL.Workflow.Repositories
 
         public DateTime? GetEmployeeHiringDate(int employeeId)
         {
-            // FirstOrDefault yields null for an unknown employee and reading HiringDate then
-            // throws; the same holds for the gender and contract-expiry lookups below.
-            var result = _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId).HiringDate;
+            // An unknown employee gives null, as in the gender and contract-expiry lookups below.
+            var result = _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId)?.HiringDate;
             return result;
         }
 
@@ -155,13 +153,13 @@ namespace DAL.Workflow.Repositories
 
         public bool? GetEmployeeGender(int employeeId)
         {
-            var result = _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId).Sex;
+            var result = _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId)?.Sex;
             return result;
         }
 
         public DateTime? GetEmployeeContractExpireDate(int employeeId)
         {
-            var result = _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId).ContractExpireDate;
+            var result = _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId)?.ContractExpireDate;
             return result;
         }
 

@@ -146,8 +146,7 @@ namespace DAL.Workflow.Repositories
         }
 
         /// <summary>
-        /// Returns null if the area is missing or hidden, and in that case the project step below
-        /// throws because there is no object to fill.
+        /// Returns null if the area is missing or hidden; its projects are then not filled.
         /// </summary>
         public FingerAreaModel GetFingerAreaWithProjects(int fingerAreaCode)
         {
@@ -163,18 +162,20 @@ namespace DAL.Workflow.Repositories
                 sb.Append($" FROM [dbo].[FingerAreaProjects] inner join FingerAreaProjectDetail on FingerAreaProjectDetail.FingerAreaProjectsCode=FingerAreaProjects.FingerAreaProjectsCode WHERE  IsActive=1 and FingerAreaProjectDetail.FingerAreaCode = {fingerAreaCode}");
 
 
-                fingerarea.FingerAreaProjects = conn.Query<FingerAreaProjectModel>(sb.ToString()).ToList();
+                fingerarea?.FingerAreaProjects = conn.Query<FingerAreaProjectModel>(sb.ToString()).ToList();
 
                 return fingerarea;
             }
         }
 
         /// <summary>
-        /// Codes are joined into an IN list, so [3,7] becomes "IN (3,7)". An empty list gives "IN
-        /// ()", which SQL Server rejects.
+        /// Codes are joined into an IN list, so [3,7] becomes "IN (3,7)". An empty list has no
+        /// units.
         /// </summary>
         public List<FingerAreaUnitModel> GetFingerAreaUnitByProjects(List<int> lstProjectCode)
         {
+            if (lstProjectCode.Count == 0)
+                return new List<FingerAreaUnitModel>();
             var projectCodes = string.Join(",", lstProjectCode);
             using (SqlConnection conn = new SqlConnection(ConnectionManager.BranchConnectionString))
             {
@@ -212,8 +213,8 @@ namespace DAL.Workflow.Repositories
                     // Each item is its own update with no shared transaction. If a later item
                     // throws, the earlier updates and payroll inserts stay, and the method still
                     // returns false.
-                    string sql = $"UPDATE FingerAreaCheckPointLogs set FingerAreaCode= {item.FingerAreaCode},ModifiedBy={actionBy},ModificationDate=GETDATE() WHERE FingerAreaCheckPointLogCode= {item.FingerAreaCheckPointLogCode} ";
-                    var result = DapperDataLayer.Execute(ConnectionManager.BranchConnectionString, sql);
+                    string sql = $"UPDATE FingerAreaCheckPointLogs set FingerAreaCode= @FingerAreaCode,ModifiedBy={actionBy},ModificationDate=GETDATE() WHERE FingerAreaCheckPointLogCode= {item.FingerAreaCheckPointLogCode} ";
+                    var result = DapperDataLayer.Execute(ConnectionManager.BranchConnectionString, sql, new Dictionary<string, object> { { "FingerAreaCode", item.FingerAreaCode } });
 
                     if (result == 1)
                     {
@@ -266,13 +267,13 @@ namespace DAL.Workflow.Repositories
         {
             try
             {
-                // The short name is looked up before the update. If FingerAreaCode is null, the
-                // query compares against an empty value, which it cannot do, and the exception
-                // makes the method return false.
-                var shortName = DapperDataLayer.Query<string>(ConnectionManager.BranchConnectionString, $"select ShortName from FingerArea where FingerAreaCode={model.FingerAreaCode}").FirstOrDefault();
+                // The short name is looked up before the update. A null FingerAreaCode matches no
+                // area and clears the log's area.
+                var areaParameter = new Dictionary<string, object> { { "FingerAreaCode", model.FingerAreaCode } };
+                var shortName = DapperDataLayer.Query<string>(ConnectionManager.BranchConnectionString, "select ShortName from FingerArea where FingerAreaCode=@FingerAreaCode", areaParameter).FirstOrDefault();
 
-                string sql = $"UPDATE FingerAreaCheckPointLogs set FingerAreaCode= {model.FingerAreaCode}  WHERE FingerAreaCheckPointLogCode= {model.FingerAreaCheckPointLogCode} ";
-                var result = DapperDataLayer.Execute(ConnectionManager.BranchConnectionString, sql);
+                string sql = $"UPDATE FingerAreaCheckPointLogs set FingerAreaCode= @FingerAreaCode  WHERE FingerAreaCheckPointLogCode= {model.FingerAreaCheckPointLogCode} ";
+                var result = DapperDataLayer.Execute(ConnectionManager.BranchConnectionString, sql, areaParameter);
 
                 if (result == 1)
                 {
@@ -483,9 +484,17 @@ namespace DAL.Workflow.Repositories
                         // start with something like "AND ..." to make a valid query.
                         sbIn.Append($" {finger.AreaConditions} ");
 
-                        if (conn.Query<int>(sbIn.ToString()).FirstOrDefault() > 0)
+                        // A condition that is not valid SQL matches no one and leaves the other
+                        // areas in place.
+                        try
                         {
-                            fingerAreaCodeLst.Add(finger.FingerAreaCode);
+                            if (conn.Query<int>(sbIn.ToString()).FirstOrDefault() > 0)
+                            {
+                                fingerAreaCodeLst.Add(finger.FingerAreaCode);
+                            }
+                        }
+                        catch (Exception)
+                        {
                         }
                     }
                     return fingerAreaCodeLst;
@@ -815,14 +824,14 @@ namespace DAL.Workflow.Repositories
                     sb.Append($"SELECT LoginId FROM FingerAreaLogs where FingerAreaLogId={fingerAreaLogId}");
 
                     // When no log matches, ExecuteScalar<int> gives 0, and the second lookup then
-                    // finds nothing and also returns 0 rather than null.
+                    // finds nothing and returns null, as it does for a log-in punch with no area.
                     int fingerAreaCheckPointLogId = conn.ExecuteScalar<int>(sb.ToString());
 
                     StringBuilder sb1 = new StringBuilder();
 
                     sb1.Append($"SELECT FingerAreaCode FROM FingerAreaCheckPointLogs where FingerAreaCheckPointLogCode={fingerAreaCheckPointLogId}");
 
-                    return conn.ExecuteScalar<int>(sb1.ToString());
+                    return conn.ExecuteScalar<int?>(sb1.ToString());
                 }
             }
             catch (Exception)
@@ -852,8 +861,8 @@ namespace DAL.Workflow.Repositories
 
         /// <summary>
         /// Sets the area on a punch, copies it to payroll as InOut 0, then opens a project log with
-        /// its tasks. There is no transaction across the two databases, and any error is silently
-        /// dropped partway through.
+        /// its tasks. There is no transaction across the two databases, and an error stops it
+        /// partway through and reaches the caller.
         /// </summary>
         public void updateFingerReaCodeInFingerAreaCheckPointLogs(FingerAreaCustomeDataModel model)
         {
@@ -904,7 +913,7 @@ namespace DAL.Workflow.Repositories
 
                     // PositionTaskCodes must be a comma list of integers like "4, 9". A null,
                     // empty or non-number entry throws after the log row already exists, so the
-                    // log is left without its tasks.
+                    // log is left without its tasks and the caller gets the exception.
                     var tskLst = model.PositionTaskCodes.Split(',').Select(code => int.Parse(code.Trim())).ToList();
 
                     StringBuilder sb1 = new StringBuilder();
@@ -922,12 +931,13 @@ namespace DAL.Workflow.Repositories
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
         /// <summary>
         /// Gets the area's project codes first and then their names. An area with no projects
-        /// builds "IN ()", which SQL Server rejects, and the method throws.
+        /// has an empty list.
         /// </summary>
         public List<FingerAreaProjectModel> GetFingerAreaProjectsByFingerAreaCode(int fingerAreaCode)
         {
@@ -938,6 +948,8 @@ namespace DAL.Workflow.Repositories
                 sbIn.Append($" FROM [dbo].[FingerAreaProjectDetail] WHERE FingerAreaCode = {fingerAreaCode}");
 
                 List<int> lstFingerAreaProjectsCode = conn.Query<int>(sbIn.ToString()).ToList();
+                if (lstFingerAreaProjectsCode.Count == 0)
+                    return new List<FingerAreaProjectModel>();
 
                 StringBuilder sb = new StringBuilder();
                 sb.Append("SELECT FingerAreaProjectsCode,ArabicName+'-'+ProjectCode as	ArabicName,Name+'-'+ProjectCode	 As Name ");

@@ -352,7 +352,7 @@ namespace DAL.Workflow.Repositories.BasicData
                 if (otSalaryEveningEnd.FromTime <= timeTo && otSalaryEveningEnd.ToTime >= timeTo)
                 {
                     checkSalaryEveningEndInRange = true;
-                    timeSalaryEvening = otSalaryEveningEnd.ToTime - timeTo;
+                    timeSalaryEvening = timeTo - otSalaryEveningEnd.FromTime;
                     salaryEvening = timeSalaryEvening.Value.TotalMinutes * otSalaryEveningEnd.Factor;
                 }
                 else if (otSalaryEveningEnd.FromTime <= timeFrom && otSalaryEveningEnd.ToTime >= timeFrom)
