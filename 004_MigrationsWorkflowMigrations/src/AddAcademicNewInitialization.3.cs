@@ -21,8 +21,8 @@ namespace Migrations.Workflow.Migrations
                 name: "Academic_CoExtraCurricularActivitiesLogistics",
                 columns: table => new
                 {
-                    CoExtraCurricularActivityCode = table.Column<long>(type: "bigint", nullable: false),
-                    LogisticCode = table.Column<long>(type: "bigint", nullable: false)
+                    CoExtraCurricularActivityCode = table.Column<int>(type: "int", nullable: false),
+                    LogisticCode = table.Column<int>(type: "int", nullable: false)
                 },
                 constraints: table =>
                 {

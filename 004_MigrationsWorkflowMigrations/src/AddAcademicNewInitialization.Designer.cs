@@ -147,9 +147,6 @@ namespace Migrations.Workflow.Migrations
 
             migrationBuilder.DropTable(
                 name: "Academic_CurricularActivityCategories");
-
-            migrationBuilder.AlterDatabase(
-                oldCollation: "SQL_Latin1_General_CP1_CI_AS");
         }
     
     }

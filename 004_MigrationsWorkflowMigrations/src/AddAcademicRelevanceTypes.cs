@@ -132,11 +132,6 @@ namespace Migrations.Workflow.Migrations
             migrationBuilder.DropColumn(
                 name: "RelevanceTypeCode",
                 table: "Academic_ProfDevCommunityServices");
-
-            // Sets the database collation to SQL_Latin1_General_CP1_CI_AS as part of rolling back.
-            // This applies to the whole database, not only to the tables this migration touched.
-            migrationBuilder.AlterDatabase(
-                collation: "SQL_Latin1_General_CP1_CI_AS");
         }
     }
 }

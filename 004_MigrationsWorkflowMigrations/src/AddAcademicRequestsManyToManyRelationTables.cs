@@ -52,15 +52,13 @@ namespace Migrations.Workflow.Migrations
                 name: "OutcomeType",
                 table: "Academic_CoExtraCurricularActivities");
 
-            // Non-nullable with default 0, so rows that already exist get LogisticCode 0; the
-            // foreign key added at the end of Up fails unless Academic_Logistics has a row with
-            // code 0 or the existing values are updated first.
+            // Nullable, so rows that already exist get no LogisticCode and the foreign key added
+            // at the end of Up accepts them.
             migrationBuilder.AddColumn<int>(
                 name: "LogisticCode",
                 table: "Academic_CoExtraCurricularActivities",
                 type: "int",
-                nullable: false,
-                defaultValue: 0);
+                nullable: true);
 
             // Created without a primary key or foreign keys, so the same MasterRequestCode and
             // OutComeTypeCode pair can be stored more than once, and codes are not checked against

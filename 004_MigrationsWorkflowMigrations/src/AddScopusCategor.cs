@@ -77,10 +77,6 @@ namespace Migrations.Workflow.Migrations
             migrationBuilder.DropColumn(
                 name: "ScopusCategoryCode",
                 table: "Academic_Publications");
-
-            // Down also resets the database collation, which Up never changed.
-            migrationBuilder.AlterDatabase(
-                collation: "SQL_Latin1_General_CP1_CI_AS");
         }
     }
 }

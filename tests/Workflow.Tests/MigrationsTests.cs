@@ -17,7 +17,8 @@ namespace Workflow.Tests
             using (WorkflowContext context = new WorkflowContextFactory().CreateDbContext(new string[0]))
             {
                 var migrations = context.Database.GetMigrations().ToList();
-                string script = context.GetService<IMigrator>().GenerateScript();
+                IMigrator migrator = context.GetService<IMigrator>();
+                string script = migrator.GenerateScript();
 
                 Assert.Equal(97, migrations.Count);
                 Assert.Equal("20210114122810_AddAcademicNewInitialization", migrations.First());
@@ -29,6 +30,13 @@ namespace Workflow.Tests
                 Assert.Contains("SET IDENTITY_INSERT [dbo].[WF_TargetAchievementStatus] ON", script);
                 Assert.True(script.IndexOf("[WF_TargetAchievementStatus] ON") < script.IndexOf("Name=N'Not Achieved'"));
                 Assert.Contains("VALUES (N'20241017094325_updateTargetAchievementStatus'", script);
+                // Link columns of the key types they reference; activities that have no logistics
+                // row keep a null LogisticCode under its foreign key.
+                Assert.Contains("[CoExtraCurricularActivityCode] int NOT NULL", script);
+                Assert.Contains("ADD [LogisticCode] int NULL;", script);
+                // Rolling back leaves the database collation, which no Up set, as it is.
+                Assert.DoesNotContain("COLLATE", migrator.GenerateScript("20210328144919_AddAcademicRelevanceTypes", "20210209120922_AddForeignKeyOnCancelRequestNumber")
+                    + migrator.GenerateScript("20210114122810_AddAcademicNewInitialization", Migration.InitialDatabase));
             }
         }
     }
