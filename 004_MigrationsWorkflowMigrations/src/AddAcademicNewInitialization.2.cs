@@ -6,8 +6,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20210114122810_AddAcademicNewInitialization")]
     public partial class AddAcademicNewInitialization : Migration
     {
         /// <summary>

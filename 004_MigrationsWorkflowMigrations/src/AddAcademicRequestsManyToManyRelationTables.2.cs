@@ -5,8 +5,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20210208094005_AddAcademicRequestsManyToManyRelationTables")]
     public partial class AddAcademicRequestsManyToManyRelationTables : Migration
     {
         /// <summary>
@@ -21,8 +19,8 @@ namespace Migrations.Workflow.Migrations
             name: "Academic_CoExtraCurricularActivitiesOutComeTypes",
             columns: table => new
             {
-                CoExtraCurricularActivityCode = table.Column<long>(nullable: false),  
-                OutComeTypeCode = table.Column<long>(nullable: false),
+                CoExtraCurricularActivityCode = table.Column<int>(nullable: false),  
+                OutComeTypeCode = table.Column<int>(nullable: false),
                                
             },
             constraints: table =>
@@ -52,8 +50,8 @@ namespace Migrations.Workflow.Migrations
             name: "Academic_PgsupervisionPublications",
             columns: table => new
             {
-                PgsupervisionCode = table.Column<long>(nullable: false),
-                PublicationCode = table.Column<long>(nullable: false),
+                PgsupervisionCode = table.Column<int>(nullable: false),
+                PublicationCode = table.Column<int>(nullable: false),
             },
             constraints: table =>
             {
@@ -80,8 +78,8 @@ namespace Migrations.Workflow.Migrations
             name: "Academic_CoExtraCurricularActivitiesLogistics",
             columns: table => new
             {
-                CoExtraCurricularActivityCode = table.Column<long>(nullable: false),
-                LogisticCode = table.Column<long>(nullable: false),
+                CoExtraCurricularActivityCode = table.Column<int>(nullable: false),
+                LogisticCode = table.Column<int>(nullable: false),
 
             },
             constraints: table =>

@@ -4,8 +4,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Migrations.Workflow.Migrations
 {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20210602131508_AddAcademic_TrackType")]
     public partial class AddAcademic_TrackType : Migration
     {
         /// <summary>

@@ -3,8 +3,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Migrations.Workflow.Migrations {
-    [DbContext(typeof(WorkflowContext))]
-    [Migration("20240416084707_updateAssignmentRequestRemoveAssignmentStatus")]
     public partial class updateAssignmentRequestRemoveAssignmentStatus : Migration {
         /// <summary>
         /// Both foreign keys that point at the status table are dropped first, because SQL Server
