@@ -25,7 +25,7 @@ namespace Migrations.Workflow.Migrations
                     DateLetterFromLocalPolice = table.Column<DateTime>(type: "datetime2", nullable: false),
                     NumberLetterFromLocalPolice = table.Column<DateTime>(type: "datetime2", nullable: false),
                     AccuracyLocation = table.Column<int>(type: "int", nullable: false),
-                    Longitude = table.Column<float>(type: "real", nullable: true),
+                    Longitude = table.Column<double>(type: "float", nullable: true),
                     Lattitude = table.Column<double>(type: "float", nullable: false),
                     SpeedLocation = table.Column<double>(type: "float", nullable: false),
                     DirectionLocation = table.Column<int>(type: "int", nullable: false)

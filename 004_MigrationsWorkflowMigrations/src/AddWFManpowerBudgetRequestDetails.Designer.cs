@@ -85,8 +85,7 @@ namespace Migrations.Workflow.Migrations
                 table: "WF_ManpowerBudgetRequest",
                 type: "nvarchar(30)",
                 maxLength: 30,
-                nullable: false,
-                defaultValue: "");
+                nullable: true);
 
             migrationBuilder.CreateIndex(
                 name: "IX_WF_ManpowerBudgetRequest_PositionCode",
