@@ -129,6 +129,8 @@ namespace Workflow.Tests
             Assert.Contains("[\n    3\n  ]", File.ReadAllText(Directory.GetFiles(composition.Setting("PushNotificationFolder")).OrderBy(p => p).Last()).Replace("\r", ""));
             var unit = new CombinedVacationRequestDto { UnitNumber = 1, CombinedVacationsRequestDetails = new List<CombinedVacationsRequestDetailDto> { VacationsExample.Line(1, new DateTime(2027, 3, 1), 4, 1) } };
             Assert.Equal(new[] { "WF_VacationRequest Deleted 2" }, VacationsExample.NewService(composition).DeleteVacationNotFound(unit).Select(p => $"{p.TableName} {p.Action} {p.KeyValues}"));
+            // Lines that are all new (id 0) delete nothing and give no audit rows.
+            Assert.Empty(VacationsExample.NewService(composition).DeleteVacationNotFound(Request(null, VacationsExample.Line(2, new DateTime(2027, 3, 8), 2))));
 
             // A unit with a signature action cannot be edited.
             using (var context = composition.NewContext())

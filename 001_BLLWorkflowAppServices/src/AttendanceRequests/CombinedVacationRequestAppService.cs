@@ -562,7 +562,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                 _unitOfWork.CombinedVacationRequestRepo.DeleteVacationNotFound(lstRequestId, model.UnitNumber);
                 return _unitOfWork.CommitTransaction();
             }
-            return null;
+            return new List<Logging.AuditDataModel>();
         }
     }
 }
