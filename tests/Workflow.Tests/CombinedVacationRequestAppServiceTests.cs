@@ -73,7 +73,8 @@ namespace Workflow.Tests
             var after = VacationsExample.NewService(composition).GetEmployeeVacationBalance(101, VacationsExample.RequestDate, march1, march9);
             Assert.Equal((26.0, 6.0, "المالية"), (after.Annual, after.PendingAnnual, after.DepartmentName));
             var details = service.GetEmployeeDetailsAndVacationBalance(1, 101, VacationsExample.RequestDate, march1, march9, 1);
-            Assert.Equal((26.0, 24.0, true, "Accountant"), (details.Anual, details.AnualAfter, details.ShowEstimatedBalance, details.Position_Name));
+            // The annual line (4 days) and the emergency line (2 days) both draw on the annual balance.
+            Assert.Equal((26.0, 20.0, true, "Accountant"), (details.Anual, details.AnualAfter, details.ShowEstimatedBalance, details.Position_Name));
             Assert.Equal((8.0, 1), (service.GetEmployeeVacationBalanceByType(102, VacationsExample.RequestDate, march1, march9, 2).Balance, service.GetEmployeeVacationBalanceByType(102, VacationsExample.RequestDate, march1, march9, 2).VacationCollectCode));
             // The beginning-period setting prorates 14 days of June's 2.5 on the closed May balance.
             Assert.Equal(3 + 2.5 * 5 + 2.5 / 30 * 14, service.GetEmployeeVacationBalanceSeperated(102, VacationsExample.RequestDate, null, 1, new DateTime(2027, 6, 15), null, new DateTime(2027, 6, 20), null), 6);

@@ -36,10 +36,10 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
             double holidayBalanceCurrent = Convert.ToDouble(Math.Round(GetEmployeeVacationBalanceSeperated(employeeCode, requestDate, requestDateHijri, (int)VacationCollectType.Holiday, minFromDate, minFromDateHijri, maxToDate, maxToDateHijri), 3));
             double otherBalanceCurrent = Convert.ToDouble(Math.Round(GetEmployeeVacationBalanceSeperated(employeeCode, requestDate, requestDateHijri, (int)VacationCollectType.Other, minFromDate, minFromDateHijri, maxToDate, maxToDateHijri), 3));
             bool showEstimatedBalance = false;
-            double anualBalanceAfter = 0;
-            double daysOffBalanceAfter = 0;
-            double holidayBalanceAfter = 0;
-            double otherBalanceAfter = 0;
+            double? anualBalanceAfter = null;
+            double? daysOffBalanceAfter = null;
+            double? holidayBalanceAfter = null;
+            double? otherBalanceAfter = null;
 
             // This flag is read from WFShowEstimatedBalance. It gates both the detail lookup below
             // and the final ShowEstimatedBalance, so estimates appear only when the setting is on
@@ -70,25 +70,24 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                             switch (vacationCollectCode)
                             {
                                 case (int)VacationCollectType.Anual:
-                                    // Each detail line overwrites the "after" value for its
-                                    // collect type instead of accumulating. Two lines of the same
-                                    // type yield current minus the last line's DaysCount, not
-                                    // minus their sum.
-                                    anualBalanceAfter = anualBalanceCurrent - item.DaysCount;
+                                    // The first line of a collect type starts from the current
+                                    // balance and each further line subtracts its days, so two
+                                    // lines of the same type yield current minus their sum.
+                                    anualBalanceAfter = (anualBalanceAfter ?? anualBalanceCurrent) - item.DaysCount;
                                     showEstimatedBalance = true;
                                     break;
 
                                 case (int)VacationCollectType.DayOff:
-                                    daysOffBalanceAfter = daysOffBalanceCurrent - item.DaysCount;
+                                    daysOffBalanceAfter = (daysOffBalanceAfter ?? daysOffBalanceCurrent) - item.DaysCount;
                                     showEstimatedBalance = true;
                                     break;
 
                                 case (int)VacationCollectType.Holiday:
-                                    holidayBalanceAfter = holidayBalanceCurrent - item.DaysCount;
+                                    holidayBalanceAfter = (holidayBalanceAfter ?? holidayBalanceCurrent) - item.DaysCount;
                                     showEstimatedBalance = true;
                                     break;
                                 case (int)VacationCollectType.Other:
-                                    otherBalanceAfter = otherBalanceCurrent - item.DaysCount;
+                                    otherBalanceAfter = (otherBalanceAfter ?? otherBalanceCurrent) - item.DaysCount;
                                     showEstimatedBalance = true;
                                     break;
                             }
@@ -106,10 +105,10 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                 HiringDateHijri = " - " + employee.HiringDateHijri,
                 Position_ArabicName = position.ArabicName,
                 Position_Name = position.Name,
-                AnualAfter = Math.Round(anualBalanceAfter, 3),
-                DayOffAfter = Math.Round(daysOffBalanceAfter, 3),
-                HolidayAfter = Math.Round(holidayBalanceAfter, 3),
-                OtherAfter = Math.Round(otherBalanceAfter,3),
+                AnualAfter = Math.Round(anualBalanceAfter ?? 0, 3),
+                DayOffAfter = Math.Round(daysOffBalanceAfter ?? 0, 3),
+                HolidayAfter = Math.Round(holidayBalanceAfter ?? 0, 3),
+                OtherAfter = Math.Round(otherBalanceAfter ?? 0, 3),
                 ShowEstimatedBalance = showEstimatedBalance && ishourlyLateSettingsEnabled
             };
         }
