@@ -78,6 +78,15 @@ namespace Workflow.Tests
             Assert.Equal((8.0, 1), (service.GetEmployeeVacationBalanceByType(102, VacationsExample.RequestDate, march1, march9, 2).Balance, service.GetEmployeeVacationBalanceByType(102, VacationsExample.RequestDate, march1, march9, 2).VacationCollectCode));
             // The beginning-period setting prorates 14 days of June's 2.5 on the closed May balance.
             Assert.Equal(3 + 2.5 * 5 + 2.5 / 30 * 14, service.GetEmployeeVacationBalanceSeperated(102, VacationsExample.RequestDate, null, 1, new DateTime(2027, 6, 15), null, new DateTime(2027, 6, 20), null), 6);
+            // The other type prorates June's accrual too, not its running balance.
+            using (var context = composition.NewContext())
+            {
+                context.ConfigParameters.Add(new ConfigParameter { ConfigKey = "VacOtherBalanceCalcPeriod", ConfigValue = "1" });
+                foreach (var dueMonth in context.VacationDues.Include(p => p.Months).Single(p => p.EmployeeCode == 102).Months)
+                    dueMonth.Fourth = 1;
+                context.SaveChanges();
+            }
+            Assert.Equal(5 + 1.0 / 30 * 14, VacationsExample.NewService(composition).GetEmployeeVacationBalanceSeperated(102, VacationsExample.RequestDate, null, 4, new DateTime(2027, 6, 15), null, new DateTime(2027, 6, 20), null), 6);
             int year = 2027, month = 1, days = 0, currentMonth = 1;
             DateTime balanceDate = default;
             service.GetCalcVacationMonthYear(new DateTime(2027, 6, 15), null, new DateTime(2027, 6, 20), null, 5, ref year, ref month, ref days, ref balanceDate, ref currentMonth);

@@ -616,9 +616,8 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                     //آخر الفترة
                     if (days > 0)
                     {
-                        // For the "other" type, the partial month reads the balance function for
-                        // the next month, not an accrual function, and then prorates it.
-                        double fourthvalu = _unitOfWork.WfCommenRepo.GetFourthBalanceByMonth(currentMonth + 1, vacationDue);
+                        // Like the annual and day-off types, the next month's accrual is prorated.
+                        double fourthvalu = _unitOfWork.WfCommenRepo.GetFourthByMonth(currentMonth + 1, vacationDue);
                         double fourthConsume = _unitOfWork.WfCommenRepo.GetConsumeFourthByMonth(currentMonth + 1, vacationDue);
                         double discountFourth = _unitOfWork.WfCommenRepo.GetDiscountFourthByMonth(currentMonth + 1, vacationDue);
 

@@ -28,6 +28,7 @@ namespace DAL.Workflow.IRepositories
         double GetHolidayBalanceByMonth(int month, VacationDue vacationDue);
         double GetHolidayByMonth(DateTime balanceDate);
         double GetFourthBalanceByMonth(int month, VacationDue vacationDue);
+        double GetFourthByMonth(int month, VacationDue vacationDue);
         double GetConsumeFourthByMonth(int month, VacationDue vacationDue);
         double GetDiscountFourthByMonth(int month, VacationDue vacationDue);
     }

@@ -143,6 +143,11 @@ namespace DAL.Workflow.Repositories
             return BalanceByMonth(vacationDue.PYB4, month, vacationDue, p => p.Fourth, p => p.ConsumeFourth, p => p.DiscountFourth);
         }
 
+        public double GetFourthByMonth(int month, VacationDue vacationDue)
+        {
+            return ValueOfMonth(month, vacationDue, p => p.Fourth);
+        }
+
         public double GetConsumeFourthByMonth(int month, VacationDue vacationDue)
         {
             return ValueOfMonth(month, vacationDue, p => p.ConsumeFourth);
