@@ -120,8 +120,10 @@ namespace Workflow.Tests
             Assert.False(service.GetVacationToDateIfHaveMaxDaysPerMonth(1, "2027-03-10").HaveMaxDaysPerMonth);
             Assert.Equal(3, service.GetVacationDayOffAndHoliday(101, new DateTime(2027, 3, 1), new DateTime(2027, 3, 7)));
             Assert.True(service.CanTakeVacationAboveBalance(12, 10, 1) && !service.CanTakeVacationAboveBalance(13, 10, 1) && !service.CanTakeVacationAboveBalance(1, 0, 2));
-            var months = Request("101", VacationsExample.Line(1, new DateTime(2027, 3, 1), 2), VacationsExample.Line(2, new DateTime(2027, 4, 1), 2));
-            (months.CombinedVacationsRequestDetails[0].Period, months.CombinedVacationsRequestDetails[1].Period) = (3, 4);
+            var months = Request("101", VacationsExample.Line(1, new DateTime(2027, 3, 1), 2), VacationsExample.Line(2, new DateTime(2027, 3, 8), 2), VacationsExample.Line(2, new DateTime(2027, 4, 1), 2));
+            (months.CombinedVacationsRequestDetails[0].Period, months.CombinedVacationsRequestDetails[1].Period, months.CombinedVacationsRequestDetails[2].Period) = (3, 3, 4);
+            Assert.True(service.CheckDifferentMonth(months));
+            months.CombinedVacationsRequestDetails.RemoveAt(2);
             Assert.False(service.CheckDifferentMonth(months));
 
             var check = Request("101", VacationsExample.Line(1, new DateTime(2027, 3, 1), 3));

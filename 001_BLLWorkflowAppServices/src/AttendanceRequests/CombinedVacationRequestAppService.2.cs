@@ -293,11 +293,10 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
         public bool CheckDifferentMonth(CombinedVacationRequestDto model)
         {
             var monthList = model.CombinedVacationsRequestDetails.Select(p => p.Period).ToList();
-            var firstVal = monthList.First().Value;
+            var firstVal = monthList.FirstOrDefault();
 
-            // This is true only when every period differs from the first one. The first element is
-            // compared with itself, so any list fails the test, and an empty list throws on First.
-            return monthList.All(x => x.Value != firstVal);
+            // True when any period differs from the first one; an empty list has none.
+            return monthList.Any(x => x != firstVal);
         }
 
         #endregion Check Validation
