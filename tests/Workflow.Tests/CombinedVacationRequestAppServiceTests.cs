@@ -73,10 +73,20 @@ namespace Workflow.Tests
             var after = VacationsExample.NewService(composition).GetEmployeeVacationBalance(101, VacationsExample.RequestDate, march1, march9);
             Assert.Equal((26.0, 6.0, "المالية"), (after.Annual, after.PendingAnnual, after.DepartmentName));
             var details = service.GetEmployeeDetailsAndVacationBalance(1, 101, VacationsExample.RequestDate, march1, march9, 1);
-            Assert.Equal((26.0, 24.0, true, "Accountant"), (details.Anual, details.AnualAfter, details.ShowEstimatedBalance, details.Position_Name));
+            // The annual line (4 days) and the emergency line (2 days) both draw on the annual balance.
+            Assert.Equal((26.0, 20.0, true, "Accountant"), (details.Anual, details.AnualAfter, details.ShowEstimatedBalance, details.Position_Name));
             Assert.Equal((8.0, 1), (service.GetEmployeeVacationBalanceByType(102, VacationsExample.RequestDate, march1, march9, 2).Balance, service.GetEmployeeVacationBalanceByType(102, VacationsExample.RequestDate, march1, march9, 2).VacationCollectCode));
             // The beginning-period setting prorates 14 days of June's 2.5 on the closed May balance.
             Assert.Equal(3 + 2.5 * 5 + 2.5 / 30 * 14, service.GetEmployeeVacationBalanceSeperated(102, VacationsExample.RequestDate, null, 1, new DateTime(2027, 6, 15), null, new DateTime(2027, 6, 20), null), 6);
+            // The other type prorates June's accrual too, not its running balance.
+            using (var context = composition.NewContext())
+            {
+                context.ConfigParameters.Add(new ConfigParameter { ConfigKey = "VacOtherBalanceCalcPeriod", ConfigValue = "1" });
+                foreach (var dueMonth in context.VacationDues.Include(p => p.Months).Single(p => p.EmployeeCode == 102).Months)
+                    dueMonth.Fourth = 1;
+                context.SaveChanges();
+            }
+            Assert.Equal(5 + 1.0 / 30 * 14, VacationsExample.NewService(composition).GetEmployeeVacationBalanceSeperated(102, VacationsExample.RequestDate, null, 4, new DateTime(2027, 6, 15), null, new DateTime(2027, 6, 20), null), 6);
             int year = 2027, month = 1, days = 0, currentMonth = 1;
             DateTime balanceDate = default;
             service.GetCalcVacationMonthYear(new DateTime(2027, 6, 15), null, new DateTime(2027, 6, 20), null, 5, ref year, ref month, ref days, ref balanceDate, ref currentMonth);
@@ -110,8 +120,10 @@ namespace Workflow.Tests
             Assert.False(service.GetVacationToDateIfHaveMaxDaysPerMonth(1, "2027-03-10").HaveMaxDaysPerMonth);
             Assert.Equal(3, service.GetVacationDayOffAndHoliday(101, new DateTime(2027, 3, 1), new DateTime(2027, 3, 7)));
             Assert.True(service.CanTakeVacationAboveBalance(12, 10, 1) && !service.CanTakeVacationAboveBalance(13, 10, 1) && !service.CanTakeVacationAboveBalance(1, 0, 2));
-            var months = Request("101", VacationsExample.Line(1, new DateTime(2027, 3, 1), 2), VacationsExample.Line(2, new DateTime(2027, 4, 1), 2));
-            (months.CombinedVacationsRequestDetails[0].Period, months.CombinedVacationsRequestDetails[1].Period) = (3, 4);
+            var months = Request("101", VacationsExample.Line(1, new DateTime(2027, 3, 1), 2), VacationsExample.Line(2, new DateTime(2027, 3, 8), 2), VacationsExample.Line(2, new DateTime(2027, 4, 1), 2));
+            (months.CombinedVacationsRequestDetails[0].Period, months.CombinedVacationsRequestDetails[1].Period, months.CombinedVacationsRequestDetails[2].Period) = (3, 3, 4);
+            Assert.True(service.CheckDifferentMonth(months));
+            months.CombinedVacationsRequestDetails.RemoveAt(2);
             Assert.False(service.CheckDifferentMonth(months));
 
             var check = Request("101", VacationsExample.Line(1, new DateTime(2027, 3, 1), 3));
@@ -129,6 +141,8 @@ namespace Workflow.Tests
             Assert.Contains("[\n    3\n  ]", File.ReadAllText(Directory.GetFiles(composition.Setting("PushNotificationFolder")).OrderBy(p => p).Last()).Replace("\r", ""));
             var unit = new CombinedVacationRequestDto { UnitNumber = 1, CombinedVacationsRequestDetails = new List<CombinedVacationsRequestDetailDto> { VacationsExample.Line(1, new DateTime(2027, 3, 1), 4, 1) } };
             Assert.Equal(new[] { "WF_VacationRequest Deleted 2" }, VacationsExample.NewService(composition).DeleteVacationNotFound(unit).Select(p => $"{p.TableName} {p.Action} {p.KeyValues}"));
+            // Lines that are all new (id 0) delete nothing and give no audit rows.
+            Assert.Empty(VacationsExample.NewService(composition).DeleteVacationNotFound(Request(null, VacationsExample.Line(2, new DateTime(2027, 3, 8), 2))));
 
             // A unit with a signature action cannot be edited.
             using (var context = composition.NewContext())

@@ -293,11 +293,10 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
         public bool CheckDifferentMonth(CombinedVacationRequestDto model)
         {
             var monthList = model.CombinedVacationsRequestDetails.Select(p => p.Period).ToList();
-            var firstVal = monthList.First().Value;
+            var firstVal = monthList.FirstOrDefault();
 
-            // This is true only when every period differs from the first one. The first element is
-            // compared with itself, so any list fails the test, and an empty list throws on First.
-            return monthList.All(x => x.Value != firstVal);
+            // True when any period differs from the first one; an empty list has none.
+            return monthList.Any(x => x != firstVal);
         }
 
         #endregion Check Validation
@@ -616,9 +615,8 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                     //آخر الفترة
                     if (days > 0)
                     {
-                        // For the "other" type, the partial month reads the balance function for
-                        // the next month, not an accrual function, and then prorates it.
-                        double fourthvalu = _unitOfWork.WfCommenRepo.GetFourthBalanceByMonth(currentMonth + 1, vacationDue);
+                        // Like the annual and day-off types, the next month's accrual is prorated.
+                        double fourthvalu = _unitOfWork.WfCommenRepo.GetFourthByMonth(currentMonth + 1, vacationDue);
                         double fourthConsume = _unitOfWork.WfCommenRepo.GetConsumeFourthByMonth(currentMonth + 1, vacationDue);
                         double discountFourth = _unitOfWork.WfCommenRepo.GetDiscountFourthByMonth(currentMonth + 1, vacationDue);
 
