@@ -70,8 +70,10 @@ namespace Workflow.Tests
             Assert.Equal("mona's picture", Encoding.UTF8.GetString(Convert.FromBase64String(steps[0].UserCodeNavigation.UserImage)));
             var details = Use(composition, s => s.GetFinalSigWithDetails(first));
             Assert.Equal(("16:00", "18:30", 150.0, 120.0, "الوردية الصباحية"), (details.OverTimeFromAttandance, details.OverTimeToAttandance, details.OverMinutes, details.OverTimeRequestFinalSignature.ActualMinutes.Value, details.ShiftName));
+            Sql(composition, $"UPDATE WF_RequestType SET SignatureRefusedComentMandatory = 1 WHERE RequestTypeId = 11");
             var prepared = Use(composition, s => s.PrepareOverTimeFinal(request).Result);
             Assert.Equal((501, 1.25, 1.0, 120.0, false), (prepared.EmployeeInfo.EmployeeCode, prepared.Factor, prepared.BalanceDueDay, prepared.OverTimeRequestFinalSignature.ActualMinutes.Value, prepared.CantEdit));
+            Assert.Equal((false, true), (prepared.SignatureApprovedCommentMandatory, prepared.SignatureRefusedComentMandatory));
             Assert.NotNull(prepared.OverTimeRequest.FileContent);
             Assert.Equal(OverTimeRequestRes.DependOnPermission, Use(composition, s => s.GetOvertimeDependOnType(2)));
         }

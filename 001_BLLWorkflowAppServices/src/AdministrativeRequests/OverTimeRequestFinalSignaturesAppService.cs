@@ -915,9 +915,9 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             var employee = _unitOfWork.EmployeeRepo.GetEmployeeInfo(overTimeRequestDto.EmployeeId, ApplicationContext.AppConfiguration.CurrentLanguage, 0);
             var employeeDto = _mapper.Map<EmployeeInfoOutPutDto>(employee);
             overTimeFinalPrepare.EmployeeInfo = employeeDto;
-            var requestType = _unitOfWork.WfCommenRepo.GetRequestType((int)RequestTypeEnum.LeaveResumptionRequest);
+            var requestType = _unitOfWork.WfCommenRepo.GetRequestType((int)RequestTypeEnum.OverTimeRequest);
             overTimeFinalPrepare.SignatureApprovedCommentMandatory = requestType.SignatureApprovedCommentMandatory;
-            overTimeFinalPrepare.SignatureApprovedCommentMandatory = requestType.SignatureRefusedComentMandatory;
+            overTimeFinalPrepare.SignatureRefusedComentMandatory = requestType.SignatureRefusedComentMandatory;
             var startPeriodTransaction = _unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFStartPeriodTransaction));
 
             var updateRequestFromFinal = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFOvertimeFinalFromTimeAttandanceOnly)));

@@ -46,6 +46,8 @@ namespace Models.Workflow.AdministrativeRequests.Dto
 
         public bool SignatureApprovedCommentMandatory { get; set; }
 
+        public bool SignatureRefusedComentMandatory { get; set; }
+
         public string ErrorMessage { get; set; }
 
         public bool CantEdit { get; set; }
