@@ -172,6 +172,17 @@ namespace Workflow.Tests
         }
 
         [Fact]
+        public void ShiftWithoutClockInIsShownAndSaved()
+        {
+            var (composition, request, first, _) = Sample(nameof(ShiftWithoutClockInIsShownAndSaved));
+            SetConfig(composition, "WfCalculateOvertimeBeforeShift", "true");
+            Sql(composition, $"UPDATE TimeAttendance SET AcTimeIn = NULL");
+            Sql(composition, $"UPDATE WF_OverTimeRequest SET TimeFrom = '06:00:00', TimeTo = '07:30:00', MinutesCount = 90");
+            Assert.Equal(90, Use(composition, s => s.PrepareOverTimeFinal(request).Result).OverTimeRequestFinalSignature.ActualMinutes);
+            Assert.Equal(LastSigner, Use(composition, s => s.SaveOverTimeFinalSignature(Decision(request, first, FirstSigner, 90, null))));
+        }
+
+        [Fact]
         public void SaveIsRefusedOutOfTurnAndOnceDone()
         {
             var (composition, request, first, last) = Sample(nameof(SaveIsRefusedOutOfTurnAndOnceDone));

@@ -550,13 +550,13 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                         var shiftFromTime = results.ShiftTimeFrom.Split(':');
                         TimeSpan shiftFromTimeSpan = new TimeSpan(Convert.ToInt32(shiftFromTime[0]), Convert.ToInt32(shiftFromTime[1]), 0);
 
-                        // In this save path, pre-shift overtime only checks the setting and that
-                        // the request ends by the shift start. It does not check clock-in or
+                        // In this save path, pre-shift overtime only checks the setting, that the
+                        // request ends by the shift start and that there is a clock-in. It does
+                        // not compare the request with the clock-in or check
                         // IgnoreMinutesBeforeTimeIn the way PrepareOverTimeFinal does.
-                        if (calculateBeforeTimeIn && overTimeRequest.TimeTo <= shiftFromTimeSpan)
+                        if (calculateBeforeTimeIn && overTimeRequest.TimeTo <= shiftFromTimeSpan && !string.IsNullOrEmpty(results.AcTimeIn))
                         {
-                            // AcTimeIn must be present in "HH:mm" form here, or Split or Convert
-                            // throws.
+                            // AcTimeIn must be in "HH:mm" form here, or Split or Convert throws.
                             overTimeFrom = results.AcTimeIn;
 
                             var time = overTimeFrom.Split(':');
@@ -933,12 +933,12 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             #region  calculateBeforeTime
             bool haveToUseAttandance = false; 
 
-            if (results.ShiftTimeFrom != null)
+            if (results.ShiftTimeFrom != null && !string.IsNullOrEmpty(results.AcTimeIn))
             {
                 var shiftFromTimeParts = results.ShiftTimeFrom.Split(':');
                 TimeSpan shiftFromTimeSpan = new TimeSpan(Convert.ToInt32(shiftFromTimeParts[0]), Convert.ToInt32(shiftFromTimeParts[1]), 0);
-                // AcTimeIn is split on ':' and needs at least hours and minutes whenever a shift
-                // start exists.
+                // AcTimeIn is split on ':' and needs at least hours and minutes. Without a
+                // clock-in no time before the shift is counted.
                 var time = results.AcTimeIn.Split(':');
                 TimeSpan AcTimeInTimeSpan = new TimeSpan(Convert.ToInt32(time[0]), Convert.ToInt32(time[1]), 0);
 
