@@ -1152,11 +1152,11 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 var request = _unitOfWork.OverTimeRequestRepo.GetById(emp.OverTimeRequestId.GetValueOrDefault());
                 var overTimeRequest = _mapper.Map<OverTimeRequestDto>(request);
 
-                // Type code 11 is the only type split into morning and evening parts. Every other
-                // type uses ActualMinutes alone.
+                // Type code 11 is the only type split into morning and evening parts, from the
+                // attendance start as in the other paths. Every other type uses ActualMinutes alone.
                 if (emp.OvertimeTypeCode == 11)
                 {
-                    CalcOverTimeMorningAndEvening(overTimeRequest, ref overMinutesAttandanceEvenning, ref overMinutesAttandanceMorning, out overMinutesEvenning, out overMinutesMorning, overTimeTo, overTimeFrom);
+                    CalcOverTimeMorningAndEvening(overTimeRequest, ref overMinutesAttandanceEvenning, ref overMinutesAttandanceMorning, out overMinutesEvenning, out overMinutesMorning, overTimeTo, results.overTimeFrom);
                     // The || binds before the ?:, so when the attendance-only setting is on the
                     // attendance figure is always taken. Otherwise the smaller of attendance and
                     // requested minutes is taken.
