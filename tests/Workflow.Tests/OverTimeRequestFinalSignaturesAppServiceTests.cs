@@ -114,6 +114,7 @@ namespace Workflow.Tests
             // and copied to the last.
             Sql(composition, $"UPDATE TimeAttendance SET AcTimeOut = '19:00'");
             Assert.Equal(70, Use(composition, s => s.GetFinalSigWithDetails(first)).OverTimeRequestFinalSignature.ActualMinutes);
+            Assert.Equal(70, Use(composition, s => s.GetFinalSigWithDetails(last)).OverTimeRequestFinalSignature.ActualMinutes);
             Assert.Equal(70, Use(composition, s => s.PrepareOverTimeFinal(request).Result).OverTimeRequestFinalSignature.ActualMinutes);
             Assert.Equal(70, Use(composition, s => s.CalculateEmployeesOvertimeFinal(new RequestSearchDto { SrchEmployeeId = EmployeeId })).Single().ActualMinutes);
             Use(composition, s => s.SaveOverTimeFinalSignature(Decision(request, last, LastSigner, 180, null)));

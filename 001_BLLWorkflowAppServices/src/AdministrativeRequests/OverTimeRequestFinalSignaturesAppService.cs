@@ -195,13 +195,14 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             double? actualMinus = overMinutesAttandanceEvenning < overMinutesEvenning ? overMinutesAttandanceEvenning : overMinutesEvenning;
             double? actualMinusMorning = overMinutesAttandanceMorning < overMinutesMorning ? overMinutesAttandanceMorning : overMinutesMorning;
             double? actualMinutes;
-            // Once any signature on the request is done, the figures stored on this signature are
-            // shown instead of the recalculated ones.
+            // Once any signature on the request is done, the figures stored on the completed
+            // signature are shown instead of the recalculated ones.
             if (_unitOfWork.OverTimeRequestFinalSignatureRepo.CheckHaveAnySignatureDone(requestId))
             {
-                actualMinutes = overTimeFinal.ActualMinutes;
-                actualMinus = overTimeFinal.ActualMinutesEvening;
-                actualMinusMorning = overTimeFinal.ActualMinutesMorning;
+                var signature = _unitOfWork.OverTimeRequestFinalSignatureRepo.GetFinalSignatureById(_unitOfWork.OverTimeRequestFinalSignatureRepo.GetSignatureCodeDone(requestId));
+                actualMinutes = signature.ActualMinutes;
+                actualMinus = signature.ActualMinutesEvening;
+                actualMinusMorning = signature.ActualMinutesMorning;
             }
             else
                 actualMinutes = overMinutes < overTimeDto.MinutesCount ? overMinutes : overTimeDto.MinutesCount;
