@@ -70,8 +70,10 @@ namespace Workflow.Tests
             Assert.Equal("mona's picture", Encoding.UTF8.GetString(Convert.FromBase64String(steps[0].UserCodeNavigation.UserImage)));
             var details = Use(composition, s => s.GetFinalSigWithDetails(first));
             Assert.Equal(("16:00", "18:30", 150.0, 120.0, "الوردية الصباحية"), (details.OverTimeFromAttandance, details.OverTimeToAttandance, details.OverMinutes, details.OverTimeRequestFinalSignature.ActualMinutes.Value, details.ShiftName));
+            Sql(composition, $"UPDATE WF_RequestType SET SignatureRefusedComentMandatory = 1 WHERE RequestTypeId = 11");
             var prepared = Use(composition, s => s.PrepareOverTimeFinal(request).Result);
             Assert.Equal((501, 1.25, 1.0, 120.0, false), (prepared.EmployeeInfo.EmployeeCode, prepared.Factor, prepared.BalanceDueDay, prepared.OverTimeRequestFinalSignature.ActualMinutes.Value, prepared.CantEdit));
+            Assert.Equal((false, true), (prepared.SignatureApprovedCommentMandatory, prepared.SignatureRefusedComentMandatory));
             Assert.NotNull(prepared.OverTimeRequest.FileContent);
             Assert.Equal(OverTimeRequestRes.DependOnPermission, Use(composition, s => s.GetOvertimeDependOnType(2)));
         }
@@ -112,6 +114,7 @@ namespace Workflow.Tests
             // and copied to the last.
             Sql(composition, $"UPDATE TimeAttendance SET AcTimeOut = '19:00'");
             Assert.Equal(70, Use(composition, s => s.GetFinalSigWithDetails(first)).OverTimeRequestFinalSignature.ActualMinutes);
+            Assert.Equal(70, Use(composition, s => s.GetFinalSigWithDetails(last)).OverTimeRequestFinalSignature.ActualMinutes);
             Assert.Equal(70, Use(composition, s => s.PrepareOverTimeFinal(request).Result).OverTimeRequestFinalSignature.ActualMinutes);
             Assert.Equal(70, Use(composition, s => s.CalculateEmployeesOvertimeFinal(new RequestSearchDto { SrchEmployeeId = EmployeeId })).Single().ActualMinutes);
             Use(composition, s => s.SaveOverTimeFinalSignature(Decision(request, last, LastSigner, 180, null)));
@@ -167,6 +170,17 @@ namespace Workflow.Tests
             Assert.Equal((true, OverTimeRequestRes.MsgOvertimeFinalFromTimeAttandanceNotVaild), (prepared.CantEdit, prepared.ErrorMessage));
             var error = Assert.Throws<CustomException>(() => Use(composition, s => s.SaveOverTimeFinalSignature(Decision(request, first, FirstSigner, 120, null))));
             Assert.Equal(OverTimeRequestRes.MsgOvertimeFinalFromTimeAttandanceNotVaild, error.Message);
+        }
+
+        [Fact]
+        public void ShiftWithoutClockInIsShownAndSaved()
+        {
+            var (composition, request, first, _) = Sample(nameof(ShiftWithoutClockInIsShownAndSaved));
+            SetConfig(composition, "WfCalculateOvertimeBeforeShift", "true");
+            Sql(composition, $"UPDATE TimeAttendance SET AcTimeIn = NULL");
+            Sql(composition, $"UPDATE WF_OverTimeRequest SET TimeFrom = '06:00:00', TimeTo = '07:30:00', MinutesCount = 90");
+            Assert.Equal(90, Use(composition, s => s.PrepareOverTimeFinal(request).Result).OverTimeRequestFinalSignature.ActualMinutes);
+            Assert.Equal(LastSigner, Use(composition, s => s.SaveOverTimeFinalSignature(Decision(request, first, FirstSigner, 90, null))));
         }
 
         [Fact]

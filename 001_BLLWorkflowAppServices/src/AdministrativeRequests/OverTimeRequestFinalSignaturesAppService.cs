@@ -195,13 +195,14 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             double? actualMinus = overMinutesAttandanceEvenning < overMinutesEvenning ? overMinutesAttandanceEvenning : overMinutesEvenning;
             double? actualMinusMorning = overMinutesAttandanceMorning < overMinutesMorning ? overMinutesAttandanceMorning : overMinutesMorning;
             double? actualMinutes;
-            // Once any signature on the request is done, the figures stored on this signature are
-            // shown instead of the recalculated ones.
+            // Once any signature on the request is done, the figures stored on the completed
+            // signature are shown instead of the recalculated ones.
             if (_unitOfWork.OverTimeRequestFinalSignatureRepo.CheckHaveAnySignatureDone(requestId))
             {
-                actualMinutes = overTimeFinal.ActualMinutes;
-                actualMinus = overTimeFinal.ActualMinutesEvening;
-                actualMinusMorning = overTimeFinal.ActualMinutesMorning;
+                var signature = _unitOfWork.OverTimeRequestFinalSignatureRepo.GetFinalSignatureById(_unitOfWork.OverTimeRequestFinalSignatureRepo.GetSignatureCodeDone(requestId));
+                actualMinutes = signature.ActualMinutes;
+                actualMinus = signature.ActualMinutesEvening;
+                actualMinusMorning = signature.ActualMinutesMorning;
             }
             else
                 actualMinutes = overMinutes < overTimeDto.MinutesCount ? overMinutes : overTimeDto.MinutesCount;
@@ -550,13 +551,13 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                         var shiftFromTime = results.ShiftTimeFrom.Split(':');
                         TimeSpan shiftFromTimeSpan = new TimeSpan(Convert.ToInt32(shiftFromTime[0]), Convert.ToInt32(shiftFromTime[1]), 0);
 
-                        // In this save path, pre-shift overtime only checks the setting and that
-                        // the request ends by the shift start. It does not check clock-in or
+                        // In this save path, pre-shift overtime only checks the setting, that the
+                        // request ends by the shift start and that there is a clock-in. It does
+                        // not compare the request with the clock-in or check
                         // IgnoreMinutesBeforeTimeIn the way PrepareOverTimeFinal does.
-                        if (calculateBeforeTimeIn && overTimeRequest.TimeTo <= shiftFromTimeSpan)
+                        if (calculateBeforeTimeIn && overTimeRequest.TimeTo <= shiftFromTimeSpan && !string.IsNullOrEmpty(results.AcTimeIn))
                         {
-                            // AcTimeIn must be present in "HH:mm" form here, or Split or Convert
-                            // throws.
+                            // AcTimeIn must be in "HH:mm" form here, or Split or Convert throws.
                             overTimeFrom = results.AcTimeIn;
 
                             var time = overTimeFrom.Split(':');
@@ -915,9 +916,9 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             var employee = _unitOfWork.EmployeeRepo.GetEmployeeInfo(overTimeRequestDto.EmployeeId, ApplicationContext.AppConfiguration.CurrentLanguage, 0);
             var employeeDto = _mapper.Map<EmployeeInfoOutPutDto>(employee);
             overTimeFinalPrepare.EmployeeInfo = employeeDto;
-            var requestType = _unitOfWork.WfCommenRepo.GetRequestType((int)RequestTypeEnum.LeaveResumptionRequest);
+            var requestType = _unitOfWork.WfCommenRepo.GetRequestType((int)RequestTypeEnum.OverTimeRequest);
             overTimeFinalPrepare.SignatureApprovedCommentMandatory = requestType.SignatureApprovedCommentMandatory;
-            overTimeFinalPrepare.SignatureApprovedCommentMandatory = requestType.SignatureRefusedComentMandatory;
+            overTimeFinalPrepare.SignatureRefusedComentMandatory = requestType.SignatureRefusedComentMandatory;
             var startPeriodTransaction = _unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFStartPeriodTransaction));
 
             var updateRequestFromFinal = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFOvertimeFinalFromTimeAttandanceOnly)));
@@ -933,12 +934,12 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             #region  calculateBeforeTime
             bool haveToUseAttandance = false; 
 
-            if (results.ShiftTimeFrom != null)
+            if (results.ShiftTimeFrom != null && !string.IsNullOrEmpty(results.AcTimeIn))
             {
                 var shiftFromTimeParts = results.ShiftTimeFrom.Split(':');
                 TimeSpan shiftFromTimeSpan = new TimeSpan(Convert.ToInt32(shiftFromTimeParts[0]), Convert.ToInt32(shiftFromTimeParts[1]), 0);
-                // AcTimeIn is split on ':' and needs at least hours and minutes whenever a shift
-                // start exists.
+                // AcTimeIn is split on ':' and needs at least hours and minutes. Without a
+                // clock-in no time before the shift is counted.
                 var time = results.AcTimeIn.Split(':');
                 TimeSpan AcTimeInTimeSpan = new TimeSpan(Convert.ToInt32(time[0]), Convert.ToInt32(time[1]), 0);
 
@@ -1152,11 +1153,11 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 var request = _unitOfWork.OverTimeRequestRepo.GetById(emp.OverTimeRequestId.GetValueOrDefault());
                 var overTimeRequest = _mapper.Map<OverTimeRequestDto>(request);
 
-                // Type code 11 is the only type split into morning and evening parts. Every other
-                // type uses ActualMinutes alone.
+                // Type code 11 is the only type split into morning and evening parts, from the
+                // attendance start as in the other paths. Every other type uses ActualMinutes alone.
                 if (emp.OvertimeTypeCode == 11)
                 {
-                    CalcOverTimeMorningAndEvening(overTimeRequest, ref overMinutesAttandanceEvenning, ref overMinutesAttandanceMorning, out overMinutesEvenning, out overMinutesMorning, overTimeTo, overTimeFrom);
+                    CalcOverTimeMorningAndEvening(overTimeRequest, ref overMinutesAttandanceEvenning, ref overMinutesAttandanceMorning, out overMinutesEvenning, out overMinutesMorning, overTimeTo, results.overTimeFrom);
                     // The || binds before the ?:, so when the attendance-only setting is on the
                     // attendance figure is always taken. Otherwise the smaller of attendance and
                     // requested minutes is taken.
