@@ -180,6 +180,9 @@ namespace Workflow.Tests
             Sql(composition, $"UPDATE TimeAttendance SET AcTimeIn = NULL");
             Sql(composition, $"UPDATE WF_OverTimeRequest SET TimeFrom = '06:00:00', TimeTo = '07:30:00', MinutesCount = 90");
             Assert.Equal(90, Use(composition, s => s.PrepareOverTimeFinal(request).Result).OverTimeRequestFinalSignature.ActualMinutes);
+            // a flexible shift starts at the clock-in, so without one it has no end to count overtime from
+            Sql(composition, $"UPDATE ShiftsType SET ShiftTimeTypeCode = 2");
+            Assert.Equal(0, Use(composition, s => s.PrepareOverTimeFinal(request).Result).OverTimeRequestFinalSignature.ActualMinutes);
             Assert.Equal(LastSigner, Use(composition, s => s.SaveOverTimeFinalSignature(Decision(request, first, FirstSigner, 90, null))));
         }
 

@@ -32,6 +32,9 @@ namespace DAL.Workflow.Repositories
             }
             else
             {
+                // A flexible shift starts at the clock-in: without one it has no start and no overtime.
+                if (string.IsNullOrEmpty(attendance.AcTimeIn))
+                    return result;
                 result.ShiftTimeFrom = attendance.AcTimeIn;
                 shiftEnd = TimeSpan.Parse(attendance.AcTimeIn).Add(TimeSpan.FromHours(shift.WorkingHours.GetValueOrDefault()));
             }
