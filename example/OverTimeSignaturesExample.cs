@@ -137,9 +137,8 @@ namespace Example
                     new SecurityUser { SecurityUserCode = Creator, UserName = "khaled", Name = "Khaled N.", Arabic_Name = "خالد ن.", EmployeeCode = EmployeeId, IsActive = true },
                     new SecurityUser { SecurityUserCode = FirstSigner, UserName = "mona", Name = "Mona A.", Arabic_Name = "منى ع.", EmployeeCode = 502, IsActive = true },
                     new SecurityUser { SecurityUserCode = LastSigner, UserName = "yousef", Name = "Yousef H.", Arabic_Name = "يوسف ح.", EmployeeCode = 503, IsActive = true });
-                context.WfRequestTypes.AddRange(
-                    new WfRequestType { RequestTypeId = (int)RequestTypeEnum.OverTimeRequest, Name = "Overtime", Arabic_Name = "عمل إضافي", SendEmailNotification = true, IsMobile = true },
-                    new WfRequestType { RequestTypeId = (int)RequestTypeEnum.LeaveResumptionRequest, Name = "Leave resumption", Arabic_Name = "مباشرة بعد إجازة" });
+                context.WfRequestTypes.Add(
+                    new WfRequestType { RequestTypeId = (int)RequestTypeEnum.OverTimeRequest, Name = "Overtime", Arabic_Name = "عمل إضافي", SendEmailNotification = true, IsMobile = true });
                 context.WfRequestStatuses.AddRange(
                     new WfRequestStatus { RequestStatusCode = (byte)RequestStatusEnum.UnderProcedure, RequestStatusName = "تحت الإجراء", RequestStatusNameEn = "Under procedure" },
                     new WfRequestStatus { RequestStatusCode = (byte)RequestStatusEnum.Approved, RequestStatusName = "معتمد", RequestStatusNameEn = "Approved" },
