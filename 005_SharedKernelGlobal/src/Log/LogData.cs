@@ -17,18 +17,18 @@ namespace SharedKernel.Global.Log
 
         public string UserNameWin;
 
-            public string UserDescription;
+        public string UserDescription;
 
-            public string UserDescriptionAr;
+        public string UserDescriptionAr;
 
-            public string MenuDescription;
+        public string MenuDescription;
 
-            public string MenuDescriptionAr;
+        public string MenuDescriptionAr;
 
-            public string Remarks;
+        public string Remarks;
 
-            public string RemarksAr;
+        public string RemarksAr;
 
-            public bool IsAuditingDataEnabled;
+        public bool IsAuditingDataEnabled;
     }
 }
