@@ -77,7 +77,7 @@ namespace DAL.Workflow.Repositories.BasicData
         /// </summary>
         public TimeSpan? GetTimeMorning(TimeSpan? timeFrom, TimeSpan? timeTo, out TimeSpan? timeEvening)
         {
-            bool flag = false;
+            bool checkMorning = false;
             bool checkEveningStart = false;
             bool checkEveningEnd = false;
             TimeSpan? timeSalary = null;
@@ -96,7 +96,7 @@ namespace DAL.Workflow.Repositories.BasicData
             // bounds, match nothing here.
             if (ot != null && ot.FromTime <= timeFrom && ot.ToTime >= timeFrom)
             {
-                flag = true;
+                checkMorning = true;
                 timeSalary = ot.ToTime - timeFrom;
                 salaryMorning = timeSalary.Value.TotalMinutes * ot.Factor;
                 // Moves the start past the morning band so the evening checks below only see the
@@ -105,7 +105,7 @@ namespace DAL.Workflow.Repositories.BasicData
             }
             else if (ot != null && ot.FromTime <= timeTo && ot.ToTime >= timeTo)
             {
-                flag = true;
+                checkMorning = true;
                 timeSalary = timeTo - ot.FromTime;
                 salaryMorning = timeSalary.Value.TotalMinutes * ot.Factor;
             }
@@ -147,7 +147,7 @@ namespace DAL.Workflow.Repositories.BasicData
                     timeEvening = timeEvening + timeRest;
             }
 
-            if (flag && (checkEveningEnd || checkEveningStart))
+            if (checkMorning && (checkEveningEnd || checkEveningStart))
             {
                 var timeSalaryTotal = timeEvening + timeSalary;
                 // Blended factor is the minute-weighted mean of the band factors. For example, 60
@@ -198,22 +198,22 @@ namespace DAL.Workflow.Repositories.BasicData
 
             fromEvening2TOEvening1 = false;
 
-            var ot = _context.OvertimeTypes.FirstOrDefault(p => p.OvertimeTypeCode == (int)Utility.OverTime.BT_Chieu);
-            var ot1 = _context.OvertimeTypes.FirstOrDefault(p => p.OvertimeTypeCode == (int)Utility.OverTime.BT_Dem);
+            var otEveningStart = _context.OvertimeTypes.FirstOrDefault(p => p.OvertimeTypeCode == (int)Utility.OverTime.BT_Chieu);
+            var otEveningEnd = _context.OvertimeTypes.FirstOrDefault(p => p.OvertimeTypeCode == (int)Utility.OverTime.BT_Dem);
             // BT_Chieu is checked first, so a time inside both bands counts as BT_Chieu.
-            if (ot != null && ot.FromTime <= timeFrom && ot.ToTime >= timeFrom)
+            if (otEveningStart != null && otEveningStart.FromTime <= timeFrom && otEveningStart.ToTime >= timeFrom)
                 checkFromInRange = true;
-            else if (ot1 != null && ot1.FromTime <= timeFrom && ot1.ToTime >= timeFrom)
+            else if (otEveningEnd != null && otEveningEnd.FromTime <= timeFrom && otEveningEnd.ToTime >= timeFrom)
             {
                 checkFromInRange = true;
                 checkFromInRangeEndEvening = true;
             }
-            if (ot != null && ot.FromTime <= timeTo && ot.ToTime >= timeTo)
+            if (otEveningStart != null && otEveningStart.FromTime <= timeTo && otEveningStart.ToTime >= timeTo)
             {
                 checkToInRange = true;
                 checkToInRangeEndEvening = true;
             }
-            else if (ot1 != null && ot1.FromTime <= timeTo && ot1.ToTime >= timeTo)
+            else if (otEveningEnd != null && otEveningEnd.FromTime <= timeTo && otEveningEnd.ToTime >= timeTo)
             {
                 checkToInRange = true;
             }
@@ -257,10 +257,9 @@ namespace DAL.Workflow.Repositories.BasicData
             totalSalaryWeek = Math.Round(timeEveningModify.Value.TotalMinutes) * otSalaryEveningStart.Factor;
             totalSalaryOpenLaw = Math.Round(timeSalariModify.Value.TotalMinutes + timeRest.Value.TotalMinutes) * otSalaryMorning.Factor;
 
-            var timeSalaryTotal1 = timeEveningModify + timeSalariModify;
-            var timeSalaryTotal2 = timeSalaryTotal1 + timeRest;
+            var timeSalaryTotal = timeEveningModify + timeSalariModify + timeRest;
             // Minutes are rounded before weighting, so the factor is based on whole minutes.
-            var factor = (totalSalaryWeek + totalSalaryOpenLaw) / Math.Round(timeSalaryTotal2.Value.TotalMinutes);
+            var factor = (totalSalaryWeek + totalSalaryOpenLaw) / Math.Round(timeSalaryTotal.Value.TotalMinutes);
             ot = _context.OvertimeTypes.FirstOrDefault(p => p.OvertimeTypeCode == (int)Utility.OverTime.BT_Theo_Tuan);
             if (ot != null)
                 ot.Factor = factor.Value;
@@ -288,9 +287,8 @@ namespace DAL.Workflow.Repositories.BasicData
             totalSalaryWeek = Math.Round(timeEveningModify.Value.TotalMinutes + timeRest.Value.TotalMinutes) * otSalaryEveningStart.Factor;
             totalSalaryOpenLaw = Math.Round(timeSalariMordify.Value.TotalMinutes) * otSalaryMorning.Factor;
 
-            var timeSalaryTotal1 = timeEveningModify + timeSalariMordify;
-            var timeSalaryTotal2 = timeSalaryTotal1 + timeRest;
-            var factor = (totalSalaryWeek + totalSalaryOpenLaw) / Math.Round(timeSalaryTotal2.Value.TotalMinutes);
+            var timeSalaryTotal = timeEveningModify + timeSalariMordify + timeRest;
+            var factor = (totalSalaryWeek + totalSalaryOpenLaw) / Math.Round(timeSalaryTotal.Value.TotalMinutes);
             ot = _context.OvertimeTypes.FirstOrDefault(p => p.OvertimeTypeCode == (int)Utility.OverTime.BT_Theo_Tuan);
             if (ot != null)
                 ot.Factor = factor.Value;
