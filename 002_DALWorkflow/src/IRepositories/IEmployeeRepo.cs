@@ -10,7 +10,7 @@ namespace DAL.Workflow.IRepositories
         T GetById(int employeeCode);
         SecurityUser GetEmployeeTargetByUser(int? userId, string connection);
         SecurityUser GetEmployeeTargetByUser(int? userId);
-        T GetEmployeeTargetByEmployee(int? employeeTypeId, string connection);
+        T GetEmployeeTargetByEmployee(int? employeeCode, string connection);
         EmployeeInfo GetEmployeeInfo(int employeeId, Languages LanguageId, int branchId = 0);
         EmployeeInfo GetEmployeeInfo(int employeeId, string connection);
         DateTime? GetEmployeeHiringDate(int employeeId);

@@ -34,16 +34,15 @@ namespace DAL.Workflow.Repositories
         {
             // SingleOrDefault throws if more than one user has this code; a null userId matches no
             // row and returns null.
-            var result = _context.SecurityUsers.Include(p => p.EmployeeCodeNavigation).SingleOrDefault(p => p.SecurityUserCode == userId);
-            return result;
+            return _context.SecurityUsers.Include(p => p.EmployeeCodeNavigation).SingleOrDefault(p => p.SecurityUserCode == userId);
         }
 
-        public Employee GetEmployeeTargetByEmployee(int? employeeTypeId, string connection)
+        public Employee GetEmployeeTargetByEmployee(int? employeeCode, string connection)
         {
-            // The parameter is matched against EmployeeCode despite its name; the user list on the
-            // next line is filled with every account linked to a found employee.
-            var result = DapperDataLayer.Query<Employee>(connection, "SELECT *  FROM Employees WHERE EmployeeCode=@EmployeeCode", new Dictionary<string, object> { { "EmployeeCode", employeeTypeId } }).FirstOrDefault();
-            result?.SecurityUsers = DapperDataLayer.Query<SecurityUser>(connection, "SELECT *  FROM SecurityUser WHERE EmployeeCode=@EmployeeCode", new Dictionary<string, object> { { "EmployeeCode", employeeTypeId } }).ToList();
+            // The user list on the next line is filled with every account linked to a found
+            // employee.
+            var result = DapperDataLayer.Query<Employee>(connection, "SELECT *  FROM Employees WHERE EmployeeCode=@EmployeeCode", new Dictionary<string, object> { { "EmployeeCode", employeeCode } }).FirstOrDefault();
+            result?.SecurityUsers = DapperDataLayer.Query<SecurityUser>(connection, "SELECT *  FROM SecurityUser WHERE EmployeeCode=@EmployeeCode", new Dictionary<string, object> { { "EmployeeCode", employeeCode } }).ToList();
             return result;
         }
 
@@ -140,8 +139,7 @@ namespace DAL.Workflow.Repositories
         public DateTime? GetEmployeeHiringDate(int employeeId)
         {
             // An unknown employee gives null, as in the gender and contract-expiry lookups below.
-            var result = _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId)?.HiringDate;
-            return result;
+            return _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId)?.HiringDate;
         }
 
         public string GetEmployeeGeneralTypeName(int generalTypeCode, Languages LanguageId)
@@ -153,14 +151,12 @@ namespace DAL.Workflow.Repositories
 
         public bool? GetEmployeeGender(int employeeId)
         {
-            var result = _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId)?.Sex;
-            return result;
+            return _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId)?.Sex;
         }
 
         public DateTime? GetEmployeeContractExpireDate(int employeeId)
         {
-            var result = _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId)?.ContractExpireDate;
-            return result;
+            return _context.Employees.FirstOrDefault(p => p.EmployeeCode == employeeId)?.ContractExpireDate;
         }
 
         public List<Employee> GetEmployeesByReplacementEmployeeCode(List<int> rplacementEmployeeCode)
@@ -314,7 +310,7 @@ namespace DAL.Workflow.Repositories
             var salaryDetails = "exec  Emp_GetEmployeeSalaryDetails @EmpCode =@EmpCode";
 
 
-            var result = DapperDataLayer.Query<SalaryItem>(ConnectionManager.BranchConnectionString, salaryDetails.ToString(), new Dictionary<string, object> { { "EmpCode", empCode } }).ToList();
+            var result = DapperDataLayer.Query<SalaryItem>(ConnectionManager.BranchConnectionString, salaryDetails, new Dictionary<string, object> { { "EmpCode", empCode } }).ToList();
             // The stored procedure's Amount is kept, and copied into both the current and the new
             // value, so a salary change starts from the present amount.
             return result.Select(e => new SalaryItem
@@ -328,19 +324,16 @@ namespace DAL.Workflow.Repositories
         }
         public byte? GetEmployeeLocationCode(int employeeId)
         {
-            var result = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.LocationCode).FirstOrDefault();
-            return result;
+            return _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.LocationCode).FirstOrDefault();
         }
         public string GetEmployeeSectionCode(int employeeId)
         {
-            var result = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.SectionCode).FirstOrDefault();
-            return result;
+            return _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.SectionCode).FirstOrDefault();
 
         }
         public string GetEmployeePosition(int employeeId)
         {
-            var result = _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.PositionCode).FirstOrDefault();
-            return result;
+            return _context.Employees.Where(p => p.EmployeeCode == employeeId).Select(p => p.PositionCode).FirstOrDefault();
         }
     }
 }
