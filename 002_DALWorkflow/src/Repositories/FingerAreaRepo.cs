@@ -696,7 +696,7 @@ namespace DAL.Workflow.Repositories
                 {
                     // 1 picks Arabic names and 2 picks English names in the CASE expressions
                     // below.
-                    int lang = AppConfiguration.CurrentLanguage == Languages.Arabic ? 1 : 2;
+                    int lang = AppConfiguration.CurrentLanguage == Languages.Arabic ? (int)Languages.Arabic : (int)Languages.English;
                     StringBuilder sb = new StringBuilder();
                     sb.AppendLine($@"SELECT fingerAreaLog.* , fingerAreaCheckPointLog.CheckDateTime ,");
                     sb.AppendLine($" case when {lang} = 1 then project.ArabicName +'-'+project.ProjectCode else project.Name+'-'+project.ProjectCode  end as ProjectName, ");
