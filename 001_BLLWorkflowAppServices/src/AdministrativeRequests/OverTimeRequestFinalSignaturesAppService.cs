@@ -104,8 +104,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
         {
             var result = _unitOfWork.OverTimeRequestFinalSignatureRepo.GetOverTimeRequestsFinalSignatures(id);
 
-            var isAzureWorked_Config = _unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFWorkedAzure));
-            bool _isAzureWorked = Convert.ToBoolean(isAzureWorked_Config);
+            bool isAzureWorked = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFWorkedAzure)));
 
             // The request type's DisplayUserName flag chooses the name shown next to the user
             // name. 0 means the employee's name, and anything else means the user account's own
@@ -120,7 +119,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
 
                  // User images come from Azure storage when the WFWorkedAzure setting is true, and
                  // from the local store otherwise. The setting text must parse as a boolean.
-                 x.UserCodeNavigation.UserImage = _isAzureWorked ? await GetImagesUserAzure(x.UserCodeNavigation.EmployeeCode.ToString()) : GetImagesUserNotAzure(x.UserCodeNavigation.EmployeeCode.ToString());
+                 x.UserCodeNavigation.UserImage = isAzureWorked ? await GetImagesUserAzure(x.UserCodeNavigation.EmployeeCode.ToString()) : GetImagesUserNotAzure(x.UserCodeNavigation.EmployeeCode.ToString());
              });
 
 
@@ -222,8 +221,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
         private void CalcOverTimeMorningAndEvening(OverTimeRequestDto overTimeRequest, ref double attendanceOverMinutesEvening, ref double attendanceOverMinutesMorning, out double overMinutesEvening, out double overMinutesMorning, string overTimeTo, string overTimeFrom)
         {
             // GetTimeMorning returns the morning part and gives the evening part through
-            // overktevening. The two minute counts below come from these.
-            var overktmorninig = _unitOfWork.OverTimeTypeRepo.GetTimeMorning(overTimeRequest.TimeFrom, overTimeRequest.TimeTo, out TimeSpan? overktevening);
+            // requestEveningTime. The two minute counts below come from these.
+            var requestMorningTime = _unitOfWork.OverTimeTypeRepo.GetTimeMorning(overTimeRequest.TimeFrom, overTimeRequest.TimeTo, out TimeSpan? requestEveningTime);
             var isFullMorning = _unitOfWork.OverTimeTypeRepo.CheckFromAndToTimeMorning(overTimeRequest.TimeFrom, overTimeRequest.TimeTo);
             bool isFullEvening = _unitOfWork.OverTimeTypeRepo.CheckFromAndToTimeEvening(overTimeRequest.TimeFrom, overTimeRequest.TimeTo, out bool isFullEveningOut);
             var morning = _unitOfWork.OverTimeTypeRepo.GetById((int)OvertimeTypeEnum.Morning_Cost);
@@ -234,20 +233,20 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             {
 
                 var minuteshourMorning = (overTimeRequest.TimeTo - morning.FromTime);
-                overktmorninig = overktmorninig + minuteshourMorning;
+                requestMorningTime = requestMorningTime + minuteshourMorning;
             }
 
             else if (isFullEveningOut && isFullEvening)
             {
                 var minuteshourMorning = (morning.ToTime - morning.FromTime);
-                overktmorninig = minuteshourMorning;
+                requestMorningTime = minuteshourMorning;
             }
 
 
             // A null part counts as 0 minutes. Values are rounded to whole minutes, so 89.5
             // minutes becomes 90 (banker's rounding gives an even result at .5).
-            overMinutesEvening = overktevening == null ? 0 : Math.Round(overktevening.Value.TotalMinutes);
-            overMinutesMorning = overktmorninig == null ? 0 : Math.Round(overktmorninig.Value.TotalMinutes);
+            overMinutesEvening = requestEveningTime == null ? 0 : Math.Round(requestEveningTime.Value.TotalMinutes);
+            overMinutesMorning = requestMorningTime == null ? 0 : Math.Round(requestMorningTime.Value.TotalMinutes);
 
             // The attendance split is only computed when both attendance times exist. Otherwise
             // the attendance ref values keep what the caller passed in, which is 0 in every
@@ -255,23 +254,23 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             if (!string.IsNullOrEmpty(overTimeFrom) && !string.IsNullOrEmpty(overTimeTo))
             {
                 // TimeSpan.Parse needs both strings in a valid time form. An invalid value throws.
-                var kttime = _unitOfWork.OverTimeTypeRepo.GetTimeMorning(TimeSpan.Parse(overTimeFrom), TimeSpan.Parse(overTimeTo), out TimeSpan? kt2);
-                var full = _unitOfWork.OverTimeTypeRepo.CheckFromAndToTimeMorning(TimeSpan.Parse(overTimeFrom), TimeSpan.Parse(overTimeTo));
-                bool full2 = _unitOfWork.OverTimeTypeRepo.CheckFromAndToTimeEvening(TimeSpan.Parse(overTimeFrom), TimeSpan.Parse(overTimeTo), out bool full2Out);
-                if (overTimeRequest.IsNextDay && full)
+                var attendanceMorningTime = _unitOfWork.OverTimeTypeRepo.GetTimeMorning(TimeSpan.Parse(overTimeFrom), TimeSpan.Parse(overTimeTo), out TimeSpan? attendanceEveningTime);
+                var isAttendanceFullMorning = _unitOfWork.OverTimeTypeRepo.CheckFromAndToTimeMorning(TimeSpan.Parse(overTimeFrom), TimeSpan.Parse(overTimeTo));
+                bool isAttendanceFullEvening = _unitOfWork.OverTimeTypeRepo.CheckFromAndToTimeEvening(TimeSpan.Parse(overTimeFrom), TimeSpan.Parse(overTimeTo), out bool isAttendanceFullEveningOut);
+                if (overTimeRequest.IsNextDay && isAttendanceFullMorning)
                 {
 
                     var minuteshourMorning = (TimeSpan.Parse(overTimeTo) - morning.FromTime);
-                    kttime = kttime + minuteshourMorning;
+                    attendanceMorningTime = attendanceMorningTime + minuteshourMorning;
                 }
-                else if (full2Out && full2)
+                else if (isAttendanceFullEveningOut && isAttendanceFullEvening)
                 {
                     var minuteshourMorning = (morning.ToTime - morning.FromTime);
-                    kttime = minuteshourMorning;
+                    attendanceMorningTime = minuteshourMorning;
                 }
 
-                attendanceOverMinutesEvening = Math.Round(kt2.GetValueOrDefault().TotalMinutes);
-                attendanceOverMinutesMorning = Math.Round(kttime.GetValueOrDefault().TotalMinutes);
+                attendanceOverMinutesEvening = Math.Round(attendanceEveningTime.GetValueOrDefault().TotalMinutes);
+                attendanceOverMinutesMorning = Math.Round(attendanceMorningTime.GetValueOrDefault().TotalMinutes);
             }
         }
 
@@ -471,18 +470,18 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 overtimeRequestDto.MinutesCount = Math.Round(overtimeRequestDto.TimeTo.TotalMinutes) - Math.Round(overtimeRequestDto.TimeFrom.TotalMinutes);
 
                var overtimeFactor= _unitOfWork.OverTimeTypeRepo.GetById(dto.OvertimeTypeCode);
-                var _factor = overtimeFactor.Factor;
+                var factor = overtimeFactor.Factor;
 
                 if (overtimeRequestDto.OvertimeEffectCode == (byte)OverTimeRequestEffectEnum.WorkerDays && overtimeFactor.BalanceFactor != null && overtimeFactor.BalanceFactor > 0)
-                    _factor = overtimeFactor.BalanceFactor.GetValueOrDefault();
+                    factor = overtimeFactor.BalanceFactor.GetValueOrDefault();
 
                 // The cost chain works like this. HoursCount is MinutesCount ÷ 60, rounded, so 150
                 // minutes gives 2 hours, not 2.5. Hours after factor is HoursCount × factor.
                 // Hourly rate is basic salary ÷ monthly working days ÷ daily working hours. For
                 // example, 9000 ÷ 30 ÷ 8 = 37.5, and 2 × 1.5 × 37.5 = 112.50.
-                overtimeRequestDto.MinutesCountAfterFactor = overtimeRequestDto.MinutesCount * _factor;
+                overtimeRequestDto.MinutesCountAfterFactor = overtimeRequestDto.MinutesCount * factor;
                 overtimeRequestDto.HoursCount = Math.Round(overtimeRequestDto.MinutesCount / 60);
-                overtimeRequestDto.HoursCountAfterFactor = overtimeRequestDto.HoursCount * _factor;
+                overtimeRequestDto.HoursCountAfterFactor = overtimeRequestDto.HoursCount * factor;
 
 
                 var salaries = _unitOfWork.EmployeeRepo.GetEmployeeSalaryDetails(request.EmployeeId, ApplicationContext.AppConfiguration.CurrentLanguage);
@@ -563,9 +562,9 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                             var time = overTimeFrom.Split(':');
                             TimeSpan AcTimeInTimeSpan = new TimeSpan(Convert.ToInt32(time[0]), Convert.ToInt32(time[1]), 0);
                             overTimeTo = results.ShiftTimeFrom;
-                            var t1 = overTimeTo.Split(':');
-                            TimeSpan ShiftTimeFromSpan = new TimeSpan(Convert.ToInt32(t1[0]), Convert.ToInt32(t1[1]), 0) - AcTimeInTimeSpan;
-                            overMinutes = ShiftTimeFromSpan.TotalMinutes;
+                            var shiftStartParts = overTimeTo.Split(':');
+                            TimeSpan timeBeforeShift = new TimeSpan(Convert.ToInt32(shiftStartParts[0]), Convert.ToInt32(shiftStartParts[1]), 0) - AcTimeInTimeSpan;
+                            overMinutes = timeBeforeShift.TotalMinutes;
                         }
                     }
 
@@ -683,32 +682,32 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 throw new CustomException(WorkflowCommonRes.SignatureNotPendingYourTurn);
             if (actionItem.UserId != dto.UserId)
                 throw new CustomException(WorkflowCommonRes.SignatureNotPendingInThisUser);
-            var outerMinutes = Convert.ToInt32(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFMinOverTimeHoursCount)));
-            var overTimeHoursCount = Convert.ToDouble(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFMaxOverTimeHoursCount)));
+            var minOverTimeHours = Convert.ToInt32(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFMinOverTimeHoursCount)));
+            var maxOverTimeHours = Convert.ToDouble(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFMaxOverTimeHoursCount)));
             var overTimeNumberShiftHours = Convert.ToDouble(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFOverTimeNumberShiftHours)));
 
             // The total is the single ActualMinutes when present, else morning plus evening. If
             // either part is null, the sum is null and counts as 0 hours.
             var timeOverTime = (dto.ActualMinutes ?? (dto.ActualMinutesMorning + dto.ActualMinutesEvening));
-            var ActualMinutes = Math.Round(timeOverTime.GetValueOrDefault() / 60, 2);
+            var actualHours = Math.Round(timeOverTime.GetValueOrDefault() / 60, 2);
 
             // Refusals skip the hour limits. Any other decision must fall between the minimum and
             // maximum hour settings. For the WorkerDays and WorkerHours effects, it must also be
             // at least the shift-hours setting. For example, 150 minutes gives 2.5 hours.
             if (dto.Approved != (byte)RequestStatusEnum.Refused)
             {
-                if (ActualMinutes < outerMinutes)
+                if (actualHours < minOverTimeHours)
                 {
                     throw new CustomException(OverTimeRequestRes.MsgActualMinuteValidation);
                 }
-                else if (ActualMinutes > overTimeHoursCount)
+                else if (actualHours > maxOverTimeHours)
                 {
-                    throw new CustomException(string.Format(OverTimeRequestRes.OverTimeRequired, overTimeHoursCount));
+                    throw new CustomException(string.Format(OverTimeRequestRes.OverTimeRequired, maxOverTimeHours));
                 }
                 else if ((dto.OvertimeEffectCode == (byte)OverTimeRequestEffectEnum.WorkerDays ||
                           dto.OvertimeEffectCode == (byte)OverTimeRequestEffectEnum.WorkerHours))
                 {
-                    if (ActualMinutes < overTimeNumberShiftHours)
+                    if (actualHours < overTimeNumberShiftHours)
                     {
                         throw new CustomException(string.Format(OverTimeRequestRes.OvertimeHoursShouldBeMoreThanOrEqualOverTimeShiftHours, overTimeNumberShiftHours));
                     }
@@ -763,7 +762,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 if (requestDto.FinalApproval != (int)RequestStatusEnum.UnderProcedure)
                 {
                     var currentTrack = _unitOfWork.TrackRepo.GetById(requestDto.FinalApprovalTrackCode.GetValueOrDefault());
-                    var emailUserTypeAfterTrackTemplateCode = requestDto.FinalApproval == 1 ? currentTrack.EmailUserTypeAfterTrackTemplateCode : currentTrack.EmailUserTypeRefusedAfterTrackTemplateCode;
+                    var emailUserTypeAfterTrackTemplateCode = requestDto.FinalApproval == (int)RequestStatusEnum.Approved ? currentTrack.EmailUserTypeAfterTrackTemplateCode : currentTrack.EmailUserTypeRefusedAfterTrackTemplateCode;
                     emailTemplateDto = GetEmailTemplateForRequest(requestDto, dto.Approved, empCurrentStep, null, emailUserTypeAfterTrackTemplateCode);
                 }
 
@@ -788,13 +787,13 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             return usersNotifAfterTrack;
         }
 
-        private EmailTemplateDto GetEmailTemplateForRequest(OverTimeRequestDto overTimeRequest, byte emptype, EmployeeDto signatoryEmployee, EmployeeDto receiverUser = null, int? templateAfterTrack = null)
+        private EmailTemplateDto GetEmailTemplateForRequest(OverTimeRequestDto overTimeRequest, byte status, EmployeeDto signatoryEmployee, EmployeeDto receiverUser = null, int? templateAfterTrack = null)
         {
             var employee = _unitOfWork.EmployeeRepo.GetEmployeeInfo(overTimeRequest.EmployeeId, ApplicationContext.AppConfiguration.CurrentLanguage, 0);
             var emailTemplate = new EmailTemplateDto();
             // The switch leaves an empty template for any status other than these four. Body is
             // then null unless a template code for after the track is given.
-            switch (emptype)
+            switch (status)
             {
                 case (int)RequestStatusEnum.UnderProcedure:
                 case (int)RequestStatusEnum.Hesitated:
@@ -855,7 +854,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             // ordinary template keeps the per-decision code.
             if (requestDto.FinalApproval != (int)RequestStatusEnum.UnderProcedure)
             {
-                firebaseNotification.NotificationTemplateCode = requestDto.FinalApproval == 1 ? (int)NotificationTemplateEnum.RequestApprovedFinal : (int)NotificationTemplateEnum.RequestRefusedFinal;
+                firebaseNotification.NotificationTemplateCode = requestDto.FinalApproval == (int)RequestStatusEnum.Approved ? (int)NotificationTemplateEnum.RequestApprovedFinal : (int)NotificationTemplateEnum.RequestRefusedFinal;
                 firebaseNotification.MobileNotificationTemplateAfterTrack = GetNotificationTemplateForRequest(requestDto, firebaseNotification);
             }
             SendFirebaseNotificationSig(firebaseNotification);
@@ -880,7 +879,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
 
         private static OverTimeRequestFields GetTemplateFields(string signatureLink, OverTimeRequestDto overTimeRequest, EmployeeDto signatoryEmployee, EmployeeDto receiverUser, EmployeeInfo employee)
         {
-            var fields = new OverTimeRequestFields
+            return new OverTimeRequestFields
             {
                 EmployeeName = employee.English_Name,
                 EmployeeNameAr = employee.Arabic_Name,
@@ -897,7 +896,6 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 ReceiverUserNameEn = receiverUser == null ? string.Empty : receiverUser.English_Name,
                 SignatureLink = signatureLink
             };
-            return fields;
         }
 
         public async Task<OverTimeFinalSigDetailsDto> PrepareOverTimeFinal(long id)
@@ -1004,9 +1002,9 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 var time = overTimeFrom.Split(':');
                 TimeSpan AcTimeInTimeSpan = new TimeSpan(Convert.ToInt32(time[0]), Convert.ToInt32(time[1]), 0);
                 overTimeTo = results.ShiftTimeFrom;
-                var t1 = overTimeTo.Split(':');
-                TimeSpan ShiftTimeFromSpan = new TimeSpan(Convert.ToInt32(t1[0]), Convert.ToInt32(t1[1]), 0) - AcTimeInTimeSpan;
-                overMinutes = ShiftTimeFromSpan.TotalMinutes;
+                var shiftStartParts = overTimeTo.Split(':');
+                TimeSpan timeBeforeShift = new TimeSpan(Convert.ToInt32(shiftStartParts[0]), Convert.ToInt32(shiftStartParts[1]), 0) - AcTimeInTimeSpan;
+                overMinutes = timeBeforeShift.TotalMinutes;
             }
 
             overTimeFinalPrepare.OverMinutes = overMinutes;
