@@ -13,6 +13,7 @@ using Models.Workflow.AttendanceRequests.Resource;
 using static BLL.Workflow.Helper.DateUtilities;
 using static BLL.Workflow.Helper.ExtentionMethods;
 using BLL.Workflow.Helper;
+using WorkFlow.Enums;
 
 namespace BLL.Workflow.AppServices.AttendanceRequests
 {
@@ -31,10 +32,10 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
             // Each balance is rounded to 3 decimals here and rounded again when the result is
             // built. The second rounding has no further effect, so both sites must change together
             // to alter precision.
-            double anualBalanceCurrent = Convert.ToDouble(Math.Round(GetEmployeeVacationBalanceSeperated(employeeCode, requestDate, requestDateHijri, (int)VacationCollectType.Anual, minFromDate, minFromDateHijri, maxToDate, maxToDateHijri), 3));
-            double daysOffBalanceCurrent = Convert.ToDouble(Math.Round(GetEmployeeVacationBalanceSeperated(employeeCode, requestDate, requestDateHijri, (int)VacationCollectType.DayOff, minFromDate, minFromDateHijri, maxToDate, maxToDateHijri), 3));
-            double holidayBalanceCurrent = Convert.ToDouble(Math.Round(GetEmployeeVacationBalanceSeperated(employeeCode, requestDate, requestDateHijri, (int)VacationCollectType.Holiday, minFromDate, minFromDateHijri, maxToDate, maxToDateHijri), 3));
-            double otherBalanceCurrent = Convert.ToDouble(Math.Round(GetEmployeeVacationBalanceSeperated(employeeCode, requestDate, requestDateHijri, (int)VacationCollectType.Other, minFromDate, minFromDateHijri, maxToDate, maxToDateHijri), 3));
+            double anualBalanceCurrent = Math.Round(GetEmployeeVacationBalanceSeperated(employeeCode, requestDate, requestDateHijri, (int)VacationCollectType.Anual, minFromDate, minFromDateHijri, maxToDate, maxToDateHijri), 3);
+            double daysOffBalanceCurrent = Math.Round(GetEmployeeVacationBalanceSeperated(employeeCode, requestDate, requestDateHijri, (int)VacationCollectType.DayOff, minFromDate, minFromDateHijri, maxToDate, maxToDateHijri), 3);
+            double holidayBalanceCurrent = Math.Round(GetEmployeeVacationBalanceSeperated(employeeCode, requestDate, requestDateHijri, (int)VacationCollectType.Holiday, minFromDate, minFromDateHijri, maxToDate, maxToDateHijri), 3);
+            double otherBalanceCurrent = Math.Round(GetEmployeeVacationBalanceSeperated(employeeCode, requestDate, requestDateHijri, (int)VacationCollectType.Other, minFromDate, minFromDateHijri, maxToDate, maxToDateHijri), 3);
             bool showEstimatedBalance = false;
             double? anualBalanceAfter = null;
             double? daysOffBalanceAfter = null;
@@ -44,7 +45,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
             // This flag is read from WFShowEstimatedBalance. It gates both the detail lookup below
             // and the final ShowEstimatedBalance, so estimates appear only when the setting is on
             // and at least one detail line matched a known collect type.
-            var ishourlyLateSettingsEnabled = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFShowEstimatedBalance)));
+            var showEstimatedBalanceSetting = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFShowEstimatedBalance)));
             // Estimated balances are computed only for an existing request. A new request (null
             // unitNumber) always returns with ShowEstimatedBalance false and all "after" values at
             // zero.
@@ -59,7 +60,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                 }
                 else
                 {
-                    if (ishourlyLateSettingsEnabled)
+                    if (showEstimatedBalanceSetting)
                     {
                         var vacationDetails = _unitOfWork.CombinedVacationRequestRepo.CombinedVacationsRequestDetails(unitNumber.GetValueOrDefault());
                         foreach (var item in vacationDetails)
@@ -109,7 +110,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                 DayOffAfter = Math.Round(daysOffBalanceAfter ?? 0, 3),
                 HolidayAfter = Math.Round(holidayBalanceAfter ?? 0, 3),
                 OtherAfter = Math.Round(otherBalanceAfter ?? 0, 3),
-                ShowEstimatedBalance = showEstimatedBalance && ishourlyLateSettingsEnabled
+                ShowEstimatedBalance = showEstimatedBalance && showEstimatedBalanceSetting
             };
         }
 
@@ -118,8 +119,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
         /// </summary>
         public int GetVacationDayOffAndHoliday(int employeeId, DateTime fromDate, DateTime toDate)
         {
-            int dayOffandHolidayCount = _unitOfWork.CombinedVacationRequestRepo.GetDayOffandHolidayCount(fromDate, toDate, employeeId).GetValueOrDefault();
-            return dayOffandHolidayCount;
+            return _unitOfWork.CombinedVacationRequestRepo.GetDayOffandHolidayCount(fromDate, toDate, employeeId).GetValueOrDefault();
         }
 
         public EmployeeVacationBalanceByTypeDto GetEmployeeVacationBalanceByType(int employeeCode, DateTime requestDate,
@@ -150,11 +150,11 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
 
             balanceSeparated = Math.Round(balanceSeparated, 3);
 
-            var employeeAmploymentDetailsDto = new EmployeeVacationBalanceByTypeDto();
-            employeeAmploymentDetailsDto.Balance = balanceSeparated;
-            employeeAmploymentDetailsDto.VacationCollectCode = vacationCollectCode;
+            var balanceByType = new EmployeeVacationBalanceByTypeDto();
+            balanceByType.Balance = balanceSeparated;
+            balanceByType.VacationCollectCode = vacationCollectCode;
 
-            return employeeAmploymentDetailsDto;
+            return balanceByType;
         }
 
         public EmployeeInfoAndVacationBalanceDto GetEmployeeVacationBalance(int employeeCode, DateTime requestDate,
@@ -209,10 +209,10 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
             // returned on its own.
             employeeVacationBalanceDto.TotalVacationsBalance = (showAnnualBalance ? anualBalanceSeparated : 0) + (showDaysOffBalance ? dayoffBalanceSeparated : 0) + (showHolidayBalance ? holidayBalanceSeparated : 0) + (showOtherBalance ? otherBalanceSeparated : 0);
 
-            employeeVacationBalanceDto.PendingAnnual = (double)_unitOfWork.CombinedVacationRequestRepo.GetPendingVacationRequest(employeeCode, (byte)VacationCollectType.Anual);
-            employeeVacationBalanceDto.PendingDayOff = (double)_unitOfWork.CombinedVacationRequestRepo.GetPendingVacationRequest(employeeCode, (byte)VacationCollectType.DayOff);
-            employeeVacationBalanceDto.PendingHoliday = (double)_unitOfWork.CombinedVacationRequestRepo.GetPendingVacationRequest(employeeCode, (byte)VacationCollectType.Holiday);
-            employeeVacationBalanceDto.PendingOther = (double)_unitOfWork.CombinedVacationRequestRepo.GetPendingVacationRequest(employeeCode, (byte)VacationCollectType.Other);
+            employeeVacationBalanceDto.PendingAnnual = _unitOfWork.CombinedVacationRequestRepo.GetPendingVacationRequest(employeeCode, (byte)VacationCollectType.Anual);
+            employeeVacationBalanceDto.PendingDayOff = _unitOfWork.CombinedVacationRequestRepo.GetPendingVacationRequest(employeeCode, (byte)VacationCollectType.DayOff);
+            employeeVacationBalanceDto.PendingHoliday = _unitOfWork.CombinedVacationRequestRepo.GetPendingVacationRequest(employeeCode, (byte)VacationCollectType.Holiday);
+            employeeVacationBalanceDto.PendingOther = _unitOfWork.CombinedVacationRequestRepo.GetPendingVacationRequest(employeeCode, (byte)VacationCollectType.Other);
             // Pending totals use the same visibility flags as the balance total, so the two totals
             // cover the same types.
             employeeVacationBalanceDto.TotalPendingVacationsBalance = (showAnnualBalance ? employeeVacationBalanceDto.PendingAnnual : 0) + (showDaysOffBalance ? employeeVacationBalanceDto.PendingDayOff : 0) + (showHolidayBalance ? employeeVacationBalanceDto.PendingHoliday : 0) + (showOtherBalance ? employeeVacationBalanceDto.PendingOther : 0);
@@ -275,8 +275,8 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
             var maxDaysPerMonth = this._unitOfWork.VacationTypeRepo.GetMaxDaysPerMonth(vacationTypeId);
 
             bool haveMaxDaysPerMonth = false;
-            DateTime monthEndDate = new DateTime(); ;
-            DateTime monthStartDate = new DateTime(); ;
+            DateTime monthEndDate = new DateTime();
+            DateTime monthStartDate = new DateTime();
 
             // Only vacation types with a monthly limit get a period. Otherwise both dates stay at
             // DateTime's default value and HaveMaxDaysPerMonth is false.
@@ -335,7 +335,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
         private MobileNotificationTemplateDto GetNotificationTemplateForRequest(CombinedVacationRequestDto requestDto,
             FirebaseNotificationCommenDto firebaseNotification)
         {
-            this._unitOfWork.EmployeeRepo.GetEmployeeType(0, 15, firebaseNotification.CurrentUserCode);
+            this._unitOfWork.EmployeeRepo.GetEmployeeType(0, (int)UserTypes.PersonnelSupervisor, firebaseNotification.CurrentUserCode);
             var securityUser = this._unitOfWork.SecurityUserRepo.GetById(requestDto.AddBy);
             // A security user without an employee code looks up employee 0. If that lookup finds
             // no one, the template falls back to the security user's names.
@@ -349,16 +349,16 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
             // Arabic bodies are parsed in their own fields.
             MobileNotificationTemplateDto notificationTemplateForRequest = _mapper.Map<MobileNotificationTemplateDto>(entityNotificationTemplate);
 
-            var ifaWFRequestType = this._unitOfWork.WfCommenRepo.GetRequestType((byte)EnumRequestType.Combined_Vacations);
-            var requestType = _mapper.Map<WfRequestTypeDto>(ifaWFRequestType);
+            var requestTypeEntity = this._unitOfWork.WfCommenRepo.GetRequestType((byte)EnumRequestType.Combined_Vacations);
+            var requestType = _mapper.Map<WfRequestTypeDto>(requestTypeEntity);
 
-            CombinedVacationsRequestFields notificationFieldsForCombinedMissions = GetTemplateFields(GetSignatureLink(requestType, requestDto.UnitNumber), requestDto, firebaseNotification.MailingList,
+            CombinedVacationsRequestFields templateFields = GetTemplateFields(GetSignatureLink(requestType, requestDto.UnitNumber), requestDto, firebaseNotification.MailingList,
                 employee, securityUser, signatoryEmployee);
 
             // Both language bodies are Razor templates rendered with the same field model, so any
             // placeholder they use must exist on CombinedVacationsRequestFields.
-            notificationTemplateForRequest.Body = notificationTemplateForRequest.Body.RazorParse(notificationFieldsForCombinedMissions);
-            notificationTemplateForRequest.Arabic_Body = notificationTemplateForRequest.Arabic_Body.RazorParse(notificationFieldsForCombinedMissions);
+            notificationTemplateForRequest.Body = notificationTemplateForRequest.Body.RazorParse(templateFields);
+            notificationTemplateForRequest.Arabic_Body = notificationTemplateForRequest.Arabic_Body.RazorParse(templateFields);
 
             return notificationTemplateForRequest;
         }

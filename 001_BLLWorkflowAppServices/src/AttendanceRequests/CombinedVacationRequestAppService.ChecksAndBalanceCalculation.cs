@@ -109,7 +109,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                     throw new CustomException(string.Format(CombinedVacationRequestRes.MsgVacationDateShouldBeBeforDays, vacationType.MustRequestBeforeDays));
                 }
             }
-            else if (!_unitOfWork.WfCommenRepo.RequestDateIsValid(fromDate, today, daysBefore, (int)item.VacationTypeId))
+            else if (!_unitOfWork.WfCommenRepo.RequestDateIsValid(fromDate, today, daysBefore, item.VacationTypeId))
             {
                 throw new CustomException(ValidationMessageRes.MsgRequestDateNotValid);
             }
@@ -485,7 +485,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
             bool vacIgnorePlacementVacationBalance = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.VacIgnorePlacementVacationBalance)));
             // When placement balance is ignored, any partial period counts as a full 30-day month.
             if ((vacIgnorePlacementVacationBalance) && (days > 0))
-                return days = 30;
+                return 30;
             return days;
         }
 

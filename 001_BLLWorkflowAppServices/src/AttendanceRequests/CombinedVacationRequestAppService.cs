@@ -21,6 +21,7 @@ using System.Threading.Tasks;
 using System.Transactions;
 using DAL.Workflow.Models;
 using Models.Workflow.Employees;
+using WorkFlow.Enums;
 
 namespace BLL.Workflow.AppServices.AttendanceRequests
 {
@@ -62,7 +63,6 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                     CheckValidation(combinedVacationRequest, isAdd);
                     CheckCombinedVacationDetails(combinedVacationRequest, isAdd);
 
-                    empVacation = new CombinedVacationRequestDto();
                     // The loop above keeps changing the same incoming DTO, setting EmployeeId,
                     // TrackCode and the validation results for each employee in turn. The list
                     // must therefore hold the mapped object rather than the shared instance, or
@@ -108,8 +108,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                             // save Vacation
                             if (vacationReq.VacationRequestId != 0 && !isAdd)
                             {
-                                List<AuditDataModel> editlogLst = Edit(vacation);
-                                logLst.AddRange(editlogLst);
+                                logLst.AddRange(Edit(vacation));
                             }
                             else
                             {
@@ -117,8 +116,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                                 // copied back to the detail so that the file, signature and
                                 // notification steps can refer to it.
                                 vacation.VacationRequestId = null;
-                                List<AuditDataModel> addlogLst = Add(vacation);
-                                logLst.AddRange(addlogLst);
+                                logLst.AddRange(Add(vacation));
                                 vacationReq.VacationRequestId = vacation.VacationRequestId.GetValueOrDefault();
                             }
                         }
@@ -147,8 +145,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                             // This commit runs inside the scope and only for requests not shown
                             // from a signature. Its audit rows are collected here but written only
                             // after the scope ends.
-                            var saveResult = _unitOfWork.CommitTransaction();
-                            logLst.AddRange(saveResult);
+                            logLst.AddRange(_unitOfWork.CommitTransaction());
                         }
                     }
 
@@ -171,7 +168,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
             {
                 // Only the message is kept here, so the original exception type and stack trace
                 // are not passed to the caller.
-                throw new CustomException(ex.Message.ToString());
+                throw new CustomException(ex.Message);
             }
 
         }
@@ -319,7 +316,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                 }
 
                 var vacCollectCode = _unitOfWork.WfCommenRepo.GetVacationCollectCode(vacationReq.VacationTypeId);
-                if (vacCheckCalculationWays && vacCollectCode == 1 && VacBalanceCalcPeriod == 10)
+                if (vacCheckCalculationWays && vacCollectCode == (int)VacationCollectType.Anual && VacBalanceCalcPeriod == 10)
                 {
                     VacationCalculationWaysforFirstMonthsAfterHiring(vacationRequest, vacCollectCode);
                 }
@@ -455,7 +452,7 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                         subjectAppend = templateFields.VacationTypeName;
                         break;
                 }
-                emailTemplateDto.Subject = emailTemplateDto.Subject + " " + subjectAppend; ;
+                emailTemplateDto.Subject = emailTemplateDto.Subject + " " + subjectAppend;
             }
             return emailTemplateDto;
         }
@@ -467,9 +464,9 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
             {
                 var requestDetail = _unitOfWork.CombinedVacationRequestRepo.GetDetails(vacationRequest.UnitNumber);
                 vacationRequestId = requestDetail.VacationRequestId;
-                // An existing unit cannot be edited once any signature has Approved set to 1 or 2,
+                // An existing unit cannot be edited once any signature is approved or refused,
                 // when MainType is not 0, or when the editor is not the user who added it.
-                if (requestDetail.VacationRequestSignatures.Any(s => s.Approved == 1 || s.Approved == 2) || requestDetail.MainType != 0
+                if (requestDetail.VacationRequestSignatures.Any(s => s.Approved == (byte)RequestStatusEnum.Approved || s.Approved == (byte)RequestStatusEnum.Refused) || requestDetail.MainType != 0
                     || requestDetail.AddBy != vacationRequest.ModifiedBy)
                 {
                     throw new CustomException(Models.Workflow.Resource.WorkflowCommonRes.MsgCantEditRequestHaveAction);
@@ -503,13 +500,13 @@ namespace BLL.Workflow.AppServices.AttendanceRequests
                 {
                     int startPeriodTransaction = Convert.ToInt32(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFStartPeriodTransaction)));
                     DateTime dayDate = vacationReq.FromDate;
-                    // Every day from FromDate to ToDate, both included, is checked. Any day that
-                    // returns a Hijri date or salary type blocks the request.
+                    // Every day from FromDate to ToDate, both included, is checked. Any day with a
+                    // punch time, in or out, blocks the request.
                     while (dayDate <= vacationReq.ToDate)
                     { 
                         _unitOfWork.EmployeeRepo.GetEmployeeWorkMinutes(vacationRequest.EmployeeId, dayDate, startPeriodTransaction, 
-                            out string HijriStrDate, out string salaryType);
-                        if (!string.IsNullOrEmpty(HijriStrDate) || !string.IsNullOrEmpty(salaryType))
+                            out string fromTime, out string toTime);
+                        if (!string.IsNullOrEmpty(fromTime) || !string.IsNullOrEmpty(toTime))
                         {
                             throw new CustomException(PermissionRequestRes.CantAddRequestForEmpNotHaveFingerPrint);
                         }
