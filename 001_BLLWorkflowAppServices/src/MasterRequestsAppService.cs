@@ -16,6 +16,7 @@ using System.Net.Http;
 using System.Net.Mail;
 using BLL.Workflow.Configrations;
 using RestSharp;
+using WorkFlow.Enums;
 
 #endregion Using Directives
 
@@ -53,16 +54,15 @@ namespace BLL.Workflow.AppServices
 
             //Generate Email:
 
-            int? createdByType = _unitOfWork.EmployeeRepo.GetEmployeeType(0, 15, masterRequest.CreatedBy);
-            // The request creator is looked up by user type with the same argument 15 used in the
+            int? createdByType = _unitOfWork.EmployeeRepo.GetEmployeeType(0, (int)UserTypes.PersonnelSupervisor, masterRequest.CreatedBy);
+            // The request creator is looked up by the same user type as the one used in the
             // line above, so both calls must agree on it. The creator, not the passed signatory,
             // supplies SignatoryName and SignatoryNameAr further down.
-            EmployeeDto createdByEmployee = GetEmployeeByUserType(createdByType, 15, masterRequest.CreatedBy);
+            EmployeeDto createdByEmployee = GetEmployeeByUserType(createdByType, (int)UserTypes.PersonnelSupervisor, masterRequest.CreatedBy);
 
             // 2019-10-09 If $signature is empty set it default to $MasterRequest.CraetedByFullName
             if (signatoryEmployee == null)
             {
-                signatoryEmployee = new EmployeeDto();
                 signatoryEmployee = createdByEmployee;
             }
 
@@ -240,13 +240,12 @@ namespace BLL.Workflow.AppServices
 
             //Generate Email:
 
-            int? createdByType = _unitOfWork.EmployeeRepo.GetEmployeeType(0, 15, masterRequest.CreatedBy);
-            EmployeeDto createdByEmployee = GetEmployeeByUserType(createdByType, 15, masterRequest.CreatedBy);
+            int? createdByType = _unitOfWork.EmployeeRepo.GetEmployeeType(0, (int)UserTypes.PersonnelSupervisor, masterRequest.CreatedBy);
+            EmployeeDto createdByEmployee = GetEmployeeByUserType(createdByType, (int)UserTypes.PersonnelSupervisor, masterRequest.CreatedBy);
 
             // 2019-10-09 If $signature is empty set it default to $MasterRequest.CraetedByFullName
             if (signatoryEmployee == null)
             {
-                signatoryEmployee = new EmployeeDto();
                 signatoryEmployee = createdByEmployee;
             }
 
@@ -359,13 +358,12 @@ namespace BLL.Workflow.AppServices
 
             //Generate Email:
 
-            int? createdByType = _unitOfWork.EmployeeRepo.GetEmployeeType(0, 15, masterRequest.CreatedBy);
-            EmployeeDto createdByEmployee = GetEmployeeByUserType(createdByType, 15, masterRequest.CreatedBy);
+            int? createdByType = _unitOfWork.EmployeeRepo.GetEmployeeType(0, (int)UserTypes.PersonnelSupervisor, masterRequest.CreatedBy);
+            EmployeeDto createdByEmployee = GetEmployeeByUserType(createdByType, (int)UserTypes.PersonnelSupervisor, masterRequest.CreatedBy);
 
             // 2019-10-09 If $signature is empty set it default to $MasterRequest.CraetedByFullName
             if (signatoryEmployee == null)
             {
-                signatoryEmployee = new EmployeeDto();
                 signatoryEmployee = createdByEmployee;
             }
 
@@ -469,13 +467,12 @@ namespace BLL.Workflow.AppServices
 
             //Generate Email:
 
-            int? createdByType = _unitOfWork.EmployeeRepo.GetEmployeeType(0, 15, masterRequest.CreatedBy);
-            EmployeeDto createdByEmployee = GetEmployeeByUserType(createdByType, 15, masterRequest.CreatedBy);
+            int? createdByType = _unitOfWork.EmployeeRepo.GetEmployeeType(0, (int)UserTypes.PersonnelSupervisor, masterRequest.CreatedBy);
+            EmployeeDto createdByEmployee = GetEmployeeByUserType(createdByType, (int)UserTypes.PersonnelSupervisor, masterRequest.CreatedBy);
 
             // 2019-10-09 If $signature is empty set it default to $MasterRequest.CraetedByFullName
             if (signatoryEmployee == null)
             {
-                signatoryEmployee = new EmployeeDto();
                 signatoryEmployee = createdByEmployee;
             }
 
@@ -628,14 +625,12 @@ namespace BLL.Workflow.AppServices
                 strMailEnglishList = string.Empty;
             }
 
-            var emailTemplateFields = new DeletedRequestFields
+            return new DeletedRequestFields
             {
                 RequestTypeName = requestType.RequestTypeName,
                 RequestTypeNameEn = requestType.RequestTypeNameEn,
                 RequestDate = requestType.RequestDate.ToString("yyyy-MM-dd")
             };
-
-            return emailTemplateFields;
         }
 
         #region Protected Functions
