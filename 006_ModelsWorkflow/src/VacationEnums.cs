@@ -14,7 +14,7 @@ namespace Models.Workflow
     /// </summary>
     public enum EnumRequestType
     {
-        Combined_Vacations = (int)WfRequestTypeEnum.CombinedVacationsRequest
+        Combined_Vacations = WfRequestTypeEnum.CombinedVacationsRequest
     }
 
     public enum NotificationTemplateCodes

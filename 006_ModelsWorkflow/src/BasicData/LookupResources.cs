@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Models.Workflow.AdministrativeRequests.Resource;
+using WorkFlow.Enums;
 
 namespace Models.Workflow.BasicData
 {
@@ -27,8 +28,8 @@ namespace Models.Workflow.BasicData
             return new List<LookupDto>
             {
                 new LookupDto { LookupCode = 0, LookupName = OverTimeRequestRes.DependOnNothing },
-                new LookupDto { LookupCode = 1, LookupName = OverTimeRequestRes.DependOnVacation },
-                new LookupDto { LookupCode = 2, LookupName = OverTimeRequestRes.DependOnPermission }
+                new LookupDto { LookupCode = (int)OverTimeRequesDependOnEnum.Vacation, LookupName = OverTimeRequestRes.DependOnVacation },
+                new LookupDto { LookupCode = (int)OverTimeRequesDependOnEnum.Permission, LookupName = OverTimeRequestRes.DependOnPermission }
             };
         }
     }
