@@ -191,8 +191,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
 
             // Each part takes the smaller of attendance and requested minutes. For example, 40
             // attendance minutes against 60 requested gives 40.
-            double? actualMinus = overMinutesAttandanceEvenning < overMinutesEvenning ? overMinutesAttandanceEvenning : overMinutesEvenning;
-            double? actualMinusMorning = overMinutesAttandanceMorning < overMinutesMorning ? overMinutesAttandanceMorning : overMinutesMorning;
+            double? actualMinutesEvening = overMinutesAttandanceEvenning < overMinutesEvenning ? overMinutesAttandanceEvenning : overMinutesEvenning;
+            double? actualMinutesMorning = overMinutesAttandanceMorning < overMinutesMorning ? overMinutesAttandanceMorning : overMinutesMorning;
             double? actualMinutes;
             // Once any signature on the request is done, the figures stored on the completed
             // signature are shown instead of the recalculated ones.
@@ -200,8 +200,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             {
                 var signature = _unitOfWork.OverTimeRequestFinalSignatureRepo.GetFinalSignatureById(_unitOfWork.OverTimeRequestFinalSignatureRepo.GetSignatureCodeDone(requestId));
                 actualMinutes = signature.ActualMinutes;
-                actualMinus = signature.ActualMinutesEvening;
-                actualMinusMorning = signature.ActualMinutesMorning;
+                actualMinutesEvening = signature.ActualMinutesEvening;
+                actualMinutesMorning = signature.ActualMinutesMorning;
             }
             else
                 actualMinutes = overMinutes < overTimeDto.MinutesCount ? overMinutes : overTimeDto.MinutesCount;
@@ -211,8 +211,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 OverTimeRequestFinalSignatureId = finalSigId,
                 OverTimeRequestId = requestId,
                 ActualMinutes = actualMinutes,
-                ActualMinutesMorning = actualMinusMorning,
-                ActualMinutesEvening = actualMinus
+                ActualMinutesMorning = actualMinutesMorning,
+                ActualMinutesEvening = actualMinutesEvening
 
             };
             return fillOverTime;
@@ -591,10 +591,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                     if (overTimeRequest.OvertimeTypeCode == 11)
                     {
                         CalcOverTimeMorningAndEvening(overTimeReqdto, ref overMinutesAttandanceEvenning, ref overMinutesAttandanceMorning, out overMinutesEvenning, out overMinutesMorning, overTimeTo, overTimeFrom);
-                        var actualMinus = updateRequestFromFinal || overMinutesAttandanceEvenning < overMinutesEvenning ? overMinutesAttandanceEvenning : overMinutesEvenning;
-                        var actualMinusMorning = updateRequestFromFinal || overMinutesAttandanceMorning < overMinutesMorning ? overMinutesAttandanceMorning : overMinutesMorning;
-                        dto.ActualMinutesMorning = actualMinusMorning;
-                        dto.ActualMinutesEvening = actualMinus;
+                        dto.ActualMinutesMorning = updateRequestFromFinal || overMinutesAttandanceMorning < overMinutesMorning ? overMinutesAttandanceMorning : overMinutesMorning;
+                        dto.ActualMinutesEvening = updateRequestFromFinal || overMinutesAttandanceEvenning < overMinutesEvenning ? overMinutesAttandanceEvenning : overMinutesEvenning;
 
                     }
                     else
@@ -1019,16 +1017,16 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             overTimeFinalPrepare.AttandanceOverMinutesEvening = overMinutesAttandanceEvenning;
             overTimeFinalPrepare.AttandanceOverMinutesMorning = overMinutesAttandanceMorning;
 
-            double? actualMinus;
-            double? actualMinusMorning;
+            double? actualMinutesEvening;
+            double? actualMinutesMorning;
             double? actualMinutes;
             if (_unitOfWork.OverTimeRequestFinalSignatureRepo.CheckHaveAnySignatureDone(overTimeRequestDto.OverTimeRequestId.GetValueOrDefault()))
             {
                 var signatureId = _unitOfWork.OverTimeRequestFinalSignatureRepo.GetSignatureCodeDone(overTimeRequestDto.OverTimeRequestId.GetValueOrDefault());
                 var signature = _unitOfWork.OverTimeRequestFinalSignatureRepo.GetFinalSignatureById(signatureId);
                 actualMinutes = signature.ActualMinutes;
-                actualMinus = signature.ActualMinutesEvening;
-                actualMinusMorning = signature.ActualMinutesMorning;
+                actualMinutesEvening = signature.ActualMinutesEvening;
+                actualMinutesMorning = signature.ActualMinutesMorning;
             }
             else
             {
@@ -1037,8 +1035,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 // setting is on), else the smaller of attendance and requested minutes. For
                 // example, 90 attendance minutes against 120 requested gives 90.
                 actualMinutes = (updateRequestFromFinal || overMinutes < overTimeRequestDto.MinutesCount) ? overMinutes : overTimeRequestDto.MinutesCount;
-                actualMinus = updateRequestFromFinal || overMinutesAttandanceEvenning < overMinutesEvenning ? overMinutesAttandanceEvenning : overMinutesEvenning;
-                actualMinusMorning = updateRequestFromFinal || overMinutesAttandanceMorning < overMinutesMorning ? overMinutesAttandanceMorning : overMinutesMorning;
+                actualMinutesEvening = updateRequestFromFinal || overMinutesAttandanceEvenning < overMinutesEvenning ? overMinutesAttandanceEvenning : overMinutesEvenning;
+                actualMinutesMorning = updateRequestFromFinal || overMinutesAttandanceMorning < overMinutesMorning ? overMinutesAttandanceMorning : overMinutesMorning;
             }
 
             var overtimeType = _unitOfWork.OverTimeTypeRepo.GetById(overTimeRequestDto.OvertimeTypeCode.GetValueOrDefault());
@@ -1080,8 +1078,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                         // Balance in days = minutes × factor ÷ 60 ÷ shift hours, rounded to 2
                         // places. For example, 240 minutes × 1.5 ÷ 60 ÷ 8 = 0.75. A shift-hours
                         // setting of 0 would make this division by zero.
-                        double balanceDueMorning = Math.Round(actualMinusMorning.GetValueOrDefault() * overTimeFinalPrepare.FactorMorning / 60 / overTimeNumberShiftHours, 2);
-                        double balanceDueEvening = Math.Round(actualMinus.GetValueOrDefault() * overTimeFinalPrepare.FactorEvening / 60 / overTimeNumberShiftHours, 2);
+                        double balanceDueMorning = Math.Round(actualMinutesMorning.GetValueOrDefault() * overTimeFinalPrepare.FactorMorning / 60 / overTimeNumberShiftHours, 2);
+                        double balanceDueEvening = Math.Round(actualMinutesEvening.GetValueOrDefault() * overTimeFinalPrepare.FactorEvening / 60 / overTimeNumberShiftHours, 2);
                         overTimeFinalPrepare.BalanceDueDay = Math.Round(balanceDueMorning + balanceDueEvening, 2);
                     }
                     else
@@ -1097,8 +1095,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             {
                 OverTimeRequestId = id,
                 ActualMinutes = actualMinutes,
-                ActualMinutesMorning = actualMinusMorning,
-                ActualMinutesEvening = actualMinus,
+                ActualMinutesMorning = actualMinutesMorning,
+                ActualMinutesEvening = actualMinutesEvening,
                 OvertimeTypeCode = overTimeRequestDto.OvertimeTypeCode.GetValueOrDefault(),
                 OverTimeFromAttandance = overTimeFrom,
                 OverTimeToAttandance = overTimeTo
@@ -1159,10 +1157,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                     // The || binds before the ?:, so when the attendance-only setting is on the
                     // attendance figure is always taken. Otherwise the smaller of attendance and
                     // requested minutes is taken.
-                    var actualMinus = updateRequestFromFinal || overMinutesAttandanceEvenning < overMinutesEvenning ? overMinutesAttandanceEvenning : overMinutesEvenning;
-                    var actualMinusMorning = updateRequestFromFinal || overMinutesAttandanceMorning < overMinutesMorning ? overMinutesAttandanceMorning : overMinutesMorning;
-                    emp.ActualMinutesMorning = actualMinusMorning;
-                    emp.ActualMinutesEvening = actualMinus;
+                    emp.ActualMinutesMorning = updateRequestFromFinal || overMinutesAttandanceMorning < overMinutesMorning ? overMinutesAttandanceMorning : overMinutesMorning;
+                    emp.ActualMinutesEvening = updateRequestFromFinal || overMinutesAttandanceEvenning < overMinutesEvenning ? overMinutesAttandanceEvenning : overMinutesEvenning;
                 }
                 string msgOverTimeDependOn = null; string dependOnTimeFrom = string.Empty; string dependOnTimeTo = string.Empty;
                 if (emp.DependOn != 0)
