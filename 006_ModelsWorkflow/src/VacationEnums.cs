@@ -14,7 +14,7 @@ namespace Models.Workflow
     /// </summary>
     public enum EnumRequestType
     {
-        Combined_Vacations = WfRequestTypeEnum.CombinedVacationsRequest
+        Combined_Vacations = (int)WfRequestTypeEnum.CombinedVacationsRequest
     }
 
     public enum NotificationTemplateCodes

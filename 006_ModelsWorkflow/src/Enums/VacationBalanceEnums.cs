@@ -5,10 +5,10 @@ namespace Models.Workflow.Enums
     /// </summary>
     public enum EmployeeVacationTypes
     {
-        Annual = VacationCollectType.Anual,
-        Dayoff = VacationCollectType.DayOff,
-        Holiday = VacationCollectType.Holiday,
-        Other = VacationCollectType.Other
+        Annual = (int)VacationCollectType.Anual,
+        Dayoff = (int)VacationCollectType.DayOff,
+        Holiday = (int)VacationCollectType.Holiday,
+        Other = (int)VacationCollectType.Other
     }
 
     /// <summary>
@@ -16,8 +16,8 @@ namespace Models.Workflow.Enums
     /// </summary>
     public enum VcoationDueOrVacationBalance
     {
-        VacationDue = VacationBalanceSource.FromEmpVacationDue,
-        VacationBalance = VacationBalanceSource.FromVacationBalance
+        VacationDue = (int)VacationBalanceSource.FromEmpVacationDue,
+        VacationBalance = (int)VacationBalanceSource.FromVacationBalance
     }
 
     public enum ConfigParametersCategory
